@@ -1,0 +1,12 @@
+using WhizzEdit.Data.Collections;
+
+namespace WhizzEdit.Data.Interface
+{
+	public class TreeNodeMultiplayerHub : TreeNodeMultiplayerMap, INodeMultiplayerHub
+	{
+		public TreeNodeMultiplayerHub(Node node)
+			: base(node)
+		{
+		}
+	}
+}

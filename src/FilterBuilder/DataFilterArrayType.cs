@@ -1,0 +1,10 @@
+namespace FilterBuilder
+{
+	public enum DataFilterArrayType
+	{
+		MatchAll,
+		MatchAny,
+		NotMatchAll,
+		NotMatchAny
+	}
+}
