@@ -48,7 +48,7 @@ namespace WhizzEdit
 			// 
 			// imageListNodes
 			// 
-			this.imageListNodes.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListNodes.ImageStream")));
+			this.imageListNodes.Images.AddStrip(new System.Drawing.Bitmap(16 * 45, 16));
 			this.imageListNodes.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageListNodes.Images.SetKeyName(0, "Node");
 			this.imageListNodes.Images.SetKeyName(1, "NodeCharacter");

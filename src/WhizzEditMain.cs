@@ -1,5 +1,4 @@
 using WhizzEdit.Components.Panels;
-using WhizzEdit.Components.Misc;
 using WhizzEdit.Data;
 using WhizzEdit.Data.Types;
 using WhizzEdit.Data.Helpers;

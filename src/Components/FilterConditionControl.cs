@@ -156,7 +156,7 @@ namespace WhizzEdit.Components
 				this.data_properties = value;
 				// used_data_properties and data_properties_names are parallel lists, so a
 				// comboBox1 index picks the matching PropertyInfo. Both must be cleared and
-				// refilled together.
+				// refilled together, the property first: adding a name can select it at once.
 				data_properties_names.Clear();
 				used_data_properties.Clear();
 				foreach (PropertyInfo data_property in data_properties) {
@@ -168,10 +168,11 @@ namespace WhizzEdit.Components
 					// A property named "TTT" is always listed as "Translate", whether or not it
 					// has an attribute.
 					if (data_property.Name == "TTT") {
-						data_properties_names.Add("Translate");
 						used_data_properties.Add(data_property);
+						data_properties_names.Add("Translate");
 					}
 					else if (data_attribute != null && data_attribute.Type != FieldType.Image && data_property.PropertyType != typeof(TextValue)) {
+						used_data_properties.Add(data_property);
 						if (data_attribute.FullName != null) {
 							data_properties_names.Add(data_attribute.FullName);
 						}
@@ -181,7 +182,6 @@ namespace WhizzEdit.Components
 						else {
 							data_properties_names.Add(data_property.Name);
 						}
-						used_data_properties.Add(data_property);
 					}
 				}
 				// Refreshes the comparison and value editors for the new list. That call checks

@@ -4,12 +4,10 @@ using System.Text;
 using System.Windows.Forms;
 
 using WhizzEdit.Data;
-using WhizzEdit.Data.Exceptions;
 using WhizzEdit.Data.Interface;
 using WhizzEdit.Data.Interface.Collections;
 using WhizzEdit.Data.Types;
 using System.ComponentModel;
-using WhizzEdit.Controls.Dialogs;
 using System.Collections;
 
 namespace WhizzEdit.Controls

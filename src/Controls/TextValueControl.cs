@@ -124,7 +124,7 @@ namespace WhizzEdit.Controls
 
         #region Other properties
 
-         private TextValue value = null;
+         private TextValue value;
         
         private string base_text;
 

@@ -111,4 +111,64 @@ namespace WhizzEdit.Data
 		string Data { get; set; }
 		string Comment { get; set; }
 	}
+
+	public interface INodeObject : INodeText
+	{
+	}
+
+	public interface INodeGuild : INodeText
+	{
+	}
+
+	public interface INodeGroup : INodeText
+	{
+	}
+
+	public interface INodeEnemy : INode
+	{
+	}
+
+	public interface INodeEffect : INode
+	{
+	}
+
+	public interface INodeFolder : INode
+	{
+	}
+
+	public interface INodeSharedFolder : INode
+	{
+	}
+
+	public interface INodeDialog : INode
+	{
+	}
+
+	public interface INodeMultiplayerHub : INodeMultiplayerMap
+	{
+	}
+
+	public interface INodeQuestItem : INodeParentDependent
+	{
+	}
+
+	public interface INodeParentDependentText : INodeParentDependent, INodeText
+	{
+	}
+
+	public interface INodeDialogText : INodeDialogItem, INodeParentDependentText
+	{
+	}
+
+	public interface INodeQuestDialogText : INodeQuestDialogItem, INodeDialogText
+	{
+	}
+
+	public interface INodeRumorsDialogText : INodeRumorsDialogItem, INodeDialogText
+	{
+	}
+
+	public interface INodeQuestText : INodeQuestItem, INodeParentDependentText
+	{
+	}
 }

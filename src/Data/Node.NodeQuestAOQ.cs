@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using WhizzEdit.OOCSerializer;
 using WhizzEdit.Data.Types;
 using WhizzEdit.Data.Enums;
 

@@ -3,14 +3,11 @@ using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using WhizzEdit.Components.Views;
 using WhizzEdit.Data.Collections;
-using WhizzEdit.Components.Editors;
 using WhizzEdit.Data.Enums;
 using WhizzEdit.Data.Helpers;
 using WhizzEdit.Data.Interface;
 using WhizzEdit.Data.Interface.Collections;
 using WhizzEdit.Data.Types;
-using WhizzEdit.Extentions;
-using WhizzEdit.Formats;
 namespace WhizzEdit.Data
 {
     /// <summary>

@@ -1,12 +1,9 @@
 using System;
 
-using WhizzEdit.Components.Grid.Columns;
 using WhizzEdit.Components.Panels;
 using WhizzEdit.Data.Collections;
 using WhizzEdit.Data.Enums;
-using WhizzEdit.Data.Identity;
 using WhizzEdit.Data.Types;
-using WhizzEdit.Helpers;
 using WhizzEdit.Properties;
 using WhizzEdit.Data.Interface;
 

@@ -1,5 +1,4 @@
 using System;
-using WhizzEdit.Data.Attributes;
 using WhizzEdit.Data.Enums;
 using WhizzEdit.Data.Interface;
 using WhizzEdit.Data.Types;

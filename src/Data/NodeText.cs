@@ -25,7 +25,7 @@ namespace WhizzEdit.Data
 
 		public TextValue Translate
 		{
-			get { return new TextValue(ID, text, tid); }
+			get { return new TextValue(ID, text, tid, null); }
 			set
 			{
 				if (value.IsLocalLink)

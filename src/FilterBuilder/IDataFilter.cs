@@ -7,7 +7,15 @@ namespace FilterBuilder
     /// </summary>
     internal interface IDataFilter
     {
+        /// <summary>
+        /// Filter is enabled, or not
+        /// </summary>
         bool Enabled { get; set; }
+
+        /// <summary>
+        /// Emits the filter operation.
+        /// </summary>
+        /// <param name="ilg">Instance to generator that will generate the filter code.</param>
         void Emit(ILGenerator ilg);
     }
 }

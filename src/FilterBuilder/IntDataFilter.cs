@@ -2,7 +2,6 @@ using System.Reflection.Emit;
 using System.Reflection;
 
 namespace FilterBuilder {
-	public enum IntDataFilterType {Equals, NotEquals, IsGreaterThen, IsLessThen};
 	
 	/// <summary>
 	/// Compares the int that mi returns for the evaluated object with arg, leaving 1 or 0 on the

@@ -184,8 +184,8 @@ namespace WhizzEdit.Forms
 
             // This is set after InitializeComponent because the designer code resets EnumType to
             // null.
-            this.enumComboBoxFind.EnumType = typeof(Data.Enums.TextState);
-            this.enumComboBoxReplace.EnumType = typeof(Data.Enums.TextState);
+            this.enumComboBoxFind.EnumType = typeof(WhizzEdit.Data.Enums.TextState);
+            this.enumComboBoxReplace.EnumType = typeof(WhizzEdit.Data.Enums.TextState);
         }
 
 
@@ -205,8 +205,8 @@ namespace WhizzEdit.Forms
             // SelectedValue is unboxed straight to TextState. The whole branch under RootNode is
             // rewritten in one pass.
             this.RootNode.ReplaceStates(
-                (Data.Enums.TextState)this.enumComboBoxFind.SelectedValue,
-                (Data.Enums.TextState)this.enumComboBoxReplace.SelectedValue
+                (WhizzEdit.Data.Enums.TextState)this.enumComboBoxFind.SelectedValue,
+                (WhizzEdit.Data.Enums.TextState)this.enumComboBoxReplace.SelectedValue
             );
             this.Close();
         }

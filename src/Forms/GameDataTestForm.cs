@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WhizzEdit.Components.Classes;
 using WhizzEdit.Components.Views;
 using WhizzEdit.Data;
 using WhizzEdit.Data.Helpers;
@@ -12,7 +11,6 @@ using BraraVan.Utility;
 using System.Reflection;
 using WhizzEdit.Data.Types;
 
-using TwoWorlds;
 using WhizzEdit.Data.Interface;
 
 namespace WhizzEdit.Forms {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using WhizzEdit.Data;
 using WhizzEdit.Data.Enums;
 using WhizzEdit.Data.Interface;
-using WhizzEdit.Forms.Main;
 using WhizzEdit.Data.Types;
 
 namespace WhizzEdit.Forms

@@ -56,7 +56,7 @@ namespace WhizzEdit.MultiLang
 		{
 			// Stops at the first item whose state is not None.
 			for (int i = 0; i < items.Count; i++)
-				if (items[i].changed != MultiLangItem.ChangedState.None)
+				if (items[i].changed != 0)
 					return true;
 			return false;
 		}

@@ -28,7 +28,7 @@ namespace WhizzEdit.Components.Toolbars {
 
 		private void InitializeComponent() {
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-			this.toolbarLangSelect1 = new WhizzEdit.Components.Toolbars.ToolbarLangSelect();
+			this.toolbarLangSelect1 = new WhizzEdit.Components.ToolbarLangSelect();
 			this.tableLayoutPanel1.SuspendLayout();
 			this.SuspendLayout();
 			// 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using WhizzEdit.Forms;
-using WhizzEdit.Components.Controls;
 using WhizzEdit.Components.Panels;
 
 namespace WhizzEdit.Components.Toolbars

@@ -15,7 +15,6 @@ using System.ComponentModel;
 
 using WhizzEdit.Data;
 using WhizzEdit.Forms;
-using WhizzEdit.Dialogs;
 using WhizzEdit.Data.Interface;
 using WhizzEdit.Data.Export;
 using WhizzEdit.Data.Interface.Collections;

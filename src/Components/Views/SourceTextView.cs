@@ -10,7 +10,7 @@ namespace WhizzEdit.Components.Views
   {
     #region | Fields |
 
-    internal Data.Interface.TranslatesMap translates_map;
+    internal WhizzEdit.Data.Interface.TranslatesMap translates_map;
 
     IndexTreeView index_tree_view;
 
@@ -43,7 +43,7 @@ namespace WhizzEdit.Components.Views
 
     internal void IndexTreeView_SelectedNodeChanged(object sender, EventArgs e)
     {
-      Data.INodeText node_text = this.IndexTreeView.SelectedNode as Data.INodeText;
+      WhizzEdit.Data.INodeText node_text = this.IndexTreeView.SelectedNode as WhizzEdit.Data.INodeText;
 
       if (this.translates_map != null)
       {

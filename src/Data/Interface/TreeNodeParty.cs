@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using WhizzEdit.Data.Collections;
 using WhizzEdit.Data.Interface.Collections;
 using WhizzEdit.Data.Types;
-using WhizzEdit.Data.Values;
 
 namespace WhizzEdit.Data.Interface {
 	/// <summary>

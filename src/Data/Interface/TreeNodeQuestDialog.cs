@@ -2,7 +2,7 @@ using WhizzEdit.Data.Types;
 
 namespace WhizzEdit.Data.Interface
 {
-	public class TreeNodeQuestDialog : TreeNodeQuestItem, INodeQuestDialog, IGridNodeQuestDialog
+	public class TreeNodeQuestDialog : TreeNodeQuestItem, INodeQuestDialog, IGridNodeQuestDialog, IGridNodeSimple<INodeDialog>
 	{
 		public TreeNodeQuestDialog(Node node) : base(node) { }
 		/// <summary>

@@ -1,17 +1,9 @@
 using System;
 using System.Reflection;
 
-using WhizzEdit.Components.Grid.Columns;
-using WhizzEdit.Components.Forms;
 using WhizzEdit.Data.Collections;
 using WhizzEdit.Data.Enums;
-using WhizzEdit.Data.Identity;
-using WhizzEdit.Data.Reports;
 using WhizzEdit.Data.Types;
-using WhizzEdit.Helpers;
-using WhizzEdit.Export.Data;
-using WhizzEdit.Export;
-using WhizzEdit.Merge;
 using WhizzEdit.Properties;
 
 namespace WhizzEdit.Data.Interface

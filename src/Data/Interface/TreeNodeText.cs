@@ -4,17 +4,10 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 
-using WhizzEdit.Components.Grid.Columns;
 using WhizzEdit.Components.Panels;
 using WhizzEdit.Data.Collections;
 using WhizzEdit.Data.Enums;
-using WhizzEdit.Data.Identity;
-using WhizzEdit.Data.Reports;
 using WhizzEdit.Data.Types;
-using WhizzEdit.Helpers;
-using WhizzEdit.Export.Data;
-using WhizzEdit.Export;
-using WhizzEdit.Merge;
 using WhizzEdit.Properties;
 
 namespace WhizzEdit.Data.Interface
@@ -384,7 +377,7 @@ namespace WhizzEdit.Data.Interface
         public INodeRef Parent { get { return (this as ITreeNode).Parent.Ref; } set { (this as ITreeNode).Parent = value.Target as ITreeNode; } }
     }
 
-    public class TreeNodeDialogText : TreeNodeParentDependentText, INodeDialogText, IGridNodeDialogText
+    public class TreeNodeDialogText : TreeNodeParentDependentText, INodeDialogText, IGridNodeDialogText, IGridNodeSimpleText<INodeText>
     {
         private static Type[] grid_interfaces = new Type[] { typeof(IGridNodeDialogText), typeof(IGridNodeSimpleText<INodeText>) };
 

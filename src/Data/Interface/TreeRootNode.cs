@@ -216,7 +216,7 @@ namespace WhizzEdit.Data.Interface
 			base.OnItemDrag(e);
 
 			// Translators cannot drag nodes.
-			if (TreeViewPanel.TRANSLATOR) return;
+			if (WhizzEdit.Components.Panels.TreeViewPanel.TRANSLATOR) return;
 			//the operation is DRAG
 			if (e.Button != MouseButtons.Left) return;
 			//are you selecting a node???

@@ -747,7 +747,7 @@ namespace WhizzEdit.Data.Interface
             get
             {
                 // Recomputed from Sector on each read.
-                return WhizzEdit.Data.Misc.ToGlobalLocation(Sector, 32, 32);
+                return WhizzEdit.Misc.ToGlobalLocation(Sector, 32, 32);
             }
         }
         #endregion

@@ -114,7 +114,7 @@ namespace WhizzEdit.Components.Views.Data
 				e.KeyData == (Keys.H | Keys.Control))
 			{
 				Forms.FindReplaceForm ff = new Forms.FindReplaceForm();
-				ff.DataView = this;
+				ff.vvvvvvvvvvv = this;
 				ff.IndexTreeView = this.IndexTreeView;
 				ff.ShowDialog();
 			}

@@ -25,7 +25,7 @@ namespace WhizzEdit.Components.Views.Data {
         private void InitializeComponent() {
             groupBoxQuestGiver = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestGiver = new System.Windows.Forms.FlowLayoutPanel();
-            controlQuestGiver = new WhizzEdit.Components.Views.Data.SubTypedDataControl();
+            controlQuestGiver = new WhizzEdit.Components.SubTypedDataControl();
             flowLayoutPanelMain = new System.Windows.Forms.FlowLayoutPanel();
             tableLayoutPanelHeader = new System.Windows.Forms.TableLayoutPanel();
             labelQuestID = new System.Windows.Forms.Label();
@@ -48,7 +48,7 @@ namespace WhizzEdit.Components.Views.Data {
             numericUpDownMinReputation = new System.Windows.Forms.NumericUpDown();
             groupBoxQuestFC = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestFC = new System.Windows.Forms.FlowLayoutPanel();
-            controlQuestFC = new WhizzEdit.Components.Views.Data.SubTypedDataControl();
+            controlQuestFC = new WhizzEdit.Components.SubTypedDataControl();
             groupBoxQuestOptions = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestOptions = new System.Windows.Forms.FlowLayoutPanel();
             checkBoxAddToQuestLog = new System.Windows.Forms.CheckBox();
@@ -57,13 +57,13 @@ namespace WhizzEdit.Components.Views.Data {
             textBoxNotes = new WhizzEdit.Controls.TextBoxEx();
             groupBoxQuestAOQ = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestAOQ = new System.Windows.Forms.FlowLayoutPanel();
-            controlQuestAOQ = new WhizzEdit.Components.Views.Data.SubTypedDataControl();
+            controlQuestAOQ = new WhizzEdit.Components.SubTypedDataControl();
             groupQuestActions = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestActions = new System.Windows.Forms.FlowLayoutPanel();
-            controlQuestAction = new WhizzEdit.Components.Views.Data.SubTypedDataControl();
+            controlQuestAction = new WhizzEdit.Components.SubTypedDataControl();
             groupBoxQuestRewards = new System.Windows.Forms.GroupBox();
             flowLayoutPanelQuestRewards = new System.Windows.Forms.FlowLayoutPanel();
-            controlQuestReward = new WhizzEdit.Components.Views.Data.SubTypedDataControl();
+            controlQuestReward = new WhizzEdit.Components.SubTypedDataControl();
             tableLayoutPanelDescriptions = new System.Windows.Forms.TableLayoutPanel();
             groupBoxQuestTakenDescription = new System.Windows.Forms.GroupBox();
             labelQuestTakenDescriptionConsole = new System.Windows.Forms.Label();
@@ -909,22 +909,22 @@ namespace WhizzEdit.Components.Views.Data {
 
         #endregion
 
-        private WhizzEdit.Components.Views.Data.SubTypedDataControl controlQuestGiver;
+        private WhizzEdit.Components.SubTypedDataControl controlQuestGiver;
         private System.Windows.Forms.GroupBox groupBoxQuestGiver;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelQuestGiver;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelMain;
         private System.Windows.Forms.GroupBox groupBoxQuestFC;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelQuestFC;
-        private WhizzEdit.Components.Views.Data.SubTypedDataControl controlQuestFC;
+        private WhizzEdit.Components.SubTypedDataControl controlQuestFC;
         private System.Windows.Forms.GroupBox groupBoxQuestAOQ;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelQuestAOQ;
-        private WhizzEdit.Components.Views.Data.SubTypedDataControl controlQuestAOQ;
+        private WhizzEdit.Components.SubTypedDataControl controlQuestAOQ;
         private System.Windows.Forms.GroupBox groupQuestActions;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelQuestActions;
-        private WhizzEdit.Components.Views.Data.SubTypedDataControl controlQuestAction;
+        private WhizzEdit.Components.SubTypedDataControl controlQuestAction;
         private System.Windows.Forms.GroupBox groupBoxQuestRewards;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelQuestRewards;
-        private WhizzEdit.Components.Views.Data.SubTypedDataControl controlQuestReward;
+        private WhizzEdit.Components.SubTypedDataControl controlQuestReward;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelDescriptions;
         private System.Windows.Forms.GroupBox groupBoxGoBackDescription;
         private System.Windows.Forms.Label labelGoBackDescriptionConsole;

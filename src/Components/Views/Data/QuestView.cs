@@ -317,7 +317,7 @@ namespace WhizzEdit.Components.Views.Data {
                     if (!text_box.ReadOnly) {
                         if (node == null) {
                             node = (WhizzEdit.Data.Interface.TreeNodeEx.CreateFrom(new WhizzEdit.Data.NodeQuestText()) as WhizzEdit.Data.Interface.TreeNodeQuestText);
-                            node.Parent = DataSource;
+                            (node as WhizzEdit.Data.Interface.TreeNodeEx).Parent = DataSource;
                         }
                         // set ID in case old style node was created (with binding)
                         node.IID = iid;
@@ -328,7 +328,7 @@ namespace WhizzEdit.Components.Views.Data {
                 else {
                     // remove
                     if (node != null) {
-                        node.Parent = null;
+                        (node as WhizzEdit.Data.Interface.TreeNodeEx).Parent = null;
                     }
                 }
             }
@@ -471,7 +471,7 @@ namespace WhizzEdit.Components.Views.Data {
             else if (qg == null) {
                 groupBoxQuestSolvedDescription.Enabled = false;
             }
-            else if (qg.Type == WhizzEdit.Data.Enums.QuestGiverType.NOPE || qg.Type == WhizzEdit.Data.Enums.QuestGiverType.MARKER) {
+            else if (qg.Type == WhizzEdit.Data.Enums.QuestGiverType.NONE || qg.Type == WhizzEdit.Data.Enums.QuestGiverType.MARKER) {
                 groupBoxQuestSolvedDescription.Enabled = false;
             }
             else if (qg.TypeEx == WhizzEdit.Data.Enums.QuestGiverTypeEx.AUTO_CLOSE_ON_SOLVE) {

@@ -46,8 +46,8 @@ namespace WhizzEdit.Components.Views.Data
             this.tableLayoutPanelEndA2 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBoxEndA3 = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanelEndA3 = new System.Windows.Forms.TableLayoutPanel();
-            this.flowVisualizerStartAnswer = new WhizzEdit.Components.Views.Data.FlowVisualizerControl();
-            this.flowVisualizerAnswerEnd = new WhizzEdit.Components.Views.Data.FlowVisualizerControl();
+            this.flowVisualizerStartAnswer = new WhizzEdit.Components.FlowVisualizerControl();
+            this.flowVisualizerAnswerEnd = new WhizzEdit.Components.FlowVisualizerControl();
             this.textBoxS1 = new WhizzEdit.Controls.TextBoxEx();
             this.textBoxS2 = new WhizzEdit.Controls.TextBoxEx();
             this.textBoxS3 = new WhizzEdit.Controls.TextBoxEx();

@@ -264,12 +264,12 @@ namespace WhizzEdit.Components.Views.Data
 
                     // Only new or detached nodes are inserted. Existing ones keep their place in
                     // the tree.
-                    if (talk.Parent == null)
+                    if ((talk as TreeNodeEx).Parent == null)
                         this.InsertToDialog(talk);
                 }
                 else if (talk != null)
                 {
-                    talk.Parent = null;
+                    (talk as TreeNodeEx).Parent = null;
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using WhizzEdit.Data.Misc;
 using WhizzEdit.Data.Collections;
 using WhizzEdit.Data;
 
@@ -89,7 +88,7 @@ namespace WhizzEdit.Data.Interface.Collections
             if (translates_map == null)
             {	// Send an empty enumerator
                 // Lets callers iterate without a null check when there is no map.
-                return new EmptyEnumerator();
+                return new Misc.EmptyEnumerator();
             }
 
             return translates_map.Values.GetEnumerator();

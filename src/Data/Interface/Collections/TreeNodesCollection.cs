@@ -11,7 +11,7 @@ namespace WhizzEdit.Data.Interface.Collections
     /// <summary>
     /// Implements a specific nodes collection
     /// </summary>
-    internal class TreeNodesCollection : ITreeNodesCollection
+    internal class TreeNodesCollection : ITreeNodesCollection, WhizzEdit.Data.Collections.INodesCollection
     {
         private TreeNodeCollection tree_nodes;
         private ListChangedEventHandler ListChangedHandlers;
