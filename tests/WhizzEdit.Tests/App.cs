@@ -1,0 +1,46 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using WhizzEdit.Components.Panels;
+
+namespace WhizzEdit.Tests
+{
+	/// <summary>
+	/// Starts the program's own MainForm the way WhizzEditMain.Main does, in a role.
+	/// </summary>
+	static class App
+	{
+		static bool initialized;
+
+		public static MainForm Start(bool master, bool translator, string user_name = null)
+		{
+			if (!initialized)
+			{
+				typeof(WhizzEditMain).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+				initialized = true;
+			}
+			TreeViewPanel.MASTER = master;
+			TreeViewPanel.TRANSLATOR = translator;
+			WhizzEditMain.UserName = user_name;
+			WhizzEditMain.LoadFileName = null;
+			WhizzEditMain.SaveFileName = null;
+			MainForm form = new MainForm();
+			form.CreateControl();
+			return form;
+		}
+
+		/// <summary>
+		/// The first control of type T below root, depth first.
+		/// </summary>
+		public static T Find<T>(Control root) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child is T) return (T)child;
+				T found = Find<T>(child);
+				if (found != null) return found;
+			}
+			return null;
+		}
+	}
+}
