@@ -3,6 +3,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using WhizzEdit.Components.Panels;
 
+// WinForms and the program's static role flags are shared: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WhizzEdit.Tests
 {
 	/// <summary>

@@ -6,7 +6,6 @@ using Xunit;
 
 namespace WhizzEdit.Tests
 {
-	[Collection("MainForm")]
 	public class StartTests
 	{
 		[Fact]
