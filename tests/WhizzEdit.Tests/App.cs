@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WhizzEdit.Components.Panels;
@@ -14,6 +16,13 @@ namespace WhizzEdit.Tests
 	static class App
 	{
 		static bool initialized;
+		static Timer answering;
+
+		/// <summary>
+		/// The texts of the message boxes shown since Start, each answered with Answer.
+		/// </summary>
+		public static List<string> Messages = new List<string>();
+		public static DialogResult Answer = DialogResult.No;
 
 		public static MainForm Start(bool master, bool translator, string user_name = null)
 		{
@@ -21,7 +30,19 @@ namespace WhizzEdit.Tests
 			{
 				typeof(WhizzEditMain).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 				initialized = true;
+				answering = new Timer { Interval = 50 };
+				answering.Tick += delegate
+				{
+					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+					{
+						Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+						box.DialogResult = Answer;
+					}
+				};
+				answering.Start();
 			}
+			Messages.Clear();
+			Answer = DialogResult.No;
 			TreeViewPanel.MASTER = master;
 			TreeViewPanel.TRANSLATOR = translator;
 			WhizzEditMain.UserName = user_name;
