@@ -37,18 +37,8 @@ namespace WhizzEdit.Components.Panels {
 				}
 			} else {
 				using (System.IO.FileStream s = new System.IO.FileStream(text_file_name, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
-					s.Seek(0, System.IO.SeekOrigin.Begin);
-					System.IO.MemoryStream s2 = new System.IO.MemoryStream();
-					System.Runtime.Serialization.IFormatter f = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString };
-					System.IO.TextReader r = new System.IO.StreamReader(s);
-					System.IO.TextWriter w = new System.IO.StreamWriter(s2, System.Text.Encoding.UTF8);
-					string s3 = r.ReadToEnd();
-					s3 = s3.Replace("WhizzEdit.Data", "http://schemas.microsoft.com/clr/nsassem/WhizzEdit.Data/WhizzEdit");
-					w.Write(s3);
-					w.Flush();
-					s2.Seek(0, System.IO.SeekOrigin.Begin); // Rewind
 					IndexTreeView.tree.translates_map.fake = false;
-					IndexTreeView.tree.translates_map.Data = f.Deserialize(s2) as Data.RootTranslates;
+					IndexTreeView.tree.translates_map.Data = ReadTranslates(s);
 					if (TRANSLATOR) {
 						toolbar.AllowSave = true;
 					}
@@ -74,6 +64,51 @@ namespace WhizzEdit.Components.Panels {
 				}
 			}
 			MainForm.UpdateStats();
+		}
+
+		/// <summary>
+		/// Mono's SOAP reader passes each DateTime it has read to the DateTime serialization
+		/// constructor with no SerializationInfo, which throws; this keeps the value as read.
+		/// </summary>
+		class DateTimeSurrogate : System.Runtime.Serialization.ISerializationSurrogate {
+			public void GetObjectData(object obj, System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
+			}
+
+			public object SetObjectData(object obj, System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context, System.Runtime.Serialization.ISurrogateSelector selector) {
+				return obj;
+			}
+		}
+
+		/// <summary>
+		/// Reads a .txu language file (SOAP whose type namespace is written short, as WriteTranslates
+		/// leaves it).
+		/// </summary>
+		internal static Data.RootTranslates ReadTranslates(System.IO.Stream s) {
+			s.Seek(0, System.IO.SeekOrigin.Begin);
+			System.IO.MemoryStream s2 = new System.IO.MemoryStream();
+			System.Runtime.Serialization.SurrogateSelector ss = new System.Runtime.Serialization.SurrogateSelector();
+			ss.AddSurrogate(typeof(System.DateTime), new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All), new DateTimeSurrogate());
+			System.Runtime.Serialization.IFormatter f = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString, SurrogateSelector = ss };
+			System.IO.TextReader r = new System.IO.StreamReader(s);
+			System.IO.TextWriter w = new System.IO.StreamWriter(s2, System.Text.Encoding.UTF8);
+			string s3 = r.ReadToEnd();
+			s3 = s3.Replace("WhizzEdit.Data", "http://schemas.microsoft.com/clr/nsassem/WhizzEdit.Data/WhizzEdit");
+			w.Write(s3);
+			w.Flush();
+			s2.Seek(0, System.IO.SeekOrigin.Begin); // Rewind
+			return f.Deserialize(s2) as Data.RootTranslates;
+		}
+
+		internal static void WriteTranslates(System.IO.Stream s, Data.RootTranslates rt) {
+			System.IO.MemoryStream s2 = new System.IO.MemoryStream();
+			new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString }.Serialize(s2, rt);
+			s2.Seek(0, System.IO.SeekOrigin.Begin); // Rewind
+			System.IO.TextReader r = new System.IO.StreamReader(s2);
+			System.IO.TextWriter w = new System.IO.StreamWriter(s, System.Text.Encoding.UTF8);
+			string s3 = r.ReadToEnd();
+			s3 = s3.Replace("http://schemas.microsoft.com/clr/nsassem/WhizzEdit.Data/WhizzEdit", "WhizzEdit.Data");
+			w.Write(s3);
+			w.Flush();
 		}
 
 		private ToolbarLangSelect l_s;
@@ -208,15 +243,7 @@ namespace WhizzEdit.Components.Panels {
 					Data.RootTranslates rt = new Data.RootTranslates();
 					rt.Translates = IndexTreeView.tree.translates_map.Translates;
 					using (System.IO.FileStream s = new System.IO.FileStream(text_file_name, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
-						System.IO.MemoryStream s2 = new System.IO.MemoryStream();
-						new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString }.Serialize(s2, rt);
-						s2.Seek(0, System.IO.SeekOrigin.Begin); // Rewind
-						System.IO.TextReader r = new System.IO.StreamReader(s2);
-						System.IO.TextWriter w = new System.IO.StreamWriter(s, System.Text.Encoding.UTF8);
-						string s3 = r.ReadToEnd();
-						s3 = s3.Replace("http://schemas.microsoft.com/clr/nsassem/WhizzEdit.Data/WhizzEdit", "WhizzEdit.Data");
-						w.Write(s3);
-						w.Flush();
+						WriteTranslates(s, rt);
 					}
 				}
 				if (TRANSLATOR) {
