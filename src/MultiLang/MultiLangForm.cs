@@ -64,11 +64,8 @@ namespace WhizzEdit.MultiLang
 				set.Insert(node);
 			}
 
-			while (grid.Columns.Count > 2)
-				grid.Columns.RemoveAt(2);
 			for (int l = 0; l < languages.Length; l++)
 			{
-				maps[l] = null;
 				if (!languages[l] || !File.Exists(LangFileName((MultiLangType)l))) continue;
 
 				maps[l] = new TranslatesMap(false);
