@@ -52,9 +52,9 @@ namespace WhizzEdit.Data {
                 return new NodesCollection(nodes);
             }
             set {
-                // Every node passed in must be a NodeDialogItem, or the cast throws and the stored
-                // array is left unchanged.
-                nodes = Array.ConvertAll(value.ToArray(), (Converter<Node, NodeDialogItem>)(node => (NodeDialogItem)node));
+                // Every node passed in must be a NodeRandomTalkItem, or the cast throws and the
+                // stored array is left unchanged.
+                nodes = Array.ConvertAll(value.ToArray(), (Converter<Node, NodeRandomTalkItem>)(node => (NodeRandomTalkItem)node));
             }
         }
 
@@ -63,7 +63,7 @@ namespace WhizzEdit.Data {
         /// </summary>
         private string iid = "DNPC";
         private string name = "Random Talk";
-        private NodeDialogItem[] nodes;
+        private NodeRandomTalkItem[] nodes;
         private string lector_start_end;
         private string lector_answer;
     }

@@ -54,6 +54,14 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// Sends a key to a control's own KeyDown handling, as a key press would.
+		/// </summary>
+		public static void Press(Control control, Keys keys)
+		{
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(keys) });
+		}
+
+		/// <summary>
 		/// The first control of type T below root, depth first.
 		/// </summary>
 		public static T Find<T>(Control root) where T : Control

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using WhizzEdit.Components.Panels;
 using WhizzEdit.Components.Views;
 using WhizzEdit.Data;
@@ -21,6 +22,14 @@ namespace WhizzEdit.Tests
 			string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			return dir;
+		}
+
+		static TreeViewPanel Load(MainForm form, string file)
+		{
+			TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+			panel.IndexFileName = file;
+			panel.toolbar_IndexFileLoad(null, null);
+			return panel;
 		}
 
 		[Fact]
@@ -45,10 +54,7 @@ namespace WhizzEdit.Tests
 			}
 			using (MainForm form = App.Start(true, false))
 			{
-				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
-				panel.IndexFileName = Path.Combine(dir, "game.idx");
-				panel.toolbar_IndexFileLoad(null, null);
-				IndexTreeView view = panel.IndexTreeView;
+				IndexTreeView view = Load(form, Path.Combine(dir, "game.idx")).IndexTreeView;
 				INodeCharacter character = Folder(view, "Characters").TreeNodes[0] as INodeCharacter;
 				Assert.Equal("NPC_1", character.ID);
 				Assert.Equal("C5", character.Sector);
@@ -57,6 +63,70 @@ namespace WhizzEdit.Tests
 				Assert.IsAssignableFrom<INodeQuest>(quests.TreeNodes[0]);
 				Assert.Equal("Hello there", (quests.TreeNodes[1].TreeNodes[0] as INodeText).Translate.Text);
 				Assert.IsAssignableFrom<INodeLocation>(Folder(view, "Locations").TreeNodes[0]);
+			}
+		}
+	
+
+		/// <summary>
+		/// A master makes ann's private folder and a shared folder; ann fills both as a client.
+		/// </summary>
+		[Fact]
+		public void ClientSavesPrivateAndSharedFoldersBesideIndex()
+		{
+			string dir = TempDir();
+			string index = Path.Combine(dir, "game.idx");
+			using (MainForm form = App.Start(true, false, "ann"))
+			{
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				App.Press(panel.IndexTreeView.tree, Keys.F12);
+				App.Press(panel.IndexTreeView.tree, Keys.F11);
+				panel.IndexFileName = index;
+				panel.toolbar_IndexFileSave(null, null);
+			}
+			Directory.SetCurrentDirectory(Path.GetTempPath());
+			using (MainForm form = App.Start(false, false, "ann"))
+			{
+				TreeViewPanel panel = Load(form, index);
+				IndexTreeView view = panel.IndexTreeView;
+				TreeNodeSharedFolder shared = view.tree.TreeNodes.OfType<TreeNodeSharedFolder>().Single();
+				Assert.Equal("ann", File.ReadAllText(Path.Combine(dir, "game-Shared Folder.lock")));
+				view.InsertNewNode(view.tree.TreeNodes.OfType<TreeNodePrivateFolder>().Single(), -1, typeof(NodeObject));
+				view.InsertNewNode(shared, -1, typeof(NodeGuild));
+				panel.toolbar_IndexFileSave(null, null);
+				view.tree.SelectedNode = shared;
+				App.Press(view.tree, Keys.F3);
+			}
+			Assert.True(File.Exists(Path.Combine(dir, "game-ann.prv")));
+			Assert.False(File.Exists(Path.Combine(dir, "game-Shared Folder.lock")));
+			using (MainForm form = App.Start(false, false, "bob"))
+			{
+				IndexTreeView view = Load(form, index).IndexTreeView;
+				Assert.IsAssignableFrom<INodeObject>(view.tree.TreeNodes.OfType<TreeNodePrivateFolder>().Single().TreeNodes[0]);
+				TreeNodeSharedFolder shared = view.tree.TreeNodes.OfType<TreeNodeSharedFolder>().Single();
+				Assert.Null(shared.LockedBy);
+				Assert.IsAssignableFrom<INodeGuild>(shared.TreeNodes[0]);
+			}
+		}
+
+		[Fact]
+		public void LoadReportsIdsOfCheckListMissingFromTree()
+		{
+			string dir = TempDir();
+			string index = Path.Combine(dir, "game.idx");
+			using (MainForm form = App.Start(true, false))
+			{
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				panel.IndexFileName = index;
+				panel.toolbar_IndexFileSave(null, null);
+			}
+			File.WriteAllLines(Path.Combine(dir, "game.lst"), new[] { "LECTOR_HERO", "NPC_7" });
+			using (MainForm form = App.Start(true, false))
+			{
+				Load(form, index);
+				string message = App.Messages.Single();
+				Assert.StartsWith("1 missing IDs found!", message);
+				Assert.Contains("    NPC_7", message);
+				Assert.DoesNotContain("LECTOR_HERO", message);
 			}
 		}
 	}

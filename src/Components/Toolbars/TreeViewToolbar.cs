@@ -142,8 +142,8 @@ namespace WhizzEdit.Components.Toolbars
 		private void openIndexFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Loading points the save dialog at the same file, so the next save overwrites the
-			// loaded index.
-			this.saveIndexFileDialog.FileName = this.openIndexFileDialog.FileName;
+			// loaded index, and moves the current directory beside it for the side files.
+			this.IndexFileName = this.openIndexFileDialog.FileName;
 			this.OnIndexFileLoad();
 		}
 
@@ -151,7 +151,7 @@ namespace WhizzEdit.Components.Toolbars
 		private void saveIndexFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The open dialog is kept in step so IndexFileName reports the file just saved.
-			this.openIndexFileDialog.FileName = this.saveIndexFileDialog.FileName;
+			this.IndexFileName = this.saveIndexFileDialog.FileName;
 			this.OnIndexFileSave();
 
 			// The message appears after the handlers return, and also when the user never saw a

@@ -126,8 +126,9 @@ namespace WhizzEdit.Data.Interface.Collections
 			{
 				int ffc_count = fc.Count;
 				// Set before any event so that listeners reading during the deletes still find the
-				// node being removed at its old place.
-				pending_remove_at = base_index;
+				// node being removed at its old place. After a pre-reset notice (no handlers to
+				// remove) the node is still in the base, where reads find it as they are.
+				if (remove_handlers) pending_remove_at = base_index;
 				if (ffc_count > 0) this.OnBeginTransaction();
 				
 				int this_index = this.GetThisIndex(base_index);
