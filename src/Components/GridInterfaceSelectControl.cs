@@ -84,8 +84,9 @@ namespace WhizzEdit.Components
                 RadioButton control = flowLayoutPanel.Controls[i] as RadioButton;
                 control.Tag = TypeList[i];
                 control.Name = TypeToName(TypeList[i]);
-                // The image list must hold an image keyed by the same display name.
-                control.ImageKey = control.Name;
+                // The image list must hold an image keyed by the same display name. It is set by
+                // index, which Mono draws; an image set by key it does not.
+                control.ImageIndex = ImageList.Images.IndexOfKey(control.Name);
                 control.Checked = (TypeList[i] == SelectedType);
 
                 string tooltip = null;

@@ -40,11 +40,30 @@ namespace WhizzEdit.Components.Panels
             {
                 this.questView1.Visible = false;
             }
+            this.currentDataView1.VisibleChanged += this.View_VisibleChanged;
+            this.randomTalkControl1.VisibleChanged += this.View_VisibleChanged;
+            if (this.questView1 != null)
+            {
+                this.questView1.VisibleChanged += this.View_VisibleChanged;
+            }
+            this.View_VisibleChanged(this.currentDataView1, null);
             this.currentDataToolbar1.GridInterfaceSelectControl.SelectedTypeChanged += this.GridInterfaceSelectControl_SelectedTypeChanged;
             this.currentDataToolbar1.FlatViewCheckBox.CheckedChanged += this.FlatViewCheckBox_CheckedChanged;
             this.currentDataToolbar1.QuestDialogCheckBox.CheckedChanged += QuestDialogCheckBox_CheckedChanged;
             this.LangSelect.TextFileNameChanged += this.LangSelect_TextFileNameChanged;
             currentDataToolbar1.filter_form.FilterUpdated += filter_form_FilterUpdated;
+        }
+
+        /// <summary>
+        /// Mono's table layout gives hidden controls a cell too, and the first control placed at
+        /// row 2 takes it, so the view being shown is moved first.
+        /// </summary>
+        private void View_VisibleChanged(object sender, EventArgs e)
+        {
+            if ((sender as Control).Visible)
+            {
+                this.tableLayoutPanel.Controls.SetChildIndex(sender as Control, 2);
+            }
         }
 
         /// <summary>
@@ -402,6 +421,7 @@ namespace WhizzEdit.Components.Panels
                     this.questView1.Bounds = this.questView1_Bounds;
                     this.questView1.Visible = false;
                     this.questView1.IndexTreeView = this.IndexTreeView;
+                    this.questView1.VisibleChanged += this.View_VisibleChanged;
                     this.tableLayoutPanel.Controls.Add(this.questView1, 0, 2);
                 }
                 this.questView1.DataSource = this.IndexTreeView.SelectedNode;

@@ -155,8 +155,37 @@ namespace WhizzEdit.Components.Toolbars {
 			// 
 			// imageListGridInterfaces
 			// 
+			// The art is missing: a blank image stands for each grid interface, keyed by the name
+			// GridInterfaceSelectControl gives its button.
 			this.imageListGridInterfaces.ImageSize = new System.Drawing.Size(16, 16);
+			this.imageListGridInterfaces.Images.AddStrip(new System.Drawing.Bitmap(16 * 26, 16));
 			this.imageListGridInterfaces.TransparentColor = System.Drawing.Color.Transparent;
+			this.imageListGridInterfaces.Images.SetKeyName(0, "IGridNodeCharacter");
+			this.imageListGridInterfaces.Images.SetKeyName(1, "IGridNodeContainer");
+			this.imageListGridInterfaces.Images.SetKeyName(2, "IGridNodeDialogText");
+			this.imageListGridInterfaces.Images.SetKeyName(3, "IGridNodeLector");
+			this.imageListGridInterfaces.Images.SetKeyName(4, "IGridNodeLocation");
+			this.imageListGridInterfaces.Images.SetKeyName(5, "IGridNodeMapSign");
+			this.imageListGridInterfaces.Images.SetKeyName(6, "IGridNodeMultiplayerMap");
+			this.imageListGridInterfaces.Images.SetKeyName(7, "IGridNodeParty");
+			this.imageListGridInterfaces.Images.SetKeyName(8, "IGridNodeQuest");
+			this.imageListGridInterfaces.Images.SetKeyName(9, "IGridNodeQuestAOQ");
+			this.imageListGridInterfaces.Images.SetKeyName(10, "IGridNodeQuestAction");
+			this.imageListGridInterfaces.Images.SetKeyName(11, "IGridNodeQuestDialog");
+			this.imageListGridInterfaces.Images.SetKeyName(12, "IGridNodeQuestDialogText");
+			this.imageListGridInterfaces.Images.SetKeyName(13, "IGridNodeQuestFC");
+			this.imageListGridInterfaces.Images.SetKeyName(14, "IGridNodeQuestGiver");
+			this.imageListGridInterfaces.Images.SetKeyName(15, "IGridNodeQuestReward");
+			this.imageListGridInterfaces.Images.SetKeyName(16, "IGridNodeQuestText");
+			this.imageListGridInterfaces.Images.SetKeyName(17, "IGridNodeRumorsDialog");
+			this.imageListGridInterfaces.Images.SetKeyName(18, "IGridNodeRumorsDialogText");
+			this.imageListGridInterfaces.Images.SetKeyName(19, "IGridNodeSimple<INodeDialog>");
+			this.imageListGridInterfaces.Images.SetKeyName(20, "IGridNodeSimple<INodeEffect>");
+			this.imageListGridInterfaces.Images.SetKeyName(21, "IGridNodeSimple<INodeEnemy>");
+			this.imageListGridInterfaces.Images.SetKeyName(22, "IGridNodeSimpleText<INodeGroup>");
+			this.imageListGridInterfaces.Images.SetKeyName(23, "IGridNodeSimpleText<INodeGuild>");
+			this.imageListGridInterfaces.Images.SetKeyName(24, "IGridNodeSimpleText<INodeObject>");
+			this.imageListGridInterfaces.Images.SetKeyName(25, "IGridNodeSimpleText<INodeText>");
 			// 
 			// checkBoxFlatView
 			// 
@@ -202,7 +231,7 @@ namespace WhizzEdit.Components.Toolbars {
 			// 
 			// toolStripButtonSearch
 			// 
-			this.toolStripButtonSearch.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonSearch.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonSearch.Image = WhizzEdit.Properties.Resources.Toolbar_Find;
 			this.toolStripButtonSearch.Name = "toolStripButtonSearch";
 			this.toolStripButtonSearch.Text = "Search";
@@ -210,24 +239,26 @@ namespace WhizzEdit.Components.Toolbars {
 			// 
 			// toolStripButtonSearchNotTranslated
 			// 
-			this.toolStripButtonSearchNotTranslated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonSearchNotTranslated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonSearchNotTranslated.Image = WhizzEdit.Properties.Resources.Toolbar_FindNext;
 			this.toolStripButtonSearchNotTranslated.Name = "toolStripButtonSearchNotTranslated";
-			this.toolStripButtonSearchNotTranslated.Text = "Search Not Translated";
+			this.toolStripButtonSearchNotTranslated.Text = "Not Transl.";
+			this.toolStripButtonSearchNotTranslated.ToolTipText = "Search Not Translated";
 			this.toolStripButtonSearchNotTranslated.Click += new System.EventHandler(this.toolStripButtonSearchNotTranslated_Click);
 			// 
 			// toolStripButtonSearchUpdated
 			// 
-			this.toolStripButtonSearchUpdated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonSearchUpdated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonSearchUpdated.Image = WhizzEdit.Properties.Resources.Toolbar_FindNext;
 			this.toolStripButtonSearchUpdated.Name = "toolStripButtonSearchUpdated";
-			this.toolStripButtonSearchUpdated.Text = "Search Updated";
+			this.toolStripButtonSearchUpdated.Text = "Updated";
+			this.toolStripButtonSearchUpdated.ToolTipText = "Search Updated";
 			this.toolStripButtonSearchUpdated.Click += new System.EventHandler(this.toolStripButtonSearchUpdated_Click);
 			// 
 			// toolStripButtonFilter
 			// 
 			this.toolStripButtonFilter.CheckOnClick = true;
-			this.toolStripButtonFilter.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonFilter.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonFilter.Image = WhizzEdit.Properties.Resources.Toolbar_Filter;
 			this.toolStripButtonFilter.Name = "toolStripButtonFilter";
 			this.toolStripButtonFilter.Text = "Filter";
@@ -236,28 +267,31 @@ namespace WhizzEdit.Components.Toolbars {
 			// toolStripButtonColors
 			// 
 			this.toolStripButtonColors.CheckOnClick = true;
-			this.toolStripButtonColors.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonColors.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonColors.Image = WhizzEdit.Properties.Resources.Toolbar_DisplayInColor;
 			this.toolStripButtonColors.Name = "toolStripButtonColors";
-			this.toolStripButtonColors.Text = "Display In Color";
+			this.toolStripButtonColors.Text = "Colors";
+			this.toolStripButtonColors.ToolTipText = "Display In Color";
 			this.toolStripButtonColors.Click += new System.EventHandler(this.toolStripButtonColors_Click);
 			// 
 			// toolStripButtonMarkNotTranslated
 			// 
 			this.toolStripButtonMarkNotTranslated.CheckOnClick = true;
-			this.toolStripButtonMarkNotTranslated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonMarkNotTranslated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonMarkNotTranslated.Image = WhizzEdit.Properties.Resources.Toolbar_Highlight;
 			this.toolStripButtonMarkNotTranslated.Name = "toolStripButtonMarkNotTranslated";
-			this.toolStripButtonMarkNotTranslated.Text = "Mark Not Translated";
+			this.toolStripButtonMarkNotTranslated.Text = "Mark NT";
+			this.toolStripButtonMarkNotTranslated.ToolTipText = "Mark Not Translated";
 			this.toolStripButtonMarkNotTranslated.Click += new System.EventHandler(this.toolStripButtonMarkNotTranslated_Click);
 			// 
 			// toolStripButtonMarkUpdated
 			// 
 			this.toolStripButtonMarkUpdated.CheckOnClick = true;
-			this.toolStripButtonMarkUpdated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.toolStripButtonMarkUpdated.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonMarkUpdated.Image = WhizzEdit.Properties.Resources.Toolbar_Highlight;
 			this.toolStripButtonMarkUpdated.Name = "toolStripButtonMarkUpdated";
-			this.toolStripButtonMarkUpdated.Text = "Mark Updated";
+			this.toolStripButtonMarkUpdated.Text = "Mark Upd.";
+			this.toolStripButtonMarkUpdated.ToolTipText = "Mark Updated";
 			this.toolStripButtonMarkUpdated.Click += new System.EventHandler(this.toolStripButtonMarkUpdated_Click);
 			// 
 			// CurrentDataToolbar
