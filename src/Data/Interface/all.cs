@@ -486,8 +486,9 @@ namespace WhizzEdit.Data.Interface
         {
             get
             {
-                // This requires the node to be in a TreeView that has an ImageList.
-                return TreeView.ImageList.Images[ImageKey];
+                // Null while the node is in no TreeView, as QuestView's unattached items are:
+                // Windows bindings caught the exception that Mono's let through.
+                return TreeView == null ? null : TreeView.ImageList.Images[ImageKey];
             }
         }
         public virtual System.Drawing.Image StateImage
@@ -496,7 +497,7 @@ namespace WhizzEdit.Data.Interface
             {
                 // The key is "StateItem" followed by the enum name, for example
                 // "StateItemUnknown".
-                return TreeView.ImageList.Images["StateItem" + State];
+                return TreeView == null ? null : TreeView.ImageList.Images["StateItem" + State];
             }
         }
 
@@ -567,8 +568,9 @@ namespace WhizzEdit.Data.Interface
             get
             {
                 // The parent is read through ITreeNode, so a top-level node gets a reference to
-                // the tree view.
-                return (this as ITreeNode).Parent.Ref;
+                // the tree view, and a node in no tree gets null.
+                ITreeNode parent = (this as ITreeNode).Parent;
+                return parent == null ? null : parent.Ref;
             }
             set
             {
