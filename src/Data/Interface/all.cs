@@ -486,8 +486,8 @@ namespace WhizzEdit.Data.Interface
         {
             get
             {
-                // This requires the node to be in a TreeView that has an ImageList.
-                return TreeView.ImageList.Images[ImageKey];
+                // Needs an ImageList on the TreeView; a node outside a tree has no image.
+                return TreeView?.ImageList.Images[ImageKey];
             }
         }
         public virtual System.Drawing.Image StateImage
@@ -496,7 +496,7 @@ namespace WhizzEdit.Data.Interface
             {
                 // The key is "StateItem" followed by the enum name, for example
                 // "StateItemUnknown".
-                return TreeView.ImageList.Images["StateItem" + State];
+                return TreeView?.ImageList.Images["StateItem" + State];
             }
         }
 
@@ -567,8 +567,8 @@ namespace WhizzEdit.Data.Interface
             get
             {
                 // The parent is read through ITreeNode, so a top-level node gets a reference to
-                // the tree view.
-                return (this as ITreeNode).Parent.Ref;
+                // the tree view and a node outside a tree gets null.
+                return (this as ITreeNode).Parent?.Ref;
             }
             set
             {

@@ -128,7 +128,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestGiver.AutoSize = true;
             flowLayoutPanelQuestGiver.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestGiver.Controls.Add(controlQuestGiver);
-            flowLayoutPanelQuestGiver.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestGiver.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestGiver.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowLayoutPanelQuestGiver.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestGiver.Name = "flowLayoutPanelQuestGiver";
@@ -335,7 +335,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelActivation.Controls.Add(nodeRefComboBoxGuild);
             flowLayoutPanelActivation.Controls.Add(labelMinReputation);
             flowLayoutPanelActivation.Controls.Add(numericUpDownMinReputation);
-            flowLayoutPanelActivation.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelActivation.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelActivation.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelActivation.Name = "flowLayoutPanelActivation";
             flowLayoutPanelActivation.Size = new System.Drawing.Size(395, 27);
@@ -428,7 +428,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestFC.AutoSize = true;
             flowLayoutPanelQuestFC.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestFC.Controls.Add(controlQuestFC);
-            flowLayoutPanelQuestFC.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestFC.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestFC.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowLayoutPanelQuestFC.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestFC.Name = "flowLayoutPanelQuestFC";
@@ -462,7 +462,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestOptions.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestOptions.Controls.Add(checkBoxAddToQuestLog);
             flowLayoutPanelQuestOptions.Controls.Add(checkBoxCanBeFailed);
-            flowLayoutPanelQuestOptions.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestOptions.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestOptions.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestOptions.Name = "flowLayoutPanelQuestOptions";
             flowLayoutPanelQuestOptions.Size = new System.Drawing.Size(213, 23);
@@ -531,7 +531,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestAOQ.AutoSize = true;
             flowLayoutPanelQuestAOQ.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestAOQ.Controls.Add(controlQuestAOQ);
-            flowLayoutPanelQuestAOQ.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestAOQ.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestAOQ.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowLayoutPanelQuestAOQ.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestAOQ.Name = "flowLayoutPanelQuestAOQ";
@@ -564,7 +564,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestActions.AutoSize = true;
             flowLayoutPanelQuestActions.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestActions.Controls.Add(controlQuestAction);
-            flowLayoutPanelQuestActions.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestActions.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestActions.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowLayoutPanelQuestActions.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestActions.Name = "flowLayoutPanelQuestActions";
@@ -598,7 +598,7 @@ namespace WhizzEdit.Components.Views.Data {
             flowLayoutPanelQuestRewards.AutoSize = true;
             flowLayoutPanelQuestRewards.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             flowLayoutPanelQuestRewards.Controls.Add(controlQuestReward);
-            flowLayoutPanelQuestRewards.Dock = System.Windows.Forms.DockStyle.Fill;
+            flowLayoutPanelQuestRewards.Dock = System.Windows.Forms.DockStyle.Top;
             flowLayoutPanelQuestRewards.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             flowLayoutPanelQuestRewards.Location = new System.Drawing.Point(3, 16);
             flowLayoutPanelQuestRewards.Name = "flowLayoutPanelQuestRewards";
