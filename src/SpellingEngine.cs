@@ -81,8 +81,10 @@ namespace WhizzEdit
 
 		static void CheckSpellingInternal(SpellingTextBoxEx text_box)
 		{
-			// The errors are stored on the box for later painting and suggestion lookup.
+			// The errors are stored on the box for later painting and suggestion lookup. The whole
+			// box is repainted, so no underline of an earlier error is left behind.
 			text_box.SpellingTag = hunspell.CheckSentence(text_box.Text);
+			text_box.Invalidate();
 		}
 
 
