@@ -8,7 +8,7 @@ namespace WhizzEdit.Data.Interface.Collections
 	/// <summary>
 	/// Provides a method for adding some nodes to the beginning of the base collection
 	/// </summary>
-	internal class PrefixedTreeNodesCollection<TNode> : ITreeNodesCollection, IBindingList, IList, ICollection, IEnumerable, IRaiseItemChangedEvents where TNode : class
+	internal class PrefixedTreeNodesCollection<TNode> : ITreeNodesCollection, IBindingList, IList, ICollection, IEnumerable, IRaiseItemChangedEvents, ITypedList where TNode : class
 	{
 		public PrefixedTreeNodesCollection(ITreeNodesCollection base_collection, ICollection prefix_nodes)
 		{
@@ -415,6 +415,24 @@ namespace WhizzEdit.Data.Interface.Collections
 		public bool RaisesItemChangedEvents
 		{
 			get { return base_collection.RaisesItemChangedEvents; }
+		}
+
+		#endregion
+
+		#region ITypedList Members
+
+		/// <summary>
+		/// Binds the items as TNode; without this, Mono binds them as the type of the first item
+		/// (a prefix node), whose property accessors then fail on the other items.
+		/// </summary>
+		public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+		{
+			return TypeDescriptor.GetProperties(typeof(TNode));
+		}
+
+		public string GetListName(PropertyDescriptor[] listAccessors)
+		{
+			return typeof(TNode).Name;
 		}
 
 		#endregion
