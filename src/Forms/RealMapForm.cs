@@ -73,6 +73,8 @@ namespace WhizzEdit.Forms
                 {
                     PictureBox picture_box = new PictureBox();
                     picture_box.SizeMode = PictureBoxSizeMode.StretchImage;
+                    // A tile file that is missing leaves its cell blank.
+                    picture_box.ErrorImage = null;
                     picture_box.Size = new Size(grid_size, grid_size);
                     picture_box.Location = new Point(i * grid_size, j * grid_size);
                     picture_box.Margin = new Padding();
