@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WhizzEdit.Components.Views;
-using WhizzEdit.Data;
 using WhizzEdit.Data.Interface;
 using WhizzEdit.Forms;
 using Xunit;

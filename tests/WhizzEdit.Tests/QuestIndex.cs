@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WhizzEdit.Components.Panels;
 using WhizzEdit.Components.Toolbars;
 using WhizzEdit.Components.Views;
 using WhizzEdit.Data;
