@@ -60,7 +60,7 @@ namespace WhizzEdit.Components.Panels
         /// </summary>
         private void View_VisibleChanged(object sender, EventArgs e)
         {
-            if ((sender as Control).Visible)
+            if ((sender as Control).Visible && (sender as Control).Parent == this.tableLayoutPanel)
             {
                 this.tableLayoutPanel.Controls.SetChildIndex(sender as Control, 2);
             }
