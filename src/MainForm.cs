@@ -253,12 +253,15 @@ namespace WhizzEdit
 			// second name and closes without showing the form.
 			if( WhizzEditMain.LoadFileName != null && WhizzEditMain.SaveFileName != null )
 			{
-				treeViewPanel.IndexFileName = WhizzEditMain.LoadFileName;
+				// Both names are taken from the starting directory before the load moves it
+				// beside the index.
+				string save_file_name = System.IO.Path.GetFullPath(WhizzEditMain.SaveFileName);
+				treeViewPanel.IndexFileName = System.IO.Path.GetFullPath(WhizzEditMain.LoadFileName);
 				// Loading must come before MakeLocalizationPack, and IndexFileName is switched
 				// only afterwards, so the save writes to the new path.
 				treeViewPanel.toolbar_IndexFileLoad(null, null);
 				treeViewPanel.MakeLocalizationPack();
-				treeViewPanel.IndexFileName = WhizzEditMain.SaveFileName;
+				treeViewPanel.IndexFileName = save_file_name;
 				treeViewPanel.toolbar_IndexFileSave(null, null);
 				Close();
 			}
