@@ -278,6 +278,55 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// Clicks the button of that text on the first other window that shows one, such as the
+		/// Save dialog.
+		/// </summary>
+		static void ClickWhenShown(string text)
+		{
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToArray())
+				{
+					Button button = Buttons(window).FirstOrDefault(b => b.Text == text);
+					if (button == null) continue;
+					timer.Dispose();
+					button.PerformClick();
+					return;
+				}
+			};
+			timer.Start();
+		}
+
+		static IEnumerable<Button> Buttons(Control root)
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child is Button) yield return (Button)child;
+				foreach (Button button in Buttons(child)) yield return button;
+			}
+		}
+
+		[Fact]
+		public void LocalizationPackFromToolsIsSavedThroughSaveDialog()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				string dir = Build(panel);
+				Tools(panel, "menuItemMakeLocalizationPack");
+				panel.IndexFileName = Path.Combine(dir, "pack.idx");
+				ClickWhenShown("Save");
+				((Button)typeof(Components.Toolbars.TreeViewToolbar).GetField("buttonSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel.toolbar)).PerformClick();
+				Assert.Equal(new[] { "Done!" }, App.Messages);
+				panel.toolbar_IndexFileLoad(null, null);
+				ITreeNode quest = (ITreeNode)panel.IndexTreeView.GetTreeNodes(typeof(INodeQuest))[0];
+				Assert.Equal(new[] { "Q_1_QTD", "DQ_1" }, quest.TreeNodes.Cast<INode>().Select(n => n.ID));
+			}
+		}
+
+		/// <summary>
 		/// ann fills her private folder and a shared folder, the master makes the check list; the
 		/// pack then runs as `--make-localization-pack` with names relative to the start folder.
 		/// </summary>

@@ -82,10 +82,14 @@ namespace WhizzEdit.Components.Toolbars
 		}
 
 
+		// Kept apart from the button, which Mono reads as disabled while a modal dialog (the Save
+		// dialog itself) is open over the form.
+		private bool allow_save;
+
 		public bool AllowSave
 		{
-			get { return this.buttonSave.Enabled; }
-			set { this.buttonSave.Enabled = value; }
+			get { return this.allow_save; }
+			set { this.allow_save = value; this.buttonSave.Enabled = value; }
 		}
 
 
