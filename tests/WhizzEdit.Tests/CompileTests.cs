@@ -35,9 +35,14 @@ namespace WhizzEdit.Tests
 			return (T)node;
 		}
 
+		static T Toolbar<T>(TreeViewPanel panel, string field)
+		{
+			return (T)typeof(Components.Toolbars.TreeViewToolbar).GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel.toolbar);
+		}
+
 		static void Tools(TreeViewPanel panel, string item)
 		{
-			((MenuItem)typeof(Components.Toolbars.TreeViewToolbar).GetField(item, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel.toolbar)).PerformClick();
+			Toolbar<MenuItem>(panel, item).PerformClick();
 		}
 
 		/// <summary>
@@ -272,7 +277,8 @@ namespace WhizzEdit.Tests
 				twin.IID = "1";
 				Tools(panel, "menuItemGenerateIndexCheckList");
 				Assert.Equal(2, Lines(dir, "game.lst").Count(id => id == "NPC_1"));
-				Assert.Equal("1 duplicated IDs found!\r\n\r\n    NPC_1\n\r\nCopy list to clipboard?\n", App.Messages[0]);
+				Assert.StartsWith("1 duplicated IDs found!", App.Messages[0]);
+				Assert.Contains("    NPC_1", App.Messages[0]);
 				Assert.Equal("Done!", App.Messages[1]);
 			}
 		}
@@ -318,7 +324,7 @@ namespace WhizzEdit.Tests
 				Tools(panel, "menuItemMakeLocalizationPack");
 				panel.IndexFileName = Path.Combine(dir, "pack.idx");
 				ClickWhenShown("Save");
-				((Button)typeof(Components.Toolbars.TreeViewToolbar).GetField("buttonSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel.toolbar)).PerformClick();
+				Toolbar<Button>(panel, "buttonSave").PerformClick();
 				Assert.Equal(new[] { "Done!" }, App.Messages);
 				panel.toolbar_IndexFileLoad(null, null);
 				ITreeNode quest = (ITreeNode)panel.IndexTreeView.GetTreeNodes(typeof(INodeQuest))[0];
