@@ -32,7 +32,7 @@ namespace WhizzEdit.Components.Toolbars {
 		private CheckBox checkBoxFlatView;
 		private CheckBox checkBoxQuestDialog;
 		private ToolStrip toolStrip1;
-		private ToolStripTextBox toolStripTextBoxSearch;
+		private TextBox textBoxSearch;
 		private ToolStripButton toolStripButtonSearch;
 		private ToolStripButton toolStripButtonSearchNotTranslated;
 		private ToolStripButton toolStripButtonSearchUpdated;
@@ -50,14 +50,14 @@ namespace WhizzEdit.Components.Toolbars {
 		public GridInterfaceSelectControl GridInterfaceSelectControl { get { return gridInterfaceSelectControl1; } }
 		public CheckBox FlatViewCheckBox { get { return checkBoxFlatView; } }
 		public CheckBox QuestDialogCheckBox { get { return checkBoxQuestDialog; } }
-		public string SearchText { get { return toolStripTextBoxSearch.Text; } }
+		public string SearchText { get { return textBoxSearch.Text; } }
 		#endregion
 
 		private void toolStripButtonSearch_Click(object sender, EventArgs e) {
 			if (Search != null) Search(this, e);
 		}
 
-		private void toolStripTextBoxSearch_KeyDown(object sender, KeyEventArgs e) {
+		private void textBoxSearch_KeyDown(object sender, KeyEventArgs e) {
 			if (e.KeyCode == Keys.Enter) toolStripButtonSearch_Click(sender, e);
 		}
 
@@ -102,7 +102,7 @@ namespace WhizzEdit.Components.Toolbars {
 			this.checkBoxFlatView = new System.Windows.Forms.CheckBox();
 			this.checkBoxQuestDialog = new System.Windows.Forms.CheckBox();
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-			this.toolStripTextBoxSearch = new System.Windows.Forms.ToolStripTextBox();
+			this.textBoxSearch = new System.Windows.Forms.TextBox();
 			this.toolStripButtonSearch = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonSearchNotTranslated = new System.Windows.Forms.ToolStripButton();
 			this.toolStripButtonSearchUpdated = new System.Windows.Forms.ToolStripButton();
@@ -116,7 +116,8 @@ namespace WhizzEdit.Components.Toolbars {
 			// 
 			// tableLayoutPanel1
 			// 
-			this.tableLayoutPanel1.ColumnCount = 5;
+			this.tableLayoutPanel1.ColumnCount = 6;
+			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
@@ -126,7 +127,8 @@ namespace WhizzEdit.Components.Toolbars {
 			this.tableLayoutPanel1.Controls.Add(this.gridInterfaceSelectControl1, 1, 0);
 			this.tableLayoutPanel1.Controls.Add(this.checkBoxFlatView, 2, 0);
 			this.tableLayoutPanel1.Controls.Add(this.checkBoxQuestDialog, 3, 0);
-			this.tableLayoutPanel1.Controls.Add(this.toolStrip1, 4, 0);
+			this.tableLayoutPanel1.Controls.Add(this.textBoxSearch, 4, 0);
+			this.tableLayoutPanel1.Controls.Add(this.toolStrip1, 5, 0);
 			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -206,12 +208,19 @@ namespace WhizzEdit.Components.Toolbars {
 			this.checkBoxQuestDialog.Text = "Quest";
 			this.checkBoxQuestDialog.Visible = false;
 			// 
+			// textBoxSearch
+			// 
+			this.textBoxSearch.Margin = new System.Windows.Forms.Padding(2, 3, 0, 0);
+			this.textBoxSearch.Name = "textBoxSearch";
+			this.textBoxSearch.Size = new System.Drawing.Size(100, 20);
+			this.textBoxSearch.TabIndex = 5;
+			this.textBoxSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxSearch_KeyDown);
+			// 
 			// toolStrip1
 			// 
 			this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripTextBoxSearch,
             this.toolStripButtonSearch,
             this.toolStripButtonSearchNotTranslated,
             this.toolStripButtonSearchUpdated,
@@ -220,14 +229,7 @@ namespace WhizzEdit.Components.Toolbars {
             this.toolStripButtonMarkNotTranslated,
             this.toolStripButtonMarkUpdated});
 			this.toolStrip1.Name = "toolStrip1";
-			this.toolStrip1.TabIndex = 5;
-			// 
-			// toolStripTextBoxSearch
-			// 
-			this.toolStripTextBoxSearch.Name = "toolStripTextBoxSearch";
-			this.toolStripTextBoxSearch.Size = new System.Drawing.Size(100, 25);
-			this.toolStripTextBoxSearch.ToolTipText = "Search text";
-			this.toolStripTextBoxSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.toolStripTextBoxSearch_KeyDown);
+			this.toolStrip1.TabIndex = 6;
 			// 
 			// toolStripButtonSearch
 			// 
