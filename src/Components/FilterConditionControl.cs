@@ -184,8 +184,10 @@ namespace WhizzEdit.Components
 						}
 					}
 				}
-				// Refreshes the comparison and value editors for the new list. That call checks
-				// the box, so it is unchecked again afterwards.
+				// Refreshes the comparison and value editors for the new list, with its first field
+				// chosen as Windows chooses it (Mono leaves none). That call checks the box, so it is
+				// unchecked again afterwards.
+				comboBox1.SelectedIndex = 0;
 				comboBox1_SelectedIndexChanged(null, null);
 				checkBox1.Checked = false;
 			}

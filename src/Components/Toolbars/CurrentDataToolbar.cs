@@ -269,6 +269,7 @@ namespace WhizzEdit.Components.Toolbars {
 			// toolStripButtonColors
 			// 
 			this.toolStripButtonColors.CheckOnClick = true;
+			this.toolStripButtonColors.Checked = true;
 			this.toolStripButtonColors.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.toolStripButtonColors.Image = WhizzEdit.Properties.Resources.Toolbar_DisplayInColor;
 			this.toolStripButtonColors.Name = "toolStripButtonColors";

@@ -183,11 +183,15 @@ namespace WhizzEdit.Components.Views.Data
 			{
 				Type t = GetNodeType(value);
 
+				// The grid is unbound while its list is swapped: Mono's grid moves its old current
+				// row into the new list, past its end when that is shorter.
+				dataGridView.DataSource = null;
 				dataGridView.SuspendLayout();
 
 				if (current_node_type == t)
 				{
 					bindingSource.DataSource = value;
+					dataGridView.DataSource = bindingSource;
 					this.IndexTreeView_SelectedNodeChanged(/*sender*/ null, /*e*/ null);
 					dataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.DisplayedCells);
 					dataGridView.ResumeLayout();
@@ -203,6 +207,7 @@ namespace WhizzEdit.Components.Views.Data
 				}
 				dataGridView.Columns.Clear();
 				bindingSource.DataSource = value;
+				dataGridView.DataSource = bindingSource;
 
 				if (t == null)
 				{

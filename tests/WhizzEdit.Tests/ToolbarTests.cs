@@ -1,0 +1,94 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using WhizzEdit.Components;
+using WhizzEdit.Components.Panels;
+using WhizzEdit.Components.Toolbars;
+using WhizzEdit.Components.Views;
+using WhizzEdit.Data;
+using WhizzEdit.Data.Interface;
+using WhizzEdit.Data.Types;
+using Xunit;
+
+namespace WhizzEdit.Tests
+{
+	public class ToolbarTests
+	{
+		/// <summary>
+		/// A master's default tree with two characters and an object, Bob selected in the grid.
+		/// </summary>
+		static MainForm StartWithTexts(out CurrentDataToolbar toolbar, out DataGridView grid)
+		{
+			MainForm form = App.Start(true, false);
+			form.Show();
+			IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
+			ITreeNode characters = view.tree.TreeNodes.Cast<ITreeNode>().First(n => (n as INode).Name == "Characters");
+			ITreeNode objects = view.tree.TreeNodes.Cast<ITreeNode>().First(n => (n as INode).Name == "Objects");
+			(view.InsertNewNode(characters, -1, typeof(NodeCharacter)) as INodeText).Translate = new TextValue(null, "Bob", null, null);
+			(view.InsertNewNode(characters, -1, typeof(NodeCharacter)) as INodeText).Translate = new TextValue(null, "Alice the smith", null, null);
+			(view.InsertNewNode(objects, -1, typeof(NodeObject)) as INodeText).Translate = new TextValue(null, "A smith's hammer", null, null);
+			view.SelectedNode = characters.TreeNodes[0];
+			toolbar = App.Find<CurrentDataToolbar>(form);
+			grid = App.Find<DataGridView>(App.Find<CurrentDataPanel>(form));
+			return form;
+		}
+
+		static void Click(CurrentDataToolbar toolbar, string button)
+		{
+			App.Find<ToolStrip>(toolbar).Items["toolStripButton" + button].PerformClick();
+		}
+
+		static string[] Ids(DataGridView grid)
+		{
+			return grid.Rows.Cast<DataGridViewRow>().Select(r => (r.DataBoundItem as INode).ID).ToArray();
+		}
+
+		[Fact]
+		public void ToolbarSearchesSwitchesInterfaceFlatViewAndFilters()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				Assert.Equal(new[] { "NPC_1", "NPC_2" }, Ids(grid));
+				App.Find<TextBox>(toolbar).Text = "SMITH";
+				Click(toolbar, "Search");
+				Assert.Equal(1, grid.CurrentCell.RowIndex);
+				Assert.Equal("Translate", grid.CurrentCell.OwningColumn.Name);
+
+				// Another interface for the same rows, then the same texts from the whole tree.
+				toolbar.GridInterfaceSelectControl.SelectedType = typeof(IGridNodeSimpleText<INodeText>);
+				Assert.Contains("State", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+				Assert.DoesNotContain("Sector", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+				toolbar.FlatViewCheckBox.Checked = true;
+				Assert.Equal(new[] { "NPC_1", "NPC_2", "ID_1" }, Ids(grid));
+
+				// Filter: the button shows the filter form, whose condition keeps texts with "smith".
+				Click(toolbar, "Filter");
+				Form filter = toolbar.filter_form;
+				Control condition = App.Find<FilterConditionControl>(filter);
+				ComboBox field = condition.Controls.OfType<ComboBox>().First(c => c.Name == "comboBox1");
+				field.SelectedIndex = field.Items.IndexOf("Translate");
+				condition.Controls.OfType<ComboBox>().First(c => c.Name == "comboBox3").Text = "smith";
+				filter.Controls.OfType<Button>().First(b => b.Name == "buttonApply").PerformClick();
+				Assert.Equal(new[] { "NPC_2", "ID_1" }, Ids(grid));
+
+				Click(toolbar, "Colors");
+				Assert.False(App.Find<Components.Views.Data.CommonDataView>(form).UseColors);
+			}
+		}
+
+		[Fact]
+		public void SearchThatFindsNothingLeavesNoCurrentRow()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				App.Find<TextBox>(toolbar).Text = "dragon";
+				Click(toolbar, "Search");
+				Assert.Null(grid.CurrentCell);
+			}
+		}
+	}
+}
