@@ -248,6 +248,9 @@ namespace WhizzEdit.Components
                             flowLayoutPanel.Controls.Add(label);
                         }
                         flowLayoutPanel.Controls.Add(control);
+                        // Mono fills a combo box's items only when its binding context changes,
+                        // which a control added hidden never sees.
+                        control.BindingContext = BindingContext;
                         if (label.Text != "")
                         {
                             control.Tag = 1;

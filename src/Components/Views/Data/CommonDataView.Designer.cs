@@ -184,10 +184,14 @@ namespace WhizzEdit.Components.Views.Data
 				Type t = GetNodeType(value);
 
 				dataGridView.SuspendLayout();
+				// Mono keeps the old list's position while the list is swapped, and a bound grid
+				// moves to that row, which a shorter list lacks; the grid is bound again after.
+				dataGridView.DataSource = null;
 
 				if (current_node_type == t)
 				{
 					bindingSource.DataSource = value;
+					dataGridView.DataSource = bindingSource;
 					this.IndexTreeView_SelectedNodeChanged(/*sender*/ null, /*e*/ null);
 					dataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.DisplayedCells);
 					dataGridView.ResumeLayout();
@@ -203,6 +207,7 @@ namespace WhizzEdit.Components.Views.Data
 				}
 				dataGridView.Columns.Clear();
 				bindingSource.DataSource = value;
+				dataGridView.DataSource = bindingSource;
 
 				if (t == null)
 				{

@@ -260,12 +260,13 @@ namespace WhizzEdit.Components.Views.Data
                     // The id and text are rewritten even on existing nodes, so the tree always
                     // matches the boxes after a push.
                     talk.IID = this.GetFullIID(id);
-                    talk.Translate = new TextValue(null, text_box.Text, null, null);
 
                     // Only new or detached nodes are inserted. Existing ones keep their place in
-                    // the tree.
+                    // the tree. The text is set once the node is in the tree, since a text node
+                    // reaches the translation map through its tree.
                     if ((talk as TreeNodeEx).Parent == null)
                         this.InsertToDialog(talk);
+                    talk.Translate = new TextValue(null, text_box.Text, null, null);
                 }
                 else if (talk != null)
                 {

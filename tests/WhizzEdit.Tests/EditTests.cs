@@ -1,0 +1,235 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using WhizzEdit.Components;
+using WhizzEdit.Components.Panels;
+using WhizzEdit.Components.Views;
+using WhizzEdit.Components.Views.Data;
+using WhizzEdit.Data;
+using WhizzEdit.Data.Enums;
+using WhizzEdit.Data.Interface;
+using Xunit;
+
+namespace WhizzEdit.Tests
+{
+	public class EditTests
+	{
+		static T Get<T>(Control root, string name) where T : Control
+		{
+			return root.Controls.Find(name, true).OfType<T>().First();
+		}
+
+		/// <summary>
+		/// Focus leaving a control: it validates, and its bindings write back.
+		/// </summary>
+		static void Leave(Control control)
+		{
+			typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new CancelEventArgs() });
+			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		static void Type(Control root, string name, string text)
+		{
+			Control box = Get<Control>(root, name);
+			box.Text = text;
+			Leave(box);
+		}
+
+		static void Pick(Control root, string name, object value)
+		{
+			ComboBox box = Get<ComboBox>(root, name);
+			if (value is int) box.SelectedIndex = (int)value; else box.SelectedValue = value;
+			Leave(box);
+		}
+
+		static string Save(TreeViewPanel panel)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			panel.IndexFileName = Path.Combine(dir, "game.idx");
+			panel.toolbar_IndexFileSave(null, null);
+			return panel.IndexFileName;
+		}
+
+		static IndexTreeView Load(MainForm form, string file)
+		{
+			TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+			panel.IndexFileName = file;
+			panel.toolbar_IndexFileLoad(null, null);
+			return panel.IndexTreeView;
+		}
+
+		[Fact]
+		public void QuestEditedInQuestViewSurvivesSaveAndLoad()
+		{
+			string file;
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				IndexTreeView view = panel.IndexTreeView;
+				(view.InsertNewNode(view.tree.TreeNodes[2], -1, typeof(NodeCharacter)) as INode).Name = "Mara";
+				view.SelectedNode = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest));
+				QuestView quest = App.Find<QuestView>(form);
+				Assert.True(quest.Visible);
+				Type(quest, "textBoxQuestName", "Lost Ring");
+				Pick(quest, "enumComboBoxQuestState", QuestState.Draft);
+				Control giver = Get<Control>(quest, "controlQuestGiver");
+				Pick(giver, "Type", QuestGiverType.ACTIVE);
+				Pick(giver, "Character", 1);
+				Control action = Get<Control>(quest, "controlQuestAction");
+				Pick(action, "Type", QuestActionType.NPC_CREATE);
+				Pick(action, "Character", 1);
+				Control reward = Get<Control>(quest, "controlQuestReward");
+				Pick(reward, "Type", QuestRewardType.GLD);
+				Type(quest, "textBoxQTD", "Find the ring by the old well.");
+				Leave(quest);
+				file = Save(panel);
+			}
+			using (MainForm form = App.Start(true, false))
+			{
+				TreeNodeQuest quest = (TreeNodeQuest)Load(form, file).tree.TreeNodes[0].TreeNodes[0];
+				Assert.Equal("Lost Ring", quest.Name);
+				Assert.Equal(QuestState.Draft, quest.QuestState);
+				TreeNodeQuestGiver giver = quest.TreeNodes.OfType<TreeNodeQuestGiver>().Single();
+				Assert.Equal(QuestGiverType.ACTIVE, giver.Type);
+				Assert.Equal("NPC_1", giver.Character.ID);
+				TreeNodeQuestAction action = quest.TreeNodes.OfType<TreeNodeQuestAction>().Single();
+				Assert.Equal(QuestActionType.NPC_CREATE, action.Type);
+				Assert.Equal("NPC_1", action.Character.ID);
+				Assert.Equal(QuestRewardType.GLD, quest.TreeNodes.OfType<TreeNodeQuestReward>().Single().Type);
+				TreeNodeQuestText text = quest.TreeNodes.OfType<TreeNodeQuestText>().Single();
+				Assert.Equal("QTD", text.IID);
+				Assert.Equal("Find the ring by the old well.", text.Translate.Text);
+			}
+		}
+
+		[Fact]
+		public void RandomTalkEditedInRandomTalkViewSurvivesSaveAndLoad()
+		{
+			string file;
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				IndexTreeView view = panel.IndexTreeView;
+				view.SelectedNode = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
+				RandomTalkView talk = App.Find<RandomTalkView>(form);
+				Assert.True(talk.Visible);
+				Type(talk, "textBoxA1", "Indeed.");
+				Type(talk, "textBoxS1", "Nice weather.");
+				Type(talk, "textBoxA1E2", "Bye then.");
+				Leave(talk);
+				file = Save(panel);
+			}
+			using (MainForm form = App.Start(true, false))
+			{
+				ITreeNode talk = Load(form, file).tree.TreeNodes[0].TreeNodes[0];
+				Assert.Equal(new[] { "S1", "A1", "A1E2" }, talk.TreeNodes.Cast<ITreeNode>().Select(n => n.IID).ToArray());
+				Assert.Equal(new[] { "Nice weather.", "Indeed.", "Bye then." }, talk.TreeNodes.Cast<INodeText>().Select(n => n.Translate.Text).ToArray());
+			}
+		}
+
+		/// <summary>
+		/// Clicks a cell of the grid, types the text into it and presses Enter.
+		/// </summary>
+		static void TypeInCell(DataGridView grid, int row, string column, string text)
+		{
+			grid.CurrentCell = grid.Rows[row].Cells[column];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			grid.EndEdit();
+		}
+
+		[Fact]
+		public void TextRowsEditedInGridSurviveSaveAndLoad()
+		{
+			string file;
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				IndexTreeView view = panel.IndexTreeView;
+				ITreeNode objects = view.tree.TreeNodes[3];
+				view.InsertNewNode(objects, -1, typeof(NodeText));
+				view.SelectedNode = view.InsertNewNode(objects, -1, typeof(NodeText));
+				DataGridView grid = App.Find<CommonDataView>(form).dataGridView;
+				TypeInCell(grid, 0, "Name", "Sign");
+				TypeInCell(grid, 0, "Translate", "Beware of the dog.");
+				TypeInCell(grid, 1, "Translate", "Closed on Sundays.");
+				file = Save(panel);
+			}
+			using (MainForm form = App.Start(true, false))
+			{
+				ITreeNode objects = Load(form, file).tree.TreeNodes[3];
+				Assert.Equal("Sign", (objects.TreeNodes[0] as INode).Name);
+				Assert.Equal(new[] { "Beware of the dog.", "Closed on Sundays." }, objects.TreeNodes.Cast<INodeText>().Select(n => n.Translate.Text).ToArray());
+			}
+		}
+
+		/// <summary>
+		/// The grid moved to the old list's row when its list changed: the 16th line of a dialog,
+		/// then a line of a shorter dialog, a character or a quest threw.
+		/// </summary>
+		[Fact]
+		public void GridFollowsSelectionIntoShorterAndOtherLists()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = QuestIndex.Fill(form, QuestIndex.Quest("Q_RING", "Lost Ring", QuestIndex.RingLines()), QuestIndex.Quest("Q_2", "Two", QuestIndex.RingLines().Take(3).ToArray()));
+				view.tree.Focus();
+				DataGridView grid = App.Find<CommonDataView>(form).dataGridView;
+				ITreeNode quests = view.tree.TreeNodes[0];
+				view.SelectedNode = quests.TreeNodes[0].TreeNodes[0].TreeNodes[15];
+				Assert.Equal(15, grid.CurrentRow.Index);
+				view.SelectedNode = quests.TreeNodes[1].TreeNodes[0].TreeNodes[1];
+				Assert.Equal(1, grid.CurrentRow.Index);
+				ITreeNode character = view.tree.TreeNodes[2].TreeNodes[1];
+				view.SelectedNode = character;
+				Assert.Same(character, grid.CurrentRow.DataBoundItem);
+				view.SelectedNode = quests.TreeNodes[0];
+				Assert.True(App.Find<QuestView>(form).Visible);
+			}
+		}
+
+		/// <summary>
+		/// A giver set back to none and emptied text boxes take their nodes out of the quest and
+		/// the random talk.
+		/// </summary>
+		[Fact]
+		public void EmptiedFieldsTakeTheirNodesOut()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				ITreeNode quest = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest));
+				view.SelectedNode = quest;
+				QuestView quest_view = App.Find<QuestView>(form);
+				Control giver = Get<Control>(quest_view, "controlQuestGiver");
+				Pick(giver, "Type", QuestGiverType.MARKER);
+				Type(quest_view, "textBoxQTD", "Find the ring.");
+				Leave(quest_view);
+				Assert.Equal(2, quest.TreeNodes.Count);
+				Pick(giver, "Type", QuestGiverType.NONE);
+				Type(quest_view, "textBoxQTD", "");
+				Leave(quest_view);
+				Assert.Empty(quest.TreeNodes);
+
+				ITreeNode talk = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
+				view.SelectedNode = talk;
+				RandomTalkView talk_view = App.Find<RandomTalkView>(form);
+				Type(talk_view, "textBoxS1", "Nice weather.");
+				Leave(talk_view);
+				Assert.Single(talk.TreeNodes);
+				Type(talk_view, "textBoxS1", "");
+				Leave(talk_view);
+				Assert.Empty(talk.TreeNodes);
+			}
+		}
+	}
+}
