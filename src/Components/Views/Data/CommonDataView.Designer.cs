@@ -187,9 +187,6 @@ namespace WhizzEdit.Components.Views.Data
 				// row into the new list, past its end when that is shorter.
 				dataGridView.DataSource = null;
 				dataGridView.SuspendLayout();
-				// Mono keeps the old list's position while the list is swapped, and a bound grid
-				// moves to that row, which a shorter list lacks; the grid is bound again after.
-				dataGridView.DataSource = null;
 
 				if (current_node_type == t)
 				{
