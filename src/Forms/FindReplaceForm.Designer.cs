@@ -80,6 +80,7 @@ namespace WhizzEdit.Forms
 			// buttonFindNext
 			// 
 			this.buttonFindNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonFindNext.Enabled = false;
 			this.buttonFindNext.Location = new System.Drawing.Point(326, 6);
 			this.buttonFindNext.Name = "buttonFindNext";
 			this.buttonFindNext.Size = new System.Drawing.Size(100, 23);
@@ -91,6 +92,7 @@ namespace WhizzEdit.Forms
 			// buttonReplace
 			// 
 			this.buttonReplace.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonReplace.Enabled = false;
 			this.buttonReplace.Location = new System.Drawing.Point(326, 35);
 			this.buttonReplace.Name = "buttonReplace";
 			this.buttonReplace.Size = new System.Drawing.Size(100, 23);
@@ -102,6 +104,7 @@ namespace WhizzEdit.Forms
 			// buttonReplaceAll
 			// 
 			this.buttonReplaceAll.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.buttonReplaceAll.Enabled = false;
 			this.buttonReplaceAll.Location = new System.Drawing.Point(326, 64);
 			this.buttonReplaceAll.Name = "buttonReplaceAll";
 			this.buttonReplaceAll.Size = new System.Drawing.Size(100, 23);

@@ -113,6 +113,9 @@ namespace WhizzEdit.Components.Views.Data
 			if (e.KeyData == (Keys.F | Keys.Control) ||
 				e.KeyData == (Keys.H | Keys.Control))
 			{
+				// Mono's grid starts editing the current cell on Ctrl+letter and hands the key to
+				// the editor, where Ctrl+H erases the text: that edit is dropped.
+				this.dataGridView.CancelEdit();
 				Forms.FindReplaceForm ff = new Forms.FindReplaceForm();
 				ff.vvvvvvvvvvv = this;
 				ff.IndexTreeView = this.IndexTreeView;
@@ -121,10 +124,14 @@ namespace WhizzEdit.Components.Views.Data
 
 			if (e.KeyData == (Keys.G | Keys.Control))
 			{
+				this.dataGridView.CancelEdit();
 				Forms.GoToForm ff = new Forms.GoToForm();
 				ff.IndexTreeView = this.IndexTreeView;
 				if (ff.ShowDialog() == DialogResult.OK)
 				{
+					// The tree takes the focus first, so the grid's move to the first row of a new
+					// list is not sent back to the tree.
+					this.IndexTreeView.Focus();
 					this.IndexTreeView.SelectedNode = ff.GoToNode;
 					IndexTreeView_SelectedNodeChanged(/*sender*/null, /*e*/null);
 				}
