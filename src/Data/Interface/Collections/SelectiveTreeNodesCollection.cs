@@ -9,7 +9,7 @@ namespace WhizzEdit.Data.Interface.Collections {
 	/// passing the filter are visible. Positions in this view are mapped to base positions lazily
 	/// and the map is extended only as far as a caller asks.
 	/// </summary>
-	class SelectiveTreeNodesCollection<TNode> : ITreeNodesCollection, IBindingList, IRaiseItemChangedEvents
+	class SelectiveTreeNodesCollection<TNode> : ITreeNodesCollection, IBindingList, IRaiseItemChangedEvents, ITypedList
 		where TNode : class {
 
 		/// <summary>
@@ -512,6 +512,22 @@ namespace WhizzEdit.Data.Interface.Collections {
 
 		public ITreeNode GetDeletedNode() {
 			throw new Exception("The method or operation is not implemented.");
+		}
+
+		#endregion
+
+		#region implementation of ITypedList
+
+		/// <summary>
+		/// Binds the items as TNode; without this, Mono binds them as the type of the first item,
+		/// and columns made while the list was empty read the properties at their old positions.
+		/// </summary>
+		public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) {
+			return TypeDescriptor.GetProperties(typeof(TNode));
+		}
+
+		public string GetListName(PropertyDescriptor[] listAccessors) {
+			return typeof(TNode).Name;
 		}
 
 		#endregion
