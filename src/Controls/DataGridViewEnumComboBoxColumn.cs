@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace WhizzEdit.Controls
@@ -7,6 +8,7 @@ namespace WhizzEdit.Controls
 	{
 		public DataGridViewEnumComboBoxColumn(Type enum_type) : base()
 		{
+			CellTemplate = new DataGridViewEnumComboBoxCell();
 			ValueMember = "Value";
 			DisplayMember = "Display";
 			MaxDropDownItems = 32;
@@ -23,6 +25,30 @@ namespace WhizzEdit.Controls
 					Width = width;
 				DataSource = values;
 			}
+		}
+	}
+
+	/// <summary>
+	/// Shows a value by its display name and reads a picked name back as its value, through the
+	/// column's value and display pairs: Mono's combo box cell maps neither way, so a picked name
+	/// failed to parse as the enum.
+	/// </summary>
+	public class DataGridViewEnumComboBoxCell : DataGridViewComboBoxCell
+	{
+		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+		{
+			foreach (Helpers.ValueDisplayData item in (Helpers.ValueDisplayData[])DataSource)
+				if (item.Value.Equals(value))
+					return item.Display;
+			return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+		}
+
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			foreach (Helpers.ValueDisplayData item in (Helpers.ValueDisplayData[])DataSource)
+				if (item.Display.Equals(formattedValue))
+					return item.Value;
+			return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
 		}
 	}
 }

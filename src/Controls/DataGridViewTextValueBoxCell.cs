@@ -94,7 +94,11 @@ namespace WhizzEdit.Controls
                     initialFormattedValue = textValue.Text;
                 }
             }
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell would put its own editing control in place of EditType's, so
+            // the value goes straight to the one the grid made from EditType.
+            IDataGridViewEditingControl control = (IDataGridViewEditingControl)this.DataGridView.EditingControl;
+            control.EditingControlDataGridView = this.DataGridView;
+            control.EditingControlFormattedValue = initialFormattedValue ?? string.Empty;
         }
 
         public override void  PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)

@@ -339,11 +339,11 @@ namespace WhizzEdit.Components.Views.Data
 
 							if (WhizzEdit.Components.Panels.TreeViewPanel.TRANSLATOR)
 							{
-								if (col.ValueType == typeof(WhizzEdit.Data.Types.TextValue))
+								if (prop_info.PropertyType == typeof(WhizzEdit.Data.Types.TextValue))
 								{
 									col.ReadOnly = false;
 								}
-								else if (col.ValueType == typeof(WhizzEdit.Data.Enums.TextState))
+								else if (prop_info.PropertyType == typeof(WhizzEdit.Data.Enums.TextState))
 								{
 									col.ReadOnly = false;
 								}
