@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Runtime.Serialization.Formatters;
-using System.Runtime.Serialization.Formatters.Soap;
-using System.Text;
 using System.Windows.Forms;
 using WhizzEdit.Data;
 using WhizzEdit.Data.Interface;
@@ -154,26 +151,8 @@ namespace WhizzEdit.Components.Panels
 			{
 				using (FileStream input = new FileStream(LangSelect.TextFileName, FileMode.Open, FileAccess.Read))
 				{
-					input.Seek(0, SeekOrigin.Begin);
-
-					MemoryStream output = new MemoryStream();
-
-					SoapFormatter soapFormatter = new SoapFormatter();
-					soapFormatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
-					soapFormatter.TypeFormat = FormatterTypeStyle.XsdString;
-
-					TextReader reader = new StreamReader(input);
-					TextWriter writer = new StreamWriter(output, Encoding.UTF8);
-
-					string writeContent = reader.ReadToEnd().Replace("WhizzEdit.Data", @"http://schemas.microsoft.com/clr/nsassem/WhizzEdit.Data/WhizzEdit");
-
-					writer.Write(writeContent);
-					writer.Flush();
-
-					output.Seek(0, SeekOrigin.Begin);
-
 					sourceText.translates_map = new WhizzEdit.Data.Interface.TranslatesMap(false);
-					sourceText.translates_map.Data = soapFormatter.Deserialize(output) as RootTranslates;
+					sourceText.translates_map.Data = TreeViewPanel.ReadTranslates(input);
 				}
 			}
 
