@@ -157,8 +157,6 @@ namespace WhizzEdit.Components.Panels {
 
 		internal void toolbar_IndexFileLoad(object sender, System.EventArgs e) {
 			IndexTreeView.SelectedNode = null;
-			LangSelectCurrent.IndexFileName = IndexFileName;
-			LangSelectSource.IndexFileName = IndexFileName;
 			using (System.IO.Stream s = toolbar.OpenIndexFileForRead()) {
 				tree.LoadIndexFrom(s);
 			}
@@ -198,6 +196,10 @@ namespace WhizzEdit.Components.Panels {
 				}
 			}
 			toolbar.AllowSave = allow_save;
+			// Set once the new index and its folders are in, as resetting "Current:" saves the
+			// previous language file and the folders under the index's name.
+			LangSelectCurrent.IndexFileName = IndexFileName;
+			LangSelectSource.IndexFileName = IndexFileName;
 
 			if (!TRANSLATOR) {
 				try {
