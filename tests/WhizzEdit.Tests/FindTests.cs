@@ -162,9 +162,9 @@ namespace WhizzEdit.Tests
 				DataGridView grid = Grid(form, view, mara as ITreeNode);
 				grid.CurrentCell = grid.CurrentRow.Cells["Translate"];
 				grid.BeginEdit(true);
-				grid.EditingControl.Text = "";
 				Press<FindReplaceForm>(grid, Keys.Control | Keys.H, dialog => dialog.Close());
-				grid.EndEdit();
+				// The key's character comes after its KeyDown, and the edit it would erase in is over.
+				Assert.False(grid.IsCurrentCellInEditMode);
 				Assert.Equal("Mara keeps the ring.", mara.Translate.Text);
 			}
 		}
