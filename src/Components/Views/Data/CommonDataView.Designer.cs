@@ -207,7 +207,6 @@ namespace WhizzEdit.Components.Views.Data
 				}
 				dataGridView.Columns.Clear();
 				bindingSource.DataSource = value;
-				dataGridView.DataSource = bindingSource;
 
 				if (t == null)
 				{
@@ -363,6 +362,9 @@ namespace WhizzEdit.Components.Views.Data
 					added_columns.Values[i].DisplayIndex = i;
 				}
 
+				// Bound once its columns are in: Mono's bound grid rebinds on each column added and
+				// paints there, with the scroll position of the old columns (a scrolled grid threw).
+				dataGridView.DataSource = bindingSource;
 				this.IndexTreeView_SelectedNodeChanged(/*sender*/ null, /*e*/ null);
 				dataGridView.AutoResizeRows(DataGridViewAutoSizeRowsMode.DisplayedCells);
 				dataGridView.ResumeLayout();
