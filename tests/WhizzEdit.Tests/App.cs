@@ -4,6 +4,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WhizzEdit.Components.Panels;
+using WhizzEdit.Components.Views;
+using WhizzEdit.Data;
+using WhizzEdit.Data.Interface;
 
 // WinForms and the program's static role flags are shared: tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -51,6 +54,22 @@ namespace WhizzEdit.Tests
 			MainForm form = new MainForm();
 			form.CreateControl();
 			return form;
+		}
+
+		/// <summary>
+		/// A top folder of the tree, by name.
+		/// </summary>
+		public static ITreeNode Folder(IndexTreeView view, string name)
+		{
+			return view.tree.TreeNodes.Cast<ITreeNode>().First(n => (n as INode).Name == name);
+		}
+
+		/// <summary>
+		/// A new empty folder under the system's temporary folder.
+		/// </summary>
+		public static string TempDir()
+		{
+			return System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"))).FullName;
 		}
 
 		/// <summary>

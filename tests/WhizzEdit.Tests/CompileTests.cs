@@ -15,11 +15,6 @@ namespace WhizzEdit.Tests
 {
 	public class CompileTests
 	{
-		static ITreeNode Folder(IndexTreeView view, string name)
-		{
-			return view.tree.TreeNodes.Cast<ITreeNode>().First(n => (n as INode).Name == name);
-		}
-
 		static ITreeNode New(IndexTreeView view, ITreeNode parent, Type type)
 		{
 			return view.InsertNewNode(parent, -1, type);
@@ -52,21 +47,21 @@ namespace WhizzEdit.Tests
 		static string Build(TreeViewPanel panel)
 		{
 			IndexTreeView view = panel.IndexTreeView;
-			ITreeNode character = New(view, Folder(view, "Characters"), typeof(NodeCharacter));
+			ITreeNode character = New(view, App.Folder(view, "Characters"), typeof(NodeCharacter));
 			(character as INodeCharacter).Translate = new TextValue(null, "Bob", null, null);
 			(character as INodeCharacter).Marker = "M1";
 			(character as INodeCharacter).Sector = "C5";
 			(character as INodeCharacter).Lector = new NodeRefByID<INodeLector>("LECTOR_MALE");
 			(character as INodeCharacter).Party = new NodeRefByID<INodeParty>("PARTY_ENEMY");
-			ITreeNode box = New(view, Folder(view, "Objects"), typeof(NodeContainer));
+			ITreeNode box = New(view, App.Folder(view, "Objects"), typeof(NodeContainer));
 			(box as INodeContainer).Marker = "CHEST";
 			(box as INodeContainer).Sector = "C5";
-			ITreeNode location = New(view, Folder(view, "Locations"), typeof(NodeLocation));
+			ITreeNode location = New(view, App.Folder(view, "Locations"), typeof(NodeLocation));
 			(location as INodeLocation).X = 12;
 			(location as INodeLocation).Y = 34;
 			(location as INodeLocation).MapSign = new NodeRefByID<INodeMapSign>("SIGN_CITY");
 			(location as INodeText).Translate = new TextValue(null, "Old <#80FF80>mill<#>", null, null);
-			ITreeNode dialog = New(view, Folder(view, "Quests"), typeof(NodeDialog));
+			ITreeNode dialog = New(view, App.Folder(view, "Quests"), typeof(NodeDialog));
 			ITreeNode hello = New(view, dialog, typeof(NodeDialogText));
 			(hello as INodeDialogText).Translate = new TextValue(null, "Hello, <$HERO>!", null, null);
 			(hello as INodeDialogText).Lector = new NodeRefByID<INodeLector>("LECTOR_MALE");
@@ -75,7 +70,7 @@ namespace WhizzEdit.Tests
 			(bye as INodeDialogText).Translate = new TextValue(null, "Bye.", null, null);
 			(bye as INodeDialogText).Lector = new NodeRefByID<INodeLector>("LECTOR_HERO");
 
-			ITreeNode quest = New(view, Folder(view, "Quests"), typeof(NodeQuest));
+			ITreeNode quest = New(view, App.Folder(view, "Quests"), typeof(NodeQuest));
 			TreeNodeQuestAction action = QuestItem<TreeNodeQuestAction>(quest, new NodeQuestAction());
 			action.Type = QuestActionType.NPC_DIALOG;
 			action.Time = QuestActionTime.TAKE;
@@ -104,8 +99,7 @@ namespace WhizzEdit.Tests
 			greeting.SubIID = "1";
 			greeting.Translate = new TextValue(null, "Psst!", null, null);
 
-			string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
+			string dir = App.TempDir();
 			panel.IndexFileName = Path.Combine(dir, "game.idx");
 			panel.toolbar_IndexFileSave(null, null);
 			return dir;
@@ -240,10 +234,9 @@ namespace WhizzEdit.Tests
 			using (MainForm form = App.Start(true, false))
 			{
 				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
-				ITreeNode text = New(panel.IndexTreeView, Folder(panel.IndexTreeView, "Objects"), typeof(NodeObject));
+				ITreeNode text = New(panel.IndexTreeView, App.Folder(panel.IndexTreeView, "Objects"), typeof(NodeObject));
 				(text as INodeText).Translate = new TextValue(null, "Take the <#FF0000>red<#> key, <$HERO>, <!2>\r\nfor <<>5 <>> 3 <b>now</b>", null, null);
-				string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
-				Directory.CreateDirectory(dir);
+				string dir = App.TempDir();
 				panel.IndexFileName = Path.Combine(dir, "game.idx");
 				panel.CompileLanguage(false);
 				Assert.Equal("translate" + (text as INode).ID + " = Take the red key, HERO, 2\nfor <5 > 3 <b>now</b>", ReadLan(Path.Combine(dir, "game.lan"))[1]);
@@ -273,7 +266,7 @@ namespace WhizzEdit.Tests
 			{
 				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
 				string dir = Build(panel);
-				ITreeNode twin = New(panel.IndexTreeView, Folder(panel.IndexTreeView, "Characters"), typeof(NodeCharacter));
+				ITreeNode twin = New(panel.IndexTreeView, App.Folder(panel.IndexTreeView, "Characters"), typeof(NodeCharacter));
 				twin.IID = "1";
 				Tools(panel, "menuItemGenerateIndexCheckList");
 				Assert.Equal(2, Lines(dir, "game.lst").Count(id => id == "NPC_1"));
@@ -393,7 +386,7 @@ namespace WhizzEdit.Tests
 				Assert.Empty(view.GetTreeNodes(typeof(TreeNodePrivateFolder)));
 				Assert.Empty(view.GetTreeNodes(typeof(TreeNodeSharedFolder)));
 				Assert.Empty(view.GetTreeNodes(typeof(INodeObject)));
-				Assert.IsAssignableFrom<INodeGuild>(Folder(view, "Shared Folder").TreeNodes[0]);
+				Assert.IsAssignableFrom<INodeGuild>(App.Folder(view, "Shared Folder").TreeNodes[0]);
 				ITreeNode quest = (ITreeNode)view.GetTreeNodes(typeof(INodeQuest))[0];
 				Assert.Equal(new[] { "Q_1_QTD", "DQ_1" }, quest.TreeNodes.Cast<INode>().Select(n => n.ID));
 				Assert.Equal("Psst!", (quest.TreeNodes[1].TreeNodes[0] as INodeText).Translate.Text);

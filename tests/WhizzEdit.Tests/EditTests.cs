@@ -47,8 +47,7 @@ namespace WhizzEdit.Tests
 
 		static string Save(TreeViewPanel panel)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
+			string dir = App.TempDir();
 			panel.IndexFileName = Path.Combine(dir, "game.idx");
 			panel.toolbar_IndexFileSave(null, null);
 			return panel.IndexFileName;

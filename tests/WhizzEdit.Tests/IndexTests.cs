@@ -12,18 +12,6 @@ namespace WhizzEdit.Tests
 {
 	public class IndexTests
 	{
-		static ITreeNode Folder(IndexTreeView view, string name)
-		{
-			return view.tree.TreeNodes.Cast<ITreeNode>().First(n => (n as INode).Name == name);
-		}
-
-		static string TempDir()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "whizz-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		static TreeViewPanel Load(MainForm form, string file)
 		{
 			TreeViewPanel panel = App.Find<TreeViewPanel>(form);
@@ -35,19 +23,19 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void MasterSavesAndLoadsIndex()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			using (MainForm form = App.Start(true, false))
 			{
 				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
 				IndexTreeView view = panel.IndexTreeView;
-				ITreeNode character = view.InsertNewNode(Folder(view, "Characters"), -1, typeof(NodeCharacter));
+				ITreeNode character = view.InsertNewNode(App.Folder(view, "Characters"), -1, typeof(NodeCharacter));
 				(character as INodeCharacter).Sector = "C5";
 				(character as INodeCharacter).Translate = new Data.Types.TextValue(null, "Bob", null, null);
-				ITreeNode quest = view.InsertNewNode(Folder(view, "Quests"), -1, typeof(NodeQuest));
-				ITreeNode talk = view.InsertNewNode(Folder(view, "Quests"), -1, typeof(NodeRandomTalk));
+				ITreeNode quest = view.InsertNewNode(App.Folder(view, "Quests"), -1, typeof(NodeQuest));
+				ITreeNode talk = view.InsertNewNode(App.Folder(view, "Quests"), -1, typeof(NodeRandomTalk));
 				ITreeNode line = view.InsertNewNode(talk, -1, typeof(NodeRandomTalkText));
 				(line as INodeText).Translate = new Data.Types.TextValue(null, "Hello there", null, null);
-				view.InsertNewNode(Folder(view, "Locations"), -1, typeof(NodeLocation));
+				view.InsertNewNode(App.Folder(view, "Locations"), -1, typeof(NodeLocation));
 
 				panel.IndexFileName = Path.Combine(dir, "game.idx");
 				panel.toolbar_IndexFileSave(null, null);
@@ -55,14 +43,14 @@ namespace WhizzEdit.Tests
 			using (MainForm form = App.Start(true, false))
 			{
 				IndexTreeView view = Load(form, Path.Combine(dir, "game.idx")).IndexTreeView;
-				INodeCharacter character = Folder(view, "Characters").TreeNodes[0] as INodeCharacter;
+				INodeCharacter character = App.Folder(view, "Characters").TreeNodes[0] as INodeCharacter;
 				Assert.Equal("NPC_1", character.ID);
 				Assert.Equal("C5", character.Sector);
 				Assert.Equal("Bob", character.Translate.Text);
-				ITreeNode quests = Folder(view, "Quests");
+				ITreeNode quests = App.Folder(view, "Quests");
 				Assert.IsAssignableFrom<INodeQuest>(quests.TreeNodes[0]);
 				Assert.Equal("Hello there", (quests.TreeNodes[1].TreeNodes[0] as INodeText).Translate.Text);
-				Assert.IsAssignableFrom<INodeLocation>(Folder(view, "Locations").TreeNodes[0]);
+				Assert.IsAssignableFrom<INodeLocation>(App.Folder(view, "Locations").TreeNodes[0]);
 			}
 		}
 	
@@ -73,7 +61,7 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void ClientSavesPrivateAndSharedFoldersBesideIndex()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			string index = Path.Combine(dir, "game.idx");
 			using (MainForm form = App.Start(true, false, "ann"))
 			{
@@ -111,7 +99,7 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void LoadReportsIdsOfCheckListMissingFromTree()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			string index = Path.Combine(dir, "game.idx");
 			using (MainForm form = App.Start(true, false))
 			{

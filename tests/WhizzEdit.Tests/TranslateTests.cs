@@ -15,13 +15,6 @@ namespace WhizzEdit.Tests
 {
 	public class TranslateTests
 	{
-		static string TempDir()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "trans-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		/// <summary>
 		/// A master's index of object texts OBJ_0, OBJ_1, ... (a null text makes an object without
 		/// one); with a user, that user's private folder too.
@@ -113,7 +106,7 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void TranslationTypedInGridIsInLanguageFileAndBackAfterLoad()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			string index = Path.Combine(dir, "game.idx");
 			MakeIndex(index, null, "Miecz", "Tarcza");
 			WriteTxu(Path.Combine(dir, "game-de.txu"));
@@ -150,7 +143,7 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void LanguageFileIsCheckedAgainstIndexTexts()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			string index = Path.Combine(dir, "game.idx");
 			string de = Path.Combine(dir, "game-de.txu");
 			MakeIndex(index, null, "Miecz", "Tarcza duza", null);
@@ -175,7 +168,7 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void ClientLoadingSecondIndexKeepsFirstIndexFilesApart()
 		{
-			string dir = TempDir();
+			string dir = App.TempDir();
 			MakeIndex(Path.Combine(dir, "a.idx"), "ann", "Miecz");
 			MakeIndex(Path.Combine(dir, "b.idx"), "ann", "Tarcza");
 			WriteTxu(Path.Combine(dir, "a-de.txu"));
