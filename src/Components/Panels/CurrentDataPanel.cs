@@ -135,6 +135,9 @@ namespace WhizzEdit.Components.Panels
             }
             // Repaints child controls too, since column editability changes how cells are drawn.
             this.Invalidate(true);
+            // Mono's Invalidate(true) reaches the direct children only, and the grid below them
+            // went on showing the previous language's texts and states.
+            this.currentDataView1.dataGridView.Invalidate();
         }
 
         #region index_tree_view_events
