@@ -97,6 +97,34 @@ namespace WhizzEdit.Tests
 		}
 
 		[Fact]
+		public void ClientKeepsPrivateFolderMadeWithF12()
+		{
+			string dir = App.TempDir();
+			string index = Path.Combine(dir, "game.idx");
+			using (MainForm form = App.Start(true, false))
+			{
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				panel.IndexFileName = index;
+				panel.toolbar_IndexFileSave(null, null);
+			}
+			using (MainForm form = App.Start(false, false, "bob"))
+			{
+				TreeViewPanel panel = Load(form, index);
+				IndexTreeView view = panel.IndexTreeView;
+				App.Press(view.tree, Keys.F12);
+				view.InsertNewNode(view.tree.TreeNodes.OfType<TreeNodePrivateFolder>().Single(), -1, typeof(NodeObject));
+				panel.toolbar_IndexFileSave(null, null);
+			}
+			using (MainForm form = App.Start(false, false, "bob"))
+			{
+				IndexTreeView view = Load(form, index).IndexTreeView;
+				TreeNodePrivateFolder folder = view.tree.TreeNodes.OfType<TreeNodePrivateFolder>().Single();
+				Assert.Equal("bob", folder.Owner);
+				Assert.IsAssignableFrom<INodeObject>(folder.TreeNodes[0]);
+			}
+		}
+
+		[Fact]
 		public void LoadReportsIdsOfCheckListMissingFromTree()
 		{
 			string dir = App.TempDir();

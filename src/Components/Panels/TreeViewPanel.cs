@@ -287,6 +287,13 @@ namespace WhizzEdit.Components.Panels {
 		}
 
 		private void tree_NeedIndexSave(object sender, System.EventArgs e) {
+			// A new private folder is kept in the index file, and its owner may then save the
+			// folder's contents (.prv); an index not yet saved to a file is saved by Save alone.
+			if (IndexFileName.Length == 0) return;
+			using (System.IO.Stream s = toolbar.OpenIndexFileForWrite()) {
+				tree.SaveIndexTo(s);
+			}
+			toolbar.AllowSave = true;
 		}
 
 		internal void Compile() {
