@@ -250,6 +250,7 @@ namespace WhizzEdit.Components
             this.flowLayoutPanel.Name = "flowLayoutPanel";
             this.flowLayoutPanel.Size = new System.Drawing.Size(150, 24);
             this.flowLayoutPanel.TabIndex = 0;
+            this.flowLayoutPanel.WrapContents = false;
             // 
             // GridInterfaceSelectControl
             // 

@@ -79,6 +79,47 @@ namespace WhizzEdit.Tests
 		}
 
 		[Fact]
+		public void RefusedCellValueIsReportedAndLeavesTheNodeAsItWas()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				INodeCharacter bob = grid.Rows[0].DataBoundItem as INodeCharacter;
+				bob.Sector = "C5";
+				grid.CurrentCell = grid.Rows[0].Cells["Sector"];
+				Assert.True(grid.BeginEdit(true));
+				grid.EditingControl.Text = "Q";
+				grid.EndEdit();
+				Assert.Equal("C5", bob.Sector);
+				Assert.Equal(new FormatException().Message, App.Messages.Single());
+				Assert.Equal("C5", grid.Rows[0].Cells["Sector"].FormattedValue);
+				Assert.True(form.Visible);
+			}
+		}
+
+		[Fact]
+		public void GridInterfaceButtonsLieSideBySideInsideTheControl()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				Application.DoEvents();
+				Control control = toolbar.GridInterfaceSelectControl;
+				RadioButton[] buttons = control.Controls[0].Controls.OfType<RadioButton>().Where(b => b.Visible).ToArray();
+				Assert.Equal(3, buttons.Length);
+				for (int i = 0; i < buttons.Length; i++)
+				{
+					System.Drawing.Rectangle bounds = control.RectangleToClient(buttons[i].RectangleToScreen(buttons[i].ClientRectangle));
+					Assert.True(control.ClientRectangle.Contains(bounds), bounds + " outside " + control.ClientRectangle);
+					Assert.Equal(buttons[0].Top, buttons[i].Top);
+					if (i > 0) Assert.Equal(buttons[i - 1].Right, buttons[i].Left);
+				}
+			}
+		}
+
+		[Fact]
 		public void SearchThatFindsNothingLeavesNoCurrentRow()
 		{
 			CurrentDataToolbar toolbar;

@@ -138,6 +138,27 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// OBJ_1 has no text, so nothing to translate; OBJ_2 is "Not translated".
+		/// </summary>
+		[Fact]
+		public void NotTranslatedButtonLandsOnNotTranslatedRow()
+		{
+			string dir = App.TempDir();
+			string index = Path.Combine(dir, "game.idx");
+			MakeIndex(index, null, "Miecz", null, "Tarcza");
+			WriteTxu(Path.Combine(dir, "game-de.txu"), T("OBJ_0", "Miecz", "Schwert", TextState.Done));
+			using (MainForm form = App.Start(false, true))
+			{
+				Load(form, index, "game-de.txu");
+				DataGridView grid = App.Find<DataGridViewEx>(form);
+				grid.CurrentCell = grid.Rows[0].Cells["Translate"];
+				App.Find<ToolStrip>(App.Find<Components.Toolbars.CurrentDataToolbar>(form)).Items["toolStripButtonSearchNotTranslated"].PerformClick();
+				Assert.Equal("OBJ_2", (grid.CurrentRow.DataBoundItem as INode).ID);
+				Assert.Equal("Not translated", grid.CurrentRow.Cells["State"].FormattedValue);
+			}
+		}
+
+		/// <summary>
 		/// OBJ_1's source changed since it was translated; OBJ_2 has no text and OBJ_9 no node.
 		/// </summary>
 		[Fact]

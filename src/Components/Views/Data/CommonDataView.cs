@@ -73,7 +73,9 @@ namespace WhizzEdit.Components.Views.Data
 			}
 			else
 			{
-				throw e.Exception;
+				// A value the node refuses is reported, and the cell keeps its old value.
+				MessageBox.Show(e.Exception.Message, "WhizzEdit");
+				((DataGridView)sender).CancelEdit();
 			}
 		}
 
@@ -526,8 +528,9 @@ namespace WhizzEdit.Components.Views.Data
 					this.bindingSource[i] as WhizzEdit.Data.Interface.TreeNodeText;
 
 				// The "as" result is not null-checked here, so every item is assumed to be a
-				// TreeNodeText. A row counts as untranslated when its TextState is None.
-				if (node_dtext.TextState == WhizzEdit.Data.Enums.TextState.None)
+				// TreeNodeText. A row counts as untranslated when its TextState is Empty ("Not
+				// translated").
+				if (node_dtext.TextState == WhizzEdit.Data.Enums.TextState.Empty)
 				{
 					this.dataGridView.CurrentCell = this.dataGridView.Rows[i].Cells["Translate"];
 					this.IndexTreeView.SelectedNode = bindingSource.Current as WhizzEdit.Data.Interface.ITreeNode;
