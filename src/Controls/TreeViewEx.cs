@@ -17,19 +17,37 @@ namespace WhizzEdit.Controls
 			this.SelectedNode.BeginEdit();
 		}
 
+		/// <summary>
+		/// The node selected when a Ctrl+arrow key came, while the base handler has that key.
+		/// </summary>
+		private TreeNode ctrl_arrow_node;
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			// Ctrl+arrows move the selected node (the KeyDown handlers); Mono's TreeView first
+			// moves the selection as for a plain arrow, which must not happen.
+			ctrl_arrow_node = e.Modifiers == Keys.Control && e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Down ? SelectedNode : null;
+			base.OnKeyDown(e);
+			ctrl_arrow_node = null;
+		}
+
+		protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+		{
+			if (ctrl_arrow_node != null && e.Node != ctrl_arrow_node) e.Cancel = true;
+			else base.OnBeforeSelect(e);
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			TreeViewHitTestInfo info = HitTest(e.Location);
-			// Right clicks and clicks on a label or image only select the node; clicks elsewhere
-			// go to the base handler.
+			// Right clicks and clicks on a label or image select the node at once; a click on
+			// the selected label starts no edit (OnBeforeLabelEdit). Every click also goes to the
+			// base handler, where Mono's TreeView begins a drag.
 			if (e.Button == MouseButtons.Right || info.Location == TreeViewHitTestLocations.Label || info.Location == TreeViewHitTestLocations.Image)
 			{
 				SelectedNode = info.Node;
 			}
-			else
-			{
-				base.OnMouseDown(e);
-			}
+			base.OnMouseDown(e);
 		}
 
 		protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)

@@ -81,6 +81,32 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// Real mouse and key events through X (xdotool), as a user makes them: Mono's controls act
+		/// on them before the program's own handlers. The forms run while they come.
+		/// </summary>
+		public static void Xdo(string commands)
+		{
+			Application.DoEvents();
+			using (System.Diagnostics.Process xdo = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", commands) { UseShellExecute = false }))
+			{
+				for (int i = 0; i < 20 || !xdo.HasExited; i++)
+				{
+					System.Threading.Thread.Sleep(25);
+					Application.DoEvents();
+				}
+			}
+		}
+
+		/// <summary>
+		/// The xdotool command that puts the mouse on a tree node's label.
+		/// </summary>
+		public static string To(TreeNode node)
+		{
+			System.Drawing.Point p = node.TreeView.PointToScreen(new System.Drawing.Point(node.Bounds.Left + node.Bounds.Width / 2, node.Bounds.Top + node.Bounds.Height / 2));
+			return " mousemove " + p.X + " " + p.Y + " sleep 0.2 ";
+		}
+
+		/// <summary>
 		/// The first control of type T below root, depth first.
 		/// </summary>
 		public static T Find<T>(Control root) where T : Control

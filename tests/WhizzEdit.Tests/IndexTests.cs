@@ -96,6 +96,49 @@ namespace WhizzEdit.Tests
 			}
 		}
 
+		static string[] Ids(ITreeNode folder)
+		{
+			return folder.TreeNodes.Cast<INode>().Select(n => n.ID).ToArray();
+		}
+
+		[Fact]
+		public void CtrlArrowsMoveTheSelectedNode()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
+				ITreeNode locations = App.Folder(view, "Locations");
+				for (int i = 0; i < 3; i++) view.InsertNewNode(locations, -1, typeof(NodeLocation));
+				((TreeNode)locations).Expand();
+				TreeNode last = (TreeNode)locations.TreeNodes[2];
+				App.Xdo(App.To(last) + "click 1 sleep 0.2 key ctrl+Up");
+				Assert.Equal(new[] { "LOC_1", "LOC_3", "LOC_2" }, Ids(locations));
+				Assert.Same(last, view.tree.SelectedNode);
+				App.Xdo("key ctrl+Right");
+				Assert.Equal(new[] { "LOC_1", "LOC_2" }, Ids(locations));
+				Assert.Same(last, view.tree.SelectedNode);
+			}
+		}
+
+		[Fact]
+		public void NodeDraggedOntoFolderLandsInIt()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
+				ITreeNode locations = App.Folder(view, "Locations");
+				view.InsertNewNode(locations, -1, typeof(NodeLocation));
+				view.InsertNewNode(locations, -1, typeof(NodeLocation));
+				((TreeNode)locations).Expand();
+				string to_quests = App.To((TreeNode)App.Folder(view, "Quests"));
+				App.Xdo(App.To((TreeNode)locations.TreeNodes[1]) + "mousedown 1 sleep 0.2 mousemove_relative 0 -8 sleep 0.2" + to_quests + "sleep 0.2 mouseup 1");
+				Assert.Equal(new[] { "LOC_1" }, Ids(locations));
+				Assert.Equal(new[] { "LOC_2" }, Ids(App.Folder(view, "Quests")));
+			}
+		}
+
 		[Fact]
 		public void ClientKeepsPrivateFolderMadeWithF12()
 		{
