@@ -234,11 +234,9 @@ namespace WhizzEdit.Forms
             UpdateGrid(); UpdateAllLocations();
             ResumeLayout();
 
-            // DisplayRectangle.Location is negative while scrolled, so the scroll bar values are
-            // its negated coordinates.
-            SetDisplayRectLocation(loc.X, loc.Y);
-            HorizontalScroll.Value = -DisplayRectangle.Location.X;
-            VerticalScroll.Value = -DisplayRectangle.Location.Y;
+            // DisplayRectangle.Location is negative while scrolled, so the scroll position is its
+            // negated coordinates; AutoScrollPosition keeps it within the scroll range.
+            AutoScrollPosition = new Point(-loc.X, -loc.Y);
         }
 
         private void UpdateGrid()

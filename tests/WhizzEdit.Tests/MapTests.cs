@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -66,6 +67,25 @@ namespace WhizzEdit.Tests
 				Assert.Equal(new Size(32, 32), MapPanel(map).Controls.OfType<PictureBox>().First().Size);
 				Key(map, Keys.Add);
 				Assert.Equal(new Point(320 / 2, 607 / 2), new Point(well.Left + well.Width / 2, well.Top + well.Height / 2));
+			}
+			using (MainForm form = App.Start(true, false))
+			{
+				IndexTreeView view = QuestIndex.Fill(form);
+				TreeNodeEx gate = TreeNodeEx.CreateFrom(QuestIndex.Location("LOC_GATE", "Gate", "I12", 0, 0));
+				gate.SetParent(view.tree.TreeNodes[1], -1, true);
+				// The map opens on the selected location, at the bottom right.
+				using RealMapForm map = QuestIndex.OpenTool<RealMapForm>(form, "menuItemShowMap");
+				Application.DoEvents();
+				Point half = new Point(map.ClientSize.Width / 2, map.ClientSize.Height / 2);
+				for (int size = 256; size <= 512; size *= 2)
+				{
+					Point centre = Point.Subtract(half, (Size)map.AutoScrollPosition);
+					Key(map, Keys.Add);
+					Assert.Equal(new Size(size, size), MapPanel(map).Controls.OfType<PictureBox>().First().Size);
+					// The point at the view centre stays there, as far as the scroll range goes.
+					Point range = new Point(map.HorizontalScroll.Maximum - map.HorizontalScroll.LargeChange + 1, map.VerticalScroll.Maximum - map.VerticalScroll.LargeChange + 1);
+					Assert.Equal(new Point(Math.Min(centre.X * 2 - half.X, range.X), Math.Min(centre.Y * 2 - half.Y, range.Y)), Point.Subtract(Point.Empty, (Size)map.AutoScrollPosition));
+				}
 			}
 		}
 
