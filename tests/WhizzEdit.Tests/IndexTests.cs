@@ -101,23 +101,32 @@ namespace WhizzEdit.Tests
 			return folder.TreeNodes.Cast<INode>().Select(n => n.ID).ToArray();
 		}
 
+		/// <summary>
+		/// The shown master's Locations folder with new locations, expanded.
+		/// </summary>
+		static ITreeNode Locations(MainForm form, int count)
+		{
+			form.Show();
+			IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
+			ITreeNode locations = App.Folder(view, "Locations");
+			for (int i = 0; i < count; i++) view.InsertNewNode(locations, -1, typeof(NodeLocation));
+			((TreeNode)locations).Expand();
+			return locations;
+		}
+
 		[Fact]
 		public void CtrlArrowsMoveTheSelectedNode()
 		{
 			using (MainForm form = App.Start(true, false))
 			{
-				form.Show();
-				IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
-				ITreeNode locations = App.Folder(view, "Locations");
-				for (int i = 0; i < 3; i++) view.InsertNewNode(locations, -1, typeof(NodeLocation));
-				((TreeNode)locations).Expand();
+				ITreeNode locations = Locations(form, 3);
 				TreeNode last = (TreeNode)locations.TreeNodes[2];
 				App.Xdo(App.To(last) + "click 1 sleep 0.2 key ctrl+Up");
 				Assert.Equal(new[] { "LOC_1", "LOC_3", "LOC_2" }, Ids(locations));
-				Assert.Same(last, view.tree.SelectedNode);
+				Assert.Same(last, last.TreeView.SelectedNode);
 				App.Xdo("key ctrl+Right");
 				Assert.Equal(new[] { "LOC_1", "LOC_2" }, Ids(locations));
-				Assert.Same(last, view.tree.SelectedNode);
+				Assert.Same(last, last.TreeView.SelectedNode);
 			}
 		}
 
@@ -126,30 +135,33 @@ namespace WhizzEdit.Tests
 		{
 			using (MainForm form = App.Start(true, false))
 			{
-				form.Show();
-				IndexTreeView view = App.Find<TreeViewPanel>(form).IndexTreeView;
-				ITreeNode locations = App.Folder(view, "Locations");
-				view.InsertNewNode(locations, -1, typeof(NodeLocation));
-				view.InsertNewNode(locations, -1, typeof(NodeLocation));
-				((TreeNode)locations).Expand();
-				string to_quests = App.To((TreeNode)App.Folder(view, "Quests"));
-				App.Xdo(App.To((TreeNode)locations.TreeNodes[1]) + "mousedown 1 sleep 0.2 mousemove_relative 0 -8 sleep 0.2" + to_quests + "sleep 0.2 mouseup 1");
+				ITreeNode locations = Locations(form, 2);
+				ITreeNode quests = App.Folder(App.Find<TreeViewPanel>(form).IndexTreeView, "Quests");
+				App.Xdo(App.To((TreeNode)locations.TreeNodes[1]) + "mousedown 1 sleep 0.2 mousemove_relative 0 -8 sleep 0.2" + App.To((TreeNode)quests) + "sleep 0.2 mouseup 1");
 				Assert.Equal(new[] { "LOC_1" }, Ids(locations));
-				Assert.Equal(new[] { "LOC_2" }, Ids(App.Folder(view, "Quests")));
+				Assert.Equal(new[] { "LOC_2" }, Ids(quests));
 			}
 		}
 
-		[Fact]
-		public void ClientKeepsPrivateFolderMadeWithF12()
+		/// <summary>
+		/// A master's default tree saved as game.idx in a new folder.
+		/// </summary>
+		static string SaveDefaultIndex()
 		{
-			string dir = App.TempDir();
-			string index = Path.Combine(dir, "game.idx");
+			string index = Path.Combine(App.TempDir(), "game.idx");
 			using (MainForm form = App.Start(true, false))
 			{
 				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
 				panel.IndexFileName = index;
 				panel.toolbar_IndexFileSave(null, null);
 			}
+			return index;
+		}
+
+		[Fact]
+		public void ClientKeepsPrivateFolderMadeWithF12()
+		{
+			string index = SaveDefaultIndex();
 			using (MainForm form = App.Start(false, false, "bob"))
 			{
 				TreeViewPanel panel = Load(form, index);
@@ -170,15 +182,8 @@ namespace WhizzEdit.Tests
 		[Fact]
 		public void LoadReportsIdsOfCheckListMissingFromTree()
 		{
-			string dir = App.TempDir();
-			string index = Path.Combine(dir, "game.idx");
-			using (MainForm form = App.Start(true, false))
-			{
-				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
-				panel.IndexFileName = index;
-				panel.toolbar_IndexFileSave(null, null);
-			}
-			File.WriteAllLines(Path.Combine(dir, "game.lst"), new[] { "LECTOR_HERO", "NPC_7" });
+			string index = SaveDefaultIndex();
+			File.WriteAllLines(Path.ChangeExtension(index, ".lst"), new[] { "LECTOR_HERO", "NPC_7" });
 			using (MainForm form = App.Start(true, false))
 			{
 				Load(form, index);
