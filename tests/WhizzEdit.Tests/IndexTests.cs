@@ -193,5 +193,33 @@ namespace WhizzEdit.Tests
 				Assert.DoesNotContain("LECTOR_HERO", message);
 			}
 		}
+
+		/// <summary>
+		/// Index, language and shared-folder files that name a type other than WhizzEdit data make no
+		/// object of it.
+		/// </summary>
+		[Fact]
+		public void FilesNamingOtherTypesAreRefused()
+		{
+			MemoryStream soap = new MemoryStream();
+			new System.Runtime.Serialization.Formatters.Soap.SoapFormatter().Serialize(soap, new System.Drawing.Point(1, 2));
+			Assert.Throws<System.Runtime.Serialization.SerializationException>(() => TreeViewPanel.ReadTranslates(soap));
+			string index = Path.Combine(App.TempDir(), "game.idx");
+			using (MainForm form = App.Start(true, false, "ann"))
+			{
+				TreeViewPanel panel = App.Find<TreeViewPanel>(form);
+				Assert.Throws<System.Runtime.Serialization.SerializationException>(() => panel.IndexTreeView.LoadIndexFrom(soap));
+				App.Press(panel.IndexTreeView.tree, Keys.F11);
+				panel.IndexFileName = index;
+				panel.toolbar_IndexFileSave(null, null);
+			}
+			using (FileStream shf = File.Create(Path.Combine(Path.GetDirectoryName(index), "game-Shared Folder.shf")))
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(shf, new System.Drawing.Point(1, 2));
+			using (MainForm form = App.Start(false, false, "ann"))
+			{
+				Load(form, index);
+				Assert.Equal(2, App.Messages.Count(m => m.Contains("not WhizzEdit data: System.Drawing.Point")));
+			}
+		}
 	}
 }

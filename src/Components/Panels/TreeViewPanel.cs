@@ -88,7 +88,7 @@ namespace WhizzEdit.Components.Panels {
 			System.IO.MemoryStream s2 = new System.IO.MemoryStream();
 			System.Runtime.Serialization.SurrogateSelector ss = new System.Runtime.Serialization.SurrogateSelector();
 			ss.AddSurrogate(typeof(System.DateTime), new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.All), new DateTimeSurrogate());
-			System.Runtime.Serialization.IFormatter f = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString, SurrogateSelector = ss };
+			System.Runtime.Serialization.IFormatter f = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter { AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple, TypeFormat = System.Runtime.Serialization.Formatters.FormatterTypeStyle.XsdString, SurrogateSelector = ss, Binder = new Data.DataBinder() };
 			System.IO.TextReader r = new System.IO.StreamReader(s);
 			System.IO.TextWriter w = new System.IO.StreamWriter(s2, System.Text.Encoding.UTF8);
 			string s3 = r.ReadToEnd();
@@ -174,7 +174,7 @@ namespace WhizzEdit.Components.Panels {
 					try {
 						string filePath = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + "-" + node.Owner + ".prv";
 						using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
-							System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Data.DataBinder() };
 							node.Data = formatter.Deserialize(stateStream) as Data.Node;
 						}
 					} catch (System.Exception ex) {
@@ -186,7 +186,7 @@ namespace WhizzEdit.Components.Panels {
 						string filePath = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + "-" + node.Name + ".shf";
 						node.FileNamePrefix = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + "-";
 						using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read)) {
-							System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new Data.DataBinder() };
 							node.Data = formatter.Deserialize(stateStream) as Data.Node;
 						}
 					} catch (System.Exception ex) {

@@ -213,6 +213,7 @@ namespace WhizzEdit.Components.Views
         SoapFormatter soap_formatter = new SoapFormatter();
         soap_formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
         soap_formatter.TypeFormat = FormatterTypeStyle.XsdString;
+        soap_formatter.Binder = new DataBinder();
         TextReader reader = new StreamReader(stream);
         TextWriter writer = new StreamWriter(memory_stream, Encoding.UTF8);
         string line = reader.ReadToEnd();
@@ -229,6 +230,7 @@ namespace WhizzEdit.Components.Views
         stream.Seek(0, SeekOrigin.Begin);
 
         BinaryFormatter binary_formatter = new BinaryFormatter();
+        binary_formatter.Binder = new DataBinder();
         this.tree.Data = binary_formatter.Deserialize(stream) as Node;
       }
     }

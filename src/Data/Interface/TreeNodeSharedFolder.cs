@@ -144,6 +144,7 @@ namespace WhizzEdit.Data.Interface
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new DataBinder();
                     this.Data = bf.Deserialize(fs) as Node;
                 }
             }
