@@ -413,6 +413,13 @@ namespace WhizzEdit.Data.Interface.Collections
 
 		private void ResetIndexMaping()
 		{
+			// The dropped children are unhooked, so they let go of their base lists as well.
+			foreach (FlatTreeNodesCollection fc in this.flat_collections)
+			{
+				fc.ListChanged -= new ListChangedEventHandler(this.BaseListChanged);
+				fc.BeginTransaction -= new EventHandler(this.BaseBeginTransaction);
+				fc.EndTransaction -= new EventHandler(this.BaseEndTransaction);
+			}
 			this.flat_collections.Clear();
 			this.count = -1;
 		}
@@ -638,8 +645,8 @@ namespace WhizzEdit.Data.Interface.Collections
       
 			for (int index = 0; index < this.base_collection.Count; index++)
 			{
-				// Wrapped without handlers or events, unlike the read path.
-				if (index == this.flat_collections.Count) this.flat_collections.Add(new FlatTreeNodesCollection(this.base_collection[index].TreeNodes));
+				// Wrapped as on the read path, so the child's later changes are passed on.
+				if (index == this.flat_collections.Count) this.AddFlatTreeNodesCollection(index, true);
 				if (this.flat_collections[index].Contains(value)) return true;
 			}
 			return false;

@@ -38,7 +38,10 @@ namespace WhizzEdit.Data.Interface.Collections
 		/// </summary>
 		protected int GetThisIndex(int base_index)
 		{
-			// With 2 prefix nodes, base index 0 becomes 2 and base index 5 becomes 7.
+			// With 2 prefix nodes, base index 0 becomes 2 and base index 5 becomes 7. A miss of -1
+			// stays -1.
+			if (base_index == -1)
+				return -1;
 			return base_index + prefix_nodes.Count;
 		}	
 
@@ -67,12 +70,14 @@ namespace WhizzEdit.Data.Interface.Collections
 
 		private ListChangedEventArgs ConvertEventArgs(ListChangedEventArgs e)
 		{
-			// The base index is shifted by the prefix count, so -1 from the base becomes Count-1
-			// of the prefix rather than -1.
+			// The base index is shifted by the prefix count; -1 from the base stays -1, and the
+			// event is dropped.
 			int new_index = GetThisIndex(e.NewIndex);
 
 			if (new_index == -1)
 				return null;
+			if (e.ListChangedType == ListChangedType.ItemMoved)
+				return new ListChangedEventArgs(e.ListChangedType, new_index, GetThisIndex(e.OldIndex));
 			return new ListChangedEventArgs(e.ListChangedType, new_index, e.PropertyDescriptor);
 		}
 
@@ -117,6 +122,12 @@ namespace WhizzEdit.Data.Interface.Collections
 
 		public bool TryGetValue(int index, out ITreeNode value)
 		{
+			if (index < 0)
+			{
+				value = null;
+				return false;
+			}
+
 			var base_index = GetBaseIndex(index);
 
 			if (base_index == -1)
@@ -164,8 +175,7 @@ namespace WhizzEdit.Data.Interface.Collections
 		{
 			int index = prefix_nodes.IndexOf(value);
 
-			// A miss in both lists yields -1 from the base, which becomes prefix count minus 1
-			// rather than -1.
+			// A miss in both lists yields -1 from the base, which stays -1.
 			if (index == -1)
 				return GetThisIndex(base_collection.IndexOf(value));
 

@@ -170,9 +170,11 @@ namespace WhizzEdit.Data.Interface.Collections {
 					OnListChanged(ConvertEventArgs(e));
 					break;
 				// The base index is converted while the deleted entry is still in the map; after
-				// UpdateIndexMaping removes it, the lookup would fail.
+				// UpdateIndexMaping removes it, the lookup would fail. Only an index already in the
+				// map is converted: the base no longer holds the node, so extending the map there
+				// would find the next node instead.
 				case ListChangedType.ItemDeleted:
-					ListChangedEventArgs list_changed_event_args = ConvertEventArgs(e);
+					ListChangedEventArgs list_changed_event_args = this_index_to_base_index.Contains(e.NewIndex) ? ConvertEventArgs(e) : null;
 					UpdateIndexMaping(e.NewIndex, false);
 					OnListChanged(list_changed_event_args);
 					break;
@@ -288,7 +290,7 @@ namespace WhizzEdit.Data.Interface.Collections {
 		}
 
 		public void Insert(int index, TreeNodeEx value) {
-			base_collection.Insert(GetBaseIndex(index), value);
+			base_collection.Insert(index == Count ? base_collection.Count : GetBaseIndex(index), value);
 		}
 
 		public void Remove(TreeNodeEx value) {
@@ -473,7 +475,7 @@ namespace WhizzEdit.Data.Interface.Collections {
 		}
 
 		public void Insert(int index, object value) {
-			(base_collection as IList).Insert(GetBaseIndex(index), value);
+			(base_collection as IList).Insert(index == Count ? base_collection.Count : GetBaseIndex(index), value);
 		}
 
 		public bool IsFixedSize {

@@ -139,14 +139,14 @@ namespace WhizzEdit.Data.Interface.Collections
                 // is swapped only in that case.
                 if (ListChangedHandlers != null)
                 {
-                    this[real_index].PropertyChanged -= Item_PropertyChanged;
+                    this[index].PropertyChanged -= Item_PropertyChanged;
                 }
                 tree_nodes[real_index] = value.AsTreeNode();
                 if (ListChangedHandlers != null)
                 {
-                    this[real_index].PropertyChanged += Item_PropertyChanged;
+                    this[index].PropertyChanged += Item_PropertyChanged;
                 }
-                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, real_index));
+                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
             }
         }
 
