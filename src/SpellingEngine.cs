@@ -117,6 +117,7 @@ namespace WhizzEdit
 					}
 				}
 			}
+			line_pen.Dispose();
 		}
 
 

@@ -212,7 +212,8 @@ namespace WhizzEdit.Components
 
 		/// <summary>
 		/// Needs a selected field. Only string, int, TextState and TagsStatus properties get a
-		/// filter; the selected comparison enum must match the editor chosen for that type.
+		/// filter, any other gives null; the selected comparison enum must match the editor chosen
+		/// for that type.
 		/// </summary>
 		internal FilterBuilder.IDataFilter GetDataFilter()
 		{
@@ -233,7 +234,7 @@ namespace WhizzEdit.Components
 			else if (property_type == typeof(TagsStatus)) {
 				data_filter = new FilterBuilder.EnumDataFilter(data_property.GetGetMethod(), (FilterBuilder.EnumDataFilterType)enumComboBox2.SelectedValue, (TagsStatus)enumComboBox3.SelectedValue);
 			}
-			data_filter.Enabled = checkBox1.Checked;
+			if (data_filter != null) { data_filter.Enabled = checkBox1.Checked; }
 			return data_filter;
 		}
 

@@ -96,11 +96,14 @@ namespace WhizzEdit.Components
 				return;
 
 			Pen pen = new Pen(SystemColors.ActiveBorder);
-			pen.CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 3, true);
+			System.Drawing.Drawing2D.AdjustableArrowCap cap = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 3, true);
+			pen.CustomEndCap = cap;
 
 			foreach (Control ci in inputs)
 				foreach (Control co in outputs)
 					e.Graphics.DrawLines(pen, Connect(ci, co));
+			pen.Dispose();
+			cap.Dispose();
 		}
 	}
 }

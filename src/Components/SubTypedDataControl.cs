@@ -46,12 +46,20 @@ namespace WhizzEdit.Components
         }
 
         /// <summary>
-        /// Rebuilds the whole panel from DataType; DataType must be non-null here, since
-        /// GetProperties is called on it directly.
+        /// Rebuilds the whole panel from DataType; a null DataType leaves it empty. The old labels
+        /// and editors are disposed.
         /// </summary>
         void UpdateControls()
         {
+            for (int i = flowLayoutPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                flowLayoutPanel.Controls[i].Dispose();
+            }
             flowLayoutPanel.Controls.Clear();
+            if (DataType == null)
+            {
+                return;
+            }
 
             foreach (PropertyInfo property in DataType.GetProperties())
             {

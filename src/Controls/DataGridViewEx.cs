@@ -120,7 +120,10 @@ namespace WhizzEdit.Controls
                     TypeConverter tc = TypeDescriptor.GetConverter(cell.ValueType);
                     if (!TreeViewPanel.TRANSLATOR && tc.CanConvertFrom(typeof(string)))
                     {
-                        cell.Value = tc.ConvertFrom(value);
+                        // A value the cell's type cannot take, such as a word in a number column,
+                        // leaves the cell as it was, as for a combo box cell below.
+                        try { cell.Value = tc.ConvertFrom(value); }
+                        catch { }
                     }
                     else if (!TreeViewPanel.TRANSLATOR && cell.ValueType.IsArray)
                     {

@@ -109,7 +109,7 @@ namespace WhizzEdit.Controls
 
         protected void UpdateBaseForeColor()
         {
-            // Throws if Value has not been set yet, and so do the ForeColor setters.
+            // Before Value is set, value is the default TextValue, which is no link.
             if (value.IsLink)
             {
                 base.ForeColor = ForeColorOnLink;
@@ -188,10 +188,10 @@ namespace WhizzEdit.Controls
 
             TextValue tv = Value;
             // Skips rebuilding when the text matches what Value already holds, either as plain
-            // text or as base plus separator plus text. This stops setting Value from making a new
-            // TextValue.
+            // text or as base plus separator (NUL or U+E000) plus text. This stops setting Value
+            // from making a new TextValue.
             if (tv.Text == Text
-                || Value.Text == (base_text + (char)0xE000 + Text))
+                || (Value.Text ?? string.Empty).Replace('\0', (char)0xE000) == (base_text + (char)0xE000 + Text))
             {
                 return;
             }

@@ -3,8 +3,8 @@ using System.Reflection.Emit;
 namespace FilterBuilder
 {
     /// <summary>
-    /// Combines child filters into one 1/0 result by short-circuit branches. Disabled children emit
-    /// nothing and do not count.
+    /// Combines child filters into one 1/0 result by short-circuit branches. Null and disabled
+    /// children emit nothing and do not count.
     /// </summary>
     internal class DataFilterArray : DataFilter
     {
@@ -28,7 +28,7 @@ namespace FilterBuilder
             // true.
             foreach (IDataFilter node in nodes)
             {
-                if (node.Enabled)
+                if (node != null && node.Enabled)
                 {
                     node.Emit(ilg);
 

@@ -98,6 +98,57 @@ namespace WhizzEdit.Tests
 			}
 		}
 
+		/// <summary>
+		/// A word pasted into the number column leaves that cell, and the paste goes on below.
+		/// </summary>
+		[Fact]
+		public void PastedWordInNumberColumnLeavesTheCellAndPastesTheRest()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				grid.ClearSelection();
+				foreach (DataGridViewRow row in grid.Rows)
+				{
+					// Windows types a bound cell by its property; Mono leaves it object.
+					row.Cells["Rumors"].ValueType = typeof(int);
+					row.Cells["Rumors"].Selected = true;
+				}
+				Clipboard.SetText("many\r\n7");
+				App.Press(grid, Keys.Control | Keys.V);
+				Assert.Equal(0, (grid.Rows[0].DataBoundItem as INodeCharacter).RumorsDialog);
+				Assert.Equal(7, (grid.Rows[1].DataBoundItem as INodeCharacter).RumorsDialog);
+			}
+		}
+
+		/// <summary>
+		/// A field with no comparison, here a check box field, takes no part in the filter; the
+		/// condition beside it still filters.
+		/// </summary>
+		[Fact]
+		public void FilterConditionOnFieldWithNoComparisonIsLeftOut()
+		{
+			CurrentDataToolbar toolbar;
+			DataGridView grid;
+			using (MainForm form = StartWithTexts(out toolbar, out grid))
+			{
+				toolbar.GridInterfaceSelectControl.SelectedType = typeof(IGridNodeSimpleText<INodeText>);
+				toolbar.FlatViewCheckBox.Checked = true;
+				Click(toolbar, "Filter");
+				Forms.FilterForm filter = toolbar.filter_form;
+				filter.DataProperties = filter.DataProperties.Concat(new[] { typeof(IGridNodeCharacter).GetProperty("RemoveFromMap") }).ToArray();
+				FilterConditionControl[] conditions = filter.Controls.OfType<FilterConditionControl>().OrderBy(c => c.Top).ToArray();
+				ComboBox field = conditions[0].Controls.OfType<ComboBox>().First(c => c.Name == "comboBox1");
+				field.SelectedIndex = field.Items.IndexOf("Remove from map");
+				field = conditions[1].Controls.OfType<ComboBox>().First(c => c.Name == "comboBox1");
+				field.SelectedIndex = field.Items.IndexOf("Translate");
+				conditions[1].Controls.OfType<ComboBox>().First(c => c.Name == "comboBox3").Text = "smith";
+				filter.Controls.OfType<Button>().First(b => b.Name == "buttonApply").PerformClick();
+				Assert.Equal(new[] { "NPC_2", "ID_1" }, Ids(grid));
+			}
+		}
+
 		[Fact]
 		public void GridInterfaceButtonsLieSideBySideInsideTheControl()
 		{
