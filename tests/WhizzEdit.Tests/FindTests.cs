@@ -238,6 +238,23 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// F4 and F5 in the list of enemies, whose rows hold no texts, leave the caret where it was.
+		/// </summary>
+		[Fact]
+		public void F4AndF5InListWithoutTextsFindNothing()
+		{
+			using (MainForm form = Start(out IndexTreeView view))
+			{
+				ITreeNode animal = view.tree.TreeNodes[5].TreeNodes[0] as ITreeNode;
+				DataGridView grid = Grid(form, view, animal);
+				App.Press(grid, Keys.F4);
+				Assert.Same(animal, grid.CurrentRow.DataBoundItem);
+				App.Press(grid, Keys.F5);
+				Assert.Same(animal, grid.CurrentRow.DataBoundItem);
+			}
+		}
+
+		/// <summary>
 		/// Word counts of all lines and of the NPC's lines only (the ones recorded); then characters
 		/// and letters or digits.
 		/// </summary>

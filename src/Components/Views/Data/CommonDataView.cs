@@ -96,12 +96,11 @@ namespace WhizzEdit.Components.Views.Data
 			if (this.dataGridView.CurrentRow != null)
 			{
 				this.dataGridView.FirstDisplayedScrollingRowIndex = this.dataGridView.CurrentRow.Index;
-				// When a "Translate" column exists, the caret moves onto that cell of the row now
-				// shown at the top.
+				// When a "Translate" column exists, the caret moves onto that cell of the current
+				// row.
 				if (dataGridView.Columns.Contains("Translate"))
 				{
-					this.dataGridView.CurrentCell = this.dataGridView.Rows[this.dataGridView.
-						FirstDisplayedScrollingRowIndex].Cells["Translate"];
+					this.dataGridView.CurrentCell = this.dataGridView.CurrentRow.Cells["Translate"];
 				}
 			}
 		}
@@ -118,7 +117,7 @@ namespace WhizzEdit.Components.Views.Data
 				// Mono's grid starts editing the current cell on Ctrl+letter and hands the key to
 				// the editor, where Ctrl+H erases the text: that edit is dropped.
 				this.dataGridView.CancelEdit();
-				Forms.FindReplaceForm ff = new Forms.FindReplaceForm();
+				using Forms.FindReplaceForm ff = new Forms.FindReplaceForm();
 				ff.vvvvvvvvvvv = this;
 				ff.IndexTreeView = this.IndexTreeView;
 				ff.ShowDialog();
@@ -127,7 +126,7 @@ namespace WhizzEdit.Components.Views.Data
 			if (e.KeyData == (Keys.G | Keys.Control))
 			{
 				this.dataGridView.CancelEdit();
-				Forms.GoToForm ff = new Forms.GoToForm();
+				using Forms.GoToForm ff = new Forms.GoToForm();
 				ff.IndexTreeView = this.IndexTreeView;
 				if (ff.ShowDialog() == DialogResult.OK)
 				{
@@ -156,10 +155,9 @@ namespace WhizzEdit.Components.Views.Data
 				this.SearchUpdated();
 			}
 
-			// CurrentRow is dereferenced without a null check, so this assumes the grid has a
-			// current row whenever it takes a key.
+			// With no current row (an empty list, or a search that found nothing), node is null.
 			WhizzEdit.Data.Interface.ITreeNode node = 
-				this.dataGridView.CurrentRow.DataBoundItem as WhizzEdit.Data.Interface.ITreeNode;
+				this.dataGridView.CurrentRow?.DataBoundItem as WhizzEdit.Data.Interface.ITreeNode;
 
 			if (WhizzEdit.Components.Panels.TreeViewPanel.TRANSLATOR ||
 				WhizzEdit.Components.Panels.TreeViewPanel.SUPER_CLIENT)
@@ -249,7 +247,7 @@ namespace WhizzEdit.Components.Views.Data
 
 			// Keeps the selection on the node that was worked on, or on the newly inserted node,
 			// after the list changes.
-			if (node != this.dataGridView.CurrentRow.DataBoundItem)
+			if (node != this.dataGridView.CurrentRow?.DataBoundItem)
 			{
 				bindingSource.Position = bindingSource.IndexOf(node);
 			}
@@ -345,6 +343,7 @@ namespace WhizzEdit.Components.Views.Data
 			return Color.Empty;
 		}
 
+		private Font bold_font;
 		private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			if (e.ColumnIndex < 0 || e.ColumnIndex > this.dataGridView.Columns.Count) { return; }
@@ -360,7 +359,7 @@ namespace WhizzEdit.Components.Views.Data
 						// TextValue column.
 						if (node_dtext.Lector.ID == "LECTOR_HERO")
 						{
-							e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+							e.CellStyle.Font = this.bold_font ??= new Font(e.CellStyle.Font, FontStyle.Bold);
 						}
 					}
 				}
@@ -388,7 +387,7 @@ namespace WhizzEdit.Components.Views.Data
 								e.CellStyle.ForeColor = Color.Green;
 								break;
 							case WhizzEdit.Data.Enums.TextState.Done:
-								e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+								e.CellStyle.Font = this.bold_font ??= new Font(e.CellStyle.Font, FontStyle.Bold);
 								e.CellStyle.ForeColor = Color.Green;
 								break;
 						}
@@ -486,7 +485,7 @@ namespace WhizzEdit.Components.Views.Data
 					}
 				}
 
-				if (this.search_id != null)
+				if (this.search_id != null && this.dataGridView.Columns.Contains(this.search_id))
 				{
 					string cell_text = this.dataGridView[this.search_id, i].FormattedValue.ToString();
 					if (cell_text != null && cell_text.ToLower().Contains(this.search_text.ToLower()))
@@ -527,10 +526,9 @@ namespace WhizzEdit.Components.Views.Data
 				WhizzEdit.Data.Interface.TreeNodeText node_dtext =
 					this.bindingSource[i] as WhizzEdit.Data.Interface.TreeNodeText;
 
-				// The "as" result is not null-checked here, so every item is assumed to be a
-				// TreeNodeText. A row counts as untranslated when its TextState is Empty ("Not
-				// translated").
-				if (node_dtext.TextState == WhizzEdit.Data.Enums.TextState.Empty)
+				// Items that are not a TreeNodeText are skipped. A row counts as untranslated when
+				// its TextState is Empty ("Not translated").
+				if (node_dtext != null && node_dtext.TextState == WhizzEdit.Data.Enums.TextState.Empty)
 				{
 					this.dataGridView.CurrentCell = this.dataGridView.Rows[i].Cells["Translate"];
 					this.IndexTreeView.SelectedNode = bindingSource.Current as WhizzEdit.Data.Interface.ITreeNode;
@@ -540,8 +538,9 @@ namespace WhizzEdit.Components.Views.Data
 				}
 			}
 
-			// With no further match, the caret goes back to row 0, so the next press wraps around.
-			if (this.dataGridView.Rows.Count > 0)
+			// With no further match, the caret goes back to row 0, so the next press wraps around;
+			// a list without a Translate column keeps the caret where it is.
+			if (this.dataGridView.Rows.Count > 0 && this.dataGridView.Columns.Contains("Translate"))
 			{
 				this.dataGridView.CurrentCell = this.dataGridView.Rows[0].Cells["Translate"];
 				this.IndexTreeView.SelectedNode = bindingSource.Current as WhizzEdit.Data.Interface.ITreeNode;
@@ -586,7 +585,7 @@ namespace WhizzEdit.Components.Views.Data
 				}
 			}
 
-			if (this.dataGridView.Rows.Count > 0)
+			if (this.dataGridView.Rows.Count > 0 && this.dataGridView.Columns.Contains("Translate"))
 			{
 				this.dataGridView.CurrentCell = this.dataGridView.Rows[0].Cells["Translate"];
 				this.IndexTreeView.SelectedNode = bindingSource.Current as WhizzEdit.Data.Interface.ITreeNode;
