@@ -196,6 +196,61 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// A quest whose QTD text holds a translation after a NUL shows that part read-only; the
+		/// next quest, without that text, takes a typed one.
+		/// </summary>
+		[Fact]
+		public void QuestBoxTakesTextAfterQuestWithSplitText()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				NodeQuestText text = new NodeQuestText();
+				text.IID = "QTD";
+				text.Translate = new Data.Types.TextValue(null, "Find the ring.\0Trouve la bague.", null, null);
+				NodeQuest split = new NodeQuest();
+				split.Nodes = new Data.Collections.NodesCollection(new Node[] { text });
+				TreeNodeEx.CreateFrom(split).SetParent(view.tree.TreeNodes[0], -1, false);
+				ITreeNode quest = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest));
+				view.SelectedNode = view.tree.TreeNodes[0].TreeNodes[0];
+				QuestView quest_view = App.Find<QuestView>(form);
+				Assert.True(Get<TextBox>(quest_view, "textBoxQTD").ReadOnly);
+				view.SelectedNode = quest;
+				Assert.False(Get<TextBox>(quest_view, "textBoxQTD").ReadOnly);
+				Type(quest_view, "textBoxQTD", "Find the sword.");
+				Leave(quest_view);
+				Assert.Equal("Find the sword.", quest.TreeNodes.OfType<TreeNodeQuestText>().Single().Translate.Text);
+			}
+		}
+
+		/// <summary>
+		/// A random talk holding a line whose ID is null, as an index file may: a line typed into
+		/// the view goes after it.
+		/// </summary>
+		[Fact]
+		public void RandomTalkTakesTypedLineBesideLineWithoutId()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				NodeRandomTalkText line = new NodeRandomTalkText();
+				line.IID = null;
+				line.Translate = new Data.Types.TextValue(null, "Hello.", null, null);
+				NodeRandomTalk data = new NodeRandomTalk();
+				data.Nodes = new Data.Collections.NodesCollection(new Node[] { line });
+				ITreeNode talk = TreeNodeEx.CreateFrom(data);
+				(talk as TreeNodeEx).SetParent(view.tree.TreeNodes[0], -1, false);
+				view.SelectedNode = talk;
+				RandomTalkView talk_view = App.Find<RandomTalkView>(form);
+				Type(talk_view, "textBoxS1", "Nice weather.");
+				Leave(talk_view);
+				Assert.Equal(new[] { null, "S1" }, talk.TreeNodes.Cast<ITreeNode>().Select(n => n.IID).ToArray());
+			}
+		}
+
+		/// <summary>
 		/// A giver set back to none and emptied text boxes take their nodes out of the quest and
 		/// the random talk.
 		/// </summary>

@@ -265,9 +265,10 @@ namespace WhizzEdit.Components.Views.Data {
         }
         private void PullAllTextData() {
             Dictionary<string, TextBox> map = new Dictionary<string, TextBox>();
-            // fill all text boxes with blank
+            // fill all text boxes with blank, editable again after a previous quest's split text
             for (int i = 0; i < TextBoxesIDs.Count; i++) {
                 TextBoxes[i].Text = string.Empty;
+                TextBoxes[i].ReadOnly = false;
                 map[TextBoxesIDs[i]] = TextBoxes[i];
             }
             foreach (WhizzEdit.Data.Interface.TreeNodeQuestText node in new WhizzEdit.Data.Interface.Collections.SelectiveTreeNodesCollection<WhizzEdit.Data.Interface.TreeNodeQuestText>(DataSource.TreeNodes)) {

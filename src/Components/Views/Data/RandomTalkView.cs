@@ -282,8 +282,9 @@ namespace WhizzEdit.Components.Views.Data
             {
                 // Replacing 'S' with '0' makes start ids sort ahead of answer ids: "S3" compares
                 // as "03", which is less than "A1". The node goes in front of the first sibling
-                // whose id compares greater, so the S, A, E order is kept.
-                if (this.DataSource.TreeNodes[insert_index].IID.Replace('S', '0').CompareTo(quest_dialog_text.IID.Replace('S', '0')) > 0)
+                // whose id compares greater, so the S, A, E order is kept. A node with no id
+                // compares as empty, so the new node goes after it.
+                if ((this.DataSource.TreeNodes[insert_index].IID ?? string.Empty).Replace('S', '0').CompareTo(quest_dialog_text.IID.Replace('S', '0')) > 0)
                     break;
 
                 insert_index++;
