@@ -258,7 +258,7 @@ namespace WhizzEdit.Components.Panels {
 			foreach (Data.Interface.TreeNodeSharedFolder node in tree.GetTreeNodes(typeof(Data.Interface.TreeNodeSharedFolder))) {
 				string filePath = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + "-" + node.Name + ".shf";
 				if (node.LockedBy == WhizzEdit.WhizzEditMain.UserName) {
-					using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write)) {
+					using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
 						System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 						formatter.Serialize(stateStream, node.AsNode());
 					}
@@ -272,7 +272,7 @@ namespace WhizzEdit.Components.Panels {
 					if (user_name.Length > 20) user_name = user_name.Substring(0, 20);
 					if (node_owner == user_name) {
 						string filePath = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + "-" + node.Owner + ".prv";
-						using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write)) {
+						using (System.IO.FileStream stateStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
 							System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 							formatter.Serialize(stateStream, node.AsNode());
 						}
@@ -651,8 +651,8 @@ namespace WhizzEdit.Components.Panels {
 		}
 
 		internal void exportTXU(string idFilename, string trFilename) {
-			System.IO.FileStream fsId = new System.IO.FileStream(idFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-			System.IO.FileStream fsTr = new System.IO.FileStream(trFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+			using System.IO.FileStream fsId = new System.IO.FileStream(idFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+			using System.IO.FileStream fsTr = new System.IO.FileStream(trFilename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 			System.IO.TextWriter twId = new System.IO.StreamWriter(fsId, System.Text.Encoding.UTF8);
 			System.IO.TextWriter twTr = new System.IO.StreamWriter(fsTr, System.Text.Encoding.UTF8);
 			foreach (Data.Interface.TreeNodeText node in tree.GetTreeNodes(typeof(Data.Interface.TreeNodeText))) {
@@ -686,12 +686,12 @@ namespace WhizzEdit.Components.Panels {
 		}
 
 		internal void importTXU(string idFilename, string trFilename) {
-			System.IO.FileStream fsId = new System.IO.FileStream(idFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-			System.IO.FileStream fsTr = new System.IO.FileStream(trFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+			using System.IO.FileStream fsId = new System.IO.FileStream(idFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+			using System.IO.FileStream fsTr = new System.IO.FileStream(trFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 			System.IO.TextReader trId = new System.IO.StreamReader(fsId, System.Text.Encoding.UTF8);
 			System.IO.TextReader trTr = new System.IO.StreamReader(fsTr, System.Text.Encoding.UTF8);
 			Data.Translate[] translates = IndexTreeView.tree.translates_map.Data.Translates.ToArray();
-			while (trId.Peek() >= 0) {
+			while (trId.Peek() >= 0 && trTr.Peek() >= 0) {
 				string id = trId.ReadLine();
 				string msg = GetRealTranslate(trTr.ReadLine());
 				Data.Translate trans = GetTranslate(translates, id);

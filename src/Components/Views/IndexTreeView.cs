@@ -345,7 +345,7 @@ namespace WhizzEdit.Components.Views
     {
       if (e.KeyData == (Keys.G | Keys.Control))
       {
-        GoToForm gf = new GoToForm();
+        using GoToForm gf = new GoToForm();
         gf.IndexTreeView = this;
         if (gf.ShowDialog() == DialogResult.OK)
         {
@@ -378,7 +378,7 @@ namespace WhizzEdit.Components.Views
       if (e.KeyData == (Keys.F6) && this.tree.SelectedNode != null)
       {
         TreeNodeEx sn = this.tree.SelectedNode as TreeNodeEx;
-        FindReplaceStateForm frsf = new FindReplaceStateForm();
+        using FindReplaceStateForm frsf = new FindReplaceStateForm();
         frsf.RootNode = sn;
         frsf.ShowDialog();
       }
@@ -391,7 +391,7 @@ namespace WhizzEdit.Components.Views
         int slot = ((int)e.KeyCode) - 48;
         if ((slot >= 0) && (slot <= 9))
         {
-          this.send_to_node[slot] = this.SelectedNode;
+          this.send_to_node[slot] = this.tree.SelectedNode as TreeNodeEx;
         }
       }
       if (e.Modifiers == Keys.Alt)
