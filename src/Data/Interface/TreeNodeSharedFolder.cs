@@ -121,7 +121,7 @@ namespace WhizzEdit.Data.Interface
             if (this.LockedBy == WhizzEditMain.UserName)
             {
                 string fileName = this.FileNamePrefix + this.Name + ".shf";
-                using (FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+                using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
                     bf.Serialize(fs, this.AsNode());
