@@ -68,8 +68,8 @@ namespace WhizzEdit.Components.Toolbars
 			// is loaded.
 			this.buttonSave.Enabled = false;
 
-			// Translator mode disables every game-data, map, pack and check-list action; the full
-			// compile still runs but compiles the language only.
+			// Translator mode disables every game-data, map, pack and check-list action, and the full
+			// compile, which takes the language from the index; Compile Language stays.
 			if(TreeViewPanel.TRANSLATOR)
 			{
 				menuItemFullCompile.Enabled = false;
