@@ -131,7 +131,7 @@ namespace WhizzEdit.Forms
 
 		private void textBoxFind_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyData == Keys.Return)
+			if (e.KeyData == Keys.Return && buttonFindNext.Enabled)
 			{
 				buttonFindNext_Click(null, null);
 			}

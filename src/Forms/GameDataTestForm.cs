@@ -170,9 +170,9 @@ namespace WhizzEdit.Forms {
 					Int32 marker_id = -1;
 					String sector = "(null)";
 					
-					// If Marker does not parse, TryParse sets marker_id to 0, not -1, so the level
-					// is still opened and marker 0 is looked up.
-					Int32.TryParse(node_character.Marker, out marker_id);
+					// If Marker does not parse, marker_id is set back to -1, so the level is not
+					// opened.
+					if (!Int32.TryParse(node_character.Marker, out marker_id)) marker_id = -1;
 					
 					// With no sector or no marker the level is not opened, but the lookup and
 					// CloseLevel below still run.
@@ -215,7 +215,7 @@ namespace WhizzEdit.Forms {
 				
 				// Only condition types that have a Marker property are checked.
 				if (Array.IndexOf(QuestFCHelper.GetPropertiesNames(node_quest_fc.Type), "Marker") != -1) {
-					Int32.TryParse(node_quest_fc.Marker, out marker_id);
+					if (!Int32.TryParse(node_quest_fc.Marker, out marker_id)) marker_id = -1;
 					
 					if (node_quest_fc.Sector != null && marker_id != -1) {
 						sector = Misc.CheckSector2Map(node_quest_fc.Sector);
@@ -256,7 +256,7 @@ namespace WhizzEdit.Forms {
 				String sector = "(null)";
 				
 				if (Array.IndexOf(QuestActionHelper.GetPropertiesNames(node_quest_action.Type), "Marker") != -1) {
-					Int32.TryParse(node_quest_action.Marker, out marker_id);
+					if (!Int32.TryParse(node_quest_action.Marker, out marker_id)) marker_id = -1;
 					
 					// NPC_GO uses the sector of the referenced character, gathered in the first
 					// loop, instead of the action's Sector.
@@ -408,7 +408,7 @@ namespace WhizzEdit.Forms {
 							if (nodes.ContainsKey(arg2) == false) {
 								nodes[arg2] = new Dictionary<String, INode>();
 								foreach (INode tn_ref in this.IndexTreeView.GetTreeNodes(arg2)) {
-									nodes[arg2][tn_ref.ID] = tn_ref;
+									if (tn_ref.ID != null) nodes[arg2][tn_ref.ID] = tn_ref;
 								}
 							}
 

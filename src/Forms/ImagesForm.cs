@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WhizzEdit.Forms
@@ -52,8 +53,9 @@ namespace WhizzEdit.Forms
 
 		public ImagesForm(ImageList image_list)
 		{
-			// A null list returns before InitializeComponent, so the form has no controls at all.
-			if (image_list == null) return;
+			// A null list, or one with no image that has a key, returns before InitializeComponent,
+			// so the form has no controls at all.
+			if (image_list == null || image_list.Images.Keys.Cast<string>().All(key => key == "")) return;
 			InitializeComponent();
 			SuspendLayout();
 			button.ImageList = image_list;
@@ -70,18 +72,19 @@ namespace WhizzEdit.Forms
 			for (++i; i < count; i++)
 			{
 				string key = image_list.Images.Keys[i];
-				// With an even count this gives two rows. For count 6, other_index is i - 3:
-				// images 1 and 2 extend the top row to the right, and images 3 to 5 sit under
-				// images 0 to 2.
-				int other_index = i - count / 2 + count % 2;
+				// This gives two rows, the top one taking the odd image. For count 5, other_index
+				// is i - 3: images 1 and 2 extend the top row to the right, and images 3 and 4 sit
+				// under images 0 and 1.
+				int other_index = i - count / 2 - count % 2;
 				Button parent;
 				if (other_index < 0)
 					parent = template;
 				else
 				{
 					bool top = other_index == 0;
-					while (buttons[other_index] == null) ++other_index;
-					parent = buttons[other_index];
+					// With no button from there on, the new one goes under the last button made.
+					while (other_index < buttons.Count && buttons[other_index] == null) ++other_index;
+					parent = other_index < buttons.Count ? buttons[other_index] : template;
 					// The second row starts here, so the form grows by one button height just
 					// once.
 					if (top) Size = new Size(Size.Width, Size.Height + parent.Size.Height);

@@ -93,6 +93,7 @@ namespace WhizzEdit.Forms
 		{
 			foreach (Control c in controls_list)
 				pictureBox1.Controls.Remove(c);
+			controls_list.ForEach(c => c.Dispose());
 			controls_list.Clear();
 		}
 
@@ -156,6 +157,7 @@ namespace WhizzEdit.Forms
 					break;
 				case ListChangedType.ItemDeleted:
 					pictureBox1.Controls.Remove(controls_list[e.NewIndex]);
+					controls_list[e.NewIndex].Dispose();
 					controls_list.RemoveAt(e.NewIndex);
 					break;
 				// Rebuilds every marker so both lists start again in step.

@@ -691,8 +691,9 @@ namespace WhizzEdit.Forms
         {
             base.OnPaint(e);
 
-            Pen p = new Pen(SystemColors.ActiveBorder);
-            p.CustomEndCap = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 3, true);
+            using Pen p = new Pen(SystemColors.ActiveBorder);
+            using System.Drawing.Drawing2D.AdjustableArrowCap cap = new System.Drawing.Drawing2D.AdjustableArrowCap(3, 3, true);
+            p.CustomEndCap = cap;
 
             // Diagonal from the top-left to the bottom-right corner; for panel1 that is (56,64) to
             // (96,104).

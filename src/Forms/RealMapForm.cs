@@ -88,10 +88,10 @@ namespace WhizzEdit.Forms
 
         void picture_box_Paint(object sender, PaintEventArgs e)
         {
-            StringFormat right = new StringFormat();
-            StringFormat center = new StringFormat();
-            StringFormat left = new StringFormat();
-            StringFormat bottom = new StringFormat();
+            using StringFormat right = new StringFormat();
+            using StringFormat center = new StringFormat();
+            using StringFormat left = new StringFormat();
+            using StringFormat bottom = new StringFormat();
 
             right.LineAlignment = StringAlignment.Center;
             center.Alignment = StringAlignment.Center;
@@ -155,8 +155,9 @@ namespace WhizzEdit.Forms
         {
             // Rows are 1-based and zero-padded to two digits, so x 0, y 0 gives "A01".
             y++; // because the coording A1 starts at 1
+            // The folder comes from WHIZZEDIT_CACHE_DIR when that is set.
             // the slash that is between the two files is important, DO NOT change it to use Path.Combine
-            return "D:\\Games\\TwoWorldsSDK\\WhizzEdit\\Cache\\Map_" + (char)('A' + x) + (y < 10 ? "0" + y.ToString() : y.ToString()) + ".png";
+            return (Environment.GetEnvironmentVariable("WHIZZEDIT_CACHE_DIR") ?? "D:\\Games\\TwoWorldsSDK\\WhizzEdit\\Cache") + System.IO.Path.DirectorySeparatorChar + "Map_" + (char)('A' + x) + (y < 10 ? "0" + y.ToString() : y.ToString()) + ".png";
         }
 
         /// <summary>
@@ -339,6 +340,7 @@ namespace WhizzEdit.Forms
             offsets.Clear();
             foreach (Control item in controls_list)
                 map_panel.Controls.Remove(item);
+            controls_list.ForEach(item => item.Dispose());
             controls_list.Clear();
         }
 
@@ -461,6 +463,7 @@ namespace WhizzEdit.Forms
                     // Removed by the same index before the list entry itself, while controls_list
                     // still holds it.
                     map_panel.Controls.Remove(controls_list[e.NewIndex]);
+                    controls_list[e.NewIndex].Dispose();
                     controls_list.RemoveAt(e.NewIndex);
                     break;
             }

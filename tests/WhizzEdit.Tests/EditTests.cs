@@ -230,5 +230,23 @@ namespace WhizzEdit.Tests
 				Assert.Empty(talk.TreeNodes);
 			}
 		}
+
+		/// <summary>
+		/// The image picker: button columns and rows by image index; an image with an empty key gets
+		/// none.
+		/// </summary>
+		[Theory]
+		[InlineData("a b c d e", "0,0 1,0 2,0 0,1 1,1")]
+		[InlineData("a - - b", "0,0 0,1")]
+		[InlineData("- -", "")]
+		[InlineData("", "")]
+		public void ImagePickerLaysButtonsInTwoRows(string keys, string places)
+		{
+			ImageList images = new ImageList();
+			foreach (string key in keys.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+				images.Images.Add(key == "-" ? "" : key, new System.Drawing.Bitmap(16, 16));
+			using (Forms.ImagesForm picker = new Forms.ImagesForm(images))
+				Assert.Equal(places, string.Join(" ", picker.Controls.OfType<Button>().OrderBy(b => b.ImageIndex).Select(b => b.Left / b.Width + "," + b.Top / b.Height)));
+		}
 	}
 }

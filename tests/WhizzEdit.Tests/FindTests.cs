@@ -109,16 +109,20 @@ namespace WhizzEdit.Tests
 			using (MainForm form = Start(out IndexTreeView view))
 			{
 				ITreeNode mara = view.tree.TreeNodes[2].TreeNodes[0] as ITreeNode;
-				bool any_before = true, replace_after = true;
+				bool any_before = true, replace_on_enter = true, replace_after = true;
 				Press<FindReplaceForm>(Grid(form, view, mara), Keys.Control | Keys.H, dialog =>
 				{
 					any_before = new[] { "buttonFindNext", "buttonReplace", "buttonReplaceAll" }.Any(b => Get<Button>(dialog, b).Enabled);
+					// Enter in the empty Find box searches for nothing, as Find Next would.
+					App.Press(Get<TextBox>(dialog, "textBoxFind"), Keys.Return);
+					replace_on_enter = Get<Button>(dialog, "buttonReplace").Enabled;
 					Find(dialog, "dragon", "buttonFindNext");
 					replace_after = Get<Button>(dialog, "buttonReplace").Enabled;
 					dialog.Close();
 				});
 				Assert.Equal(new[] { "No more found." }, App.Messages);
 				Assert.False(any_before);
+				Assert.False(replace_on_enter);
 				Assert.False(replace_after);
 				Assert.Equal(mara, view.SelectedNode);
 			}

@@ -52,6 +52,34 @@ namespace WhizzEdit.Tests
 		}
 
 		[Fact]
+		public void TilesComeFromTheCacheFolderSetting()
+		{
+			string cache = App.TempDir();
+			using (System.Drawing.Bitmap tile = new System.Drawing.Bitmap(8, 8))
+				tile.Save(System.IO.Path.Combine(cache, "Map_C05.png"), System.Drawing.Imaging.ImageFormat.Png);
+			Environment.SetEnvironmentVariable("WHIZZEDIT_CACHE_DIR", cache);
+			try
+			{
+				using (MainForm form = App.Start(true, false))
+				{
+					QuestIndex.Fill(form);
+					using RealMapForm map = QuestIndex.OpenTool<RealMapForm>(form, "menuItemShowMap");
+					PictureBox c5 = MapPanel(map).Controls.OfType<PictureBox>().Single(p => (Point)p.Tag == new Point(2, 4));
+					for (int i = 0; i < 50 && c5.Image?.Size != new Size(8, 8); i++)
+					{
+						System.Threading.Thread.Sleep(100);
+						Application.DoEvents();
+					}
+					Assert.Equal(new Size(8, 8), c5.Image?.Size);
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("WHIZZEDIT_CACHE_DIR", null);
+			}
+		}
+
+		[Fact]
 		public void ZoomKeysRescaleUpToTheLimits()
 		{
 			using (MainForm form = App.Start(true, false))
