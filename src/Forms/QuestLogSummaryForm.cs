@@ -71,6 +71,8 @@ namespace WhizzEdit.Forms
 
                 foreach (WhizzEdit.Data.Interface.TreeNodeQuestAOQ childQuest in childQuestsCollection)
                 {
+                    // An entry whose quest is not chosen yet links nothing.
+                    if (childQuest.Quest.ID == null) continue;
                     if (!questNetwork.ContainsKey(quest.ID))
                     {
                         questNetwork[quest.ID] = new List<string>();
