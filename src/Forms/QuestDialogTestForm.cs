@@ -357,6 +357,8 @@ namespace WhizzEdit.Forms
 						// Items that are not AOQ are fully handled above.
 						continue;
 					}
+					// An entry whose quest is not chosen yet affects no dialog.
+					if (aoq.Quest.ID == null) continue;
 					// A PROMOTE of another quest makes that quest's dialog need a first-time
 					// greeting as well.
 					if (aoq.Type == QuestActivationType.PROMOTE)

@@ -99,18 +99,22 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
-		/// Quest Log Summary: Q_1 activates Q_2, and a second entry has no quest chosen yet.
+		/// Q_1 activates Q_2, and a second entry, to promote, has no quest chosen yet: Quest Log
+		/// Summary groups the linked quests, and Check All reports the dialogs.
 		/// </summary>
 		[Fact]
-		public void QuestLogSummaryGroupsLinkedQuestsPastAnEmptyEntry()
+		public void QuestLogSummaryAndCheckAllPassOverAnEmptyEntry()
 		{
 			using (MainForm form = App.Start(true, false))
 			{
 				NodeQuest first = QuestIndex.Quest("Q_1", "Wolves", new Node[0]);
-				first.Nodes = new NodesCollection(first.Nodes.ToArray().Concat(new Node[] { new NodeQuestAOQ { Quest = new Data.Types.NodeRefByID<INodeQuest>("Q_2") }, new NodeQuestAOQ() }).ToArray());
+				first.Nodes = new NodesCollection(first.Nodes.ToArray().Concat(new Node[] { new NodeQuestAOQ { Quest = new Data.Types.NodeRefByID<INodeQuest>("Q_2") }, new NodeQuestAOQ { Type = QuestActivationType.PROMOTE } }).ToArray());
 				QuestIndex.Fill(form, first, QuestIndex.Quest("Q_2", "Sheep", new Node[0]), QuestIndex.Quest("Q_3", "Ring", new Node[0]));
 				using QuestLogSummaryForm summary = QuestIndex.OpenTool<QuestLogSummaryForm>(form, "menuItemQuestLogSummary");
 				Assert.Equal("1\t2\t\r\n3\t\r\n", Get<TextBox>(summary, "textBox1").Text);
+				using QuestDialogTestForm test = QuestIndex.OpenTool<QuestDialogTestForm>(form, "menuItemQuestDialogTest");
+				Get<Button>(test, "buttonCheckAll").PerformClick();
+				Assert.Contains("DQ_1: Missing: ", Get<TextBox>(test, "textBox1").Text);
 			}
 		}
 
