@@ -249,7 +249,7 @@ namespace WhizzEdit
 				return null;
 			sector = sector.Trim().ToUpper();
 			string[] parts = sector.Split(new char[] { '_' });
-			if (parts.Length < 1 || parts.Length > 2)
+			if (parts.Length < 1 || parts.Length > 2 || parts[0].Length == 0)
 				throw new FormatException();
 			string section = parts[0];
 			string level = parts.Length == 2 ? parts[1] : "0";

@@ -264,6 +264,8 @@ namespace WhizzEdit.Data.Interface
                 if ((this.Data as NodeQuestDialogText).LectorType != value)
                 {
                     (this.Data as NodeQuestDialogText).LectorType = value;
+                    OnPropertyChanged("LectorType");
+                    OnPropertyChanged("Lector");
                     this.SoundFileIID = null;
                 }
             }

@@ -230,5 +230,60 @@ namespace WhizzEdit.Tests
 				Assert.Empty(talk.TreeNodes);
 			}
 		}
+
+		/// <summary>
+		/// A rumors dialog picked in the tree shows as a row of its own grid view, as a dialog does.
+		/// </summary>
+		[Fact]
+		public void RumorsDialogShowsInGrid()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				ITreeNode rumors = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRumorsDialog));
+				view.SelectedNode = rumors;
+				DataGridView grid = App.Find<CommonDataView>(form).dataGridView;
+				Assert.Same(rumors, grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem);
+				Assert.Contains("LectorNPC", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+			}
+		}
+
+		/// <summary>
+		/// A client (a super client, with no language picked) makes a text a link to another one.
+		/// </summary>
+		[Fact]
+		public void ClientStoresLinkOfText()
+		{
+			using (MainForm form = App.Start(false, false))
+			{
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				ITreeNode objects = view.tree.TreeNodes[3];
+				ITreeNode sign = view.InsertNewNode(objects, -1, typeof(NodeText));
+				TreeNodeText text = (TreeNodeText)view.InsertNewNode(objects, -1, typeof(NodeText));
+				text.Translate = new Data.Types.TextValue(null, null, sign.ID, null);
+				Assert.Equal(sign.ID, text.DataTranslate.TID);
+			}
+		}
+
+		/// <summary>
+		/// A quest's group reference converted to a group reference keeps the group; a converter
+		/// falls back on the type's own one; a custom value with none shows empty.
+		/// </summary>
+		[Fact]
+		public void ReferencesAndValuesConvert()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				ITreeNode group = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeGroup));
+				TreeNodeQuest quest = (TreeNodeQuest)view.InsertNewNode(group, -1, typeof(NodeQuest));
+				object converted = TypeDescriptor.GetConverter(typeof(Data.Types.INodeRef<INodeGroup>)).ConvertFrom(quest.Group);
+				Assert.Same(group, ((Data.Types.INodeRef<INodeGroup>)converted).Target);
+			}
+			TypeDescriptionProvider provider = new Data.Types.GenericsTypeDescriptionProvider(typeof(Data.Types.NodeRefWrapper<>));
+			Assert.Equal(5, provider.GetTypeDescriptor(typeof(int)).GetConverter().ConvertFrom("5"));
+			Assert.Equal("", new Data.Types.CustomizableValue<ExpType, string>("CUSTOM").ToString());
+		}
 	}
 }

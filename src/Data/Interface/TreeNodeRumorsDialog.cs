@@ -5,7 +5,7 @@ using WhizzEdit.Data.Types;
 namespace WhizzEdit.Data.Interface
 {
 
-	public class TreeNodeRumorsDialog : TreeNodeEx, INodeRumorsDialog
+	public class TreeNodeRumorsDialog : TreeNodeEx, INodeRumorsDialog, IGridNodeRumorsDialog, IGridNodeSimple<INodeDialog>
 	{
 
         #region Constructors (1)

@@ -222,8 +222,9 @@ namespace WhizzEdit.Data.Interface
                     {
                         if (TreeViewPanel.TRANSLATOR) return; // fake map is readonly for the translator
 
-                        // With a fake map only the translated half is kept as the node's own text.
-                        string[] texts = value.Text.Replace('\0', '\uE000').Split('\uE000');
+                        // With a fake map only the translated half is kept as the node's own text; a
+                        // link has no text.
+                        string[] texts = value.Text == null ? new string[1] : value.Text.Replace('\0', '\uE000').Split('\uE000');
                         string txt;
                         if (texts.Length > 1)
                             txt = texts[1];

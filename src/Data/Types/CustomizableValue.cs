@@ -43,7 +43,7 @@ namespace WhizzEdit.Data.Types {
 
 		public override string ToString() {
 			if (IsCustom)
-				return CustomValue.ToString();
+				return Convert.ToString(CustomValue);
 			else
 				return Value.ToString();
 		}

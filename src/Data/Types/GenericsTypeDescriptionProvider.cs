@@ -30,9 +30,10 @@ namespace WhizzEdit.Data.Types
 
         /// <summary>
         /// Initializes a new <see cref="GenericsTypeDescriptionProvider">type description
-        /// provider</see>.
+        /// provider</see>. Its parent, the provider of object, describes each type by reflection,
+        /// so the fallback converter is the type's own.
         /// </summary>
-        public GenericsTypeDescriptionProvider()
+        public GenericsTypeDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(object)))
         {
             // Empty
         }
@@ -40,9 +41,10 @@ namespace WhizzEdit.Data.Types
         /// <summary>
         /// Initializes a new <see cref="GenericsTypeDescriptionProvider">type 
         /// description provider</see>, which will be used for the specified
-        /// <paramref name="object_generic_type_definition">open generic type</paramref>.
+        /// <paramref name="object_generic_type_definition">open generic type</paramref>, with the
+        /// same parent as above.
         /// </summary>
-        public GenericsTypeDescriptionProvider(Type object_generic_type_definition)
+        public GenericsTypeDescriptionProvider(Type object_generic_type_definition) : base(TypeDescriptor.GetProvider(typeof(object)))
         {
             // A null or non-generic-definition argument leaves the field null, so every described
             // type then gets a converter that creates the described type itself.
@@ -142,9 +144,8 @@ namespace WhizzEdit.Data.Types
             /// </summary>
             public GenericsTypeDescriptor (ICustomTypeDescriptor parent, Type object_type, Type create_type) : base(parent)
             {
-                // The converter taken from the parent before this provider is applied is kept as
-                // the fallback for values that no constructor accepts.
-                type_converter = new GenericTypeConverter(parent.GetConverter(), object_type, create_type);
+                // The parent's converter is the fallback for values that no constructor accepts.
+                type_converter = new GenericTypeConverter(parent, object_type, create_type);
             }
 
 
@@ -165,9 +166,10 @@ namespace WhizzEdit.Data.Types
         protected class GenericTypeConverter : TypeConverter
         {
             /// <summary>
-            /// The parent <see cref="TypeConverter"/> to use if not convertable
+            /// The parent descriptor, whose <see cref="TypeConverter"/> is used if not convertable.
+            /// It is asked on use: its converter is looked up through this provider.
             /// </summary>
-            private TypeConverter parent_type_converter;
+            private ICustomTypeDescriptor parent;
 
             /// <summary>
             /// The (reflection) <see cref="Type"/> the GenericTypeConverter represents
@@ -183,9 +185,9 @@ namespace WhizzEdit.Data.Types
             /// <summary>
             /// Initializes a new <see cref="GenericTypeConverter"/>.
             /// </summary>
-            public GenericTypeConverter (TypeConverter parent, Type object_type, Type create_type)
+            public GenericTypeConverter (ICustomTypeDescriptor parent, Type object_type, Type create_type)
             {
-                this.parent_type_converter = parent;
+                this.parent = parent;
 
                 this.object_type = object_type;
                 this.create_type = create_type;
@@ -203,7 +205,7 @@ namespace WhizzEdit.Data.Types
                 if (this.object_type.IsAssignableFrom(this.create_type) && this.GetConvertConstructor(sourceType) != null)
                     return true;
 
-                return this.parent_type_converter.CanConvertFrom(context, sourceType);
+                return this.parent.GetConverter().CanConvertFrom(context, sourceType);
             }
 
 
@@ -221,7 +223,7 @@ namespace WhizzEdit.Data.Types
                 if (this.object_type.IsAssignableFrom(this.create_type) && con != null)
                     return con.Invoke(new Object[] { value });
 
-                return this.parent_type_converter.ConvertFrom(context, culture, value);
+                return this.parent.GetConverter().ConvertFrom(context, culture, value);
             }
 
 

@@ -20,9 +20,12 @@ namespace WhizzEdit.Data.Types {
 		
 		/// <summary>
 		/// Converts an untyped reference; if its target type does not fit TTarget it becomes an
-		/// empty reference by ID instead of throwing.
+		/// empty reference by ID instead of throwing. Another wrapper is judged by the reference it
+		/// holds.
 		/// </summary>
 		public NodeRefWrapper(INodeRef node_ref) {
+			if (node_ref.GetType().IsGenericType && node_ref.GetType().GetGenericTypeDefinition() == typeof(NodeRefWrapper<>))
+				node_ref = (INodeRef)node_ref.GetType().GetField("node_ref", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(node_ref);
 			if (node_ref.GetType().IsGenericType) {
 				Type generic_type_definition = node_ref.GetType().GetGenericTypeDefinition();
 				Type generic_type_argument;
