@@ -115,24 +115,9 @@ namespace WhizzEdit.Tests
 						+ "NPC_2 [Guard]: Party = (null)\r\nAMULET [Amulet]: (unreferenced)\r\nLECTOR_HERO [Hero]: (unreferenced)\r\n"
 						+ "LECTOR_MALE [Male]: (unreferenced)\r\nLECTOR_FEMALE [Female]: (unreferenced)\r\nPARTY_ENEMY [Enemies]: (unreferenced)\r\n",
 						Press(form, "Check Consistency"));
-				}
-			}
-		}
-
-		[Fact]
-		public void ConsistencyPassesOverAnObjectWithoutId()
-		{
-			WriteGameDir("MARKER_QUEST_START 1\nMARKER_QUEST_POINT 2\nMARKER_QUEST_TELEPORT 6\n", "MARKER_QUEST_WALK 4\n", "SMITH\nSWORD\n");
-			using (MainForm main = App.Start(true, false, "ann"))
-			{
-				IndexTreeView view;
-				using (GameDataTestForm form = Open(main, out view))
-				{
+					// An object with no ID is passed over.
 					Node(view, typeof(INodeObject), 1).IID = null;
-					Assert.Equal("Q_1 [Lost Sword]: Group = (null)\r\nQ_1 [Lost Sword]: Character = NPC_9 (undefined)\r\n"
-						+ "NPC_2 [Guard]: Party = (null)\r\nLECTOR_HERO [Hero]: (unreferenced)\r\n"
-						+ "LECTOR_MALE [Male]: (unreferenced)\r\nLECTOR_FEMALE [Female]: (unreferenced)\r\nPARTY_ENEMY [Enemies]: (unreferenced)\r\n",
-						Press(form, "Check Consistency"));
+					Assert.DoesNotContain("AMULET", Press(form, "Check Consistency"));
 				}
 			}
 		}

@@ -180,20 +180,7 @@ namespace WhizzEdit.Tests
 				App.Find<TextBox>(toolbar).Text = "dragon";
 				Click(toolbar, "Search");
 				Assert.Null(grid.CurrentCell);
-			}
-		}
-
-		/// <summary>
-		/// Text with a colon before a word that names no column, then F3 in the grid, which has no
-		/// current row after the search found nothing.
-		/// </summary>
-		[Fact]
-		public void SearchForNoColumnFindsNothingAndF3RepeatsIt()
-		{
-			CurrentDataToolbar toolbar;
-			DataGridView grid;
-			using (MainForm form = StartWithTexts(out toolbar, out grid))
-			{
+				// A colon after a word that names no column, then F3 with no current row.
 				App.Find<TextBox>(toolbar).Text = "Note: smith";
 				Click(toolbar, "Search");
 				Assert.Null(grid.CurrentCell);
