@@ -8,7 +8,7 @@ namespace FilterBuilder {
 		/// <summary>
 		/// Numbers each generated type, e.g. DynamicFilter1, then DynamicFilter2.
 		/// </summary>
-		static int mi = 1;
+		static int type_number = 1;
 		static internal FilterDelegate Emit(IDataFilter filter) {
 			//Create the assembly/module/type
 			AppDomain ad = Thread.GetDomain();
@@ -19,7 +19,7 @@ namespace FilterBuilder {
 			AssemblyBuilder ab = ad.DefineDynamicAssembly(a,AssemblyBuilderAccess.Run);
 			
 			ModuleBuilder mb = ab.DefineDynamicModule("DynamicFilterModule");
-			TypeBuilder tb  = mb.DefineType("DynamicFilter" + (mi++), TypeAttributes.Public);
+			TypeBuilder tb  = mb.DefineType("DynamicFilter" + (type_number++), TypeAttributes.Public);
 
 			//Create the method
 			MethodBuilder meb = tb.DefineMethod("Eval",
