@@ -28,8 +28,8 @@ namespace FilterBuilder {
 		}
  
 		public override void Emit (ILGenerator ilg) {
-			Label label1 = ilg.DefineLabel ();
-			Label label2 = ilg.DefineLabel ();
+			Label l_null = ilg.DefineLabel ();
+			Label l_end = ilg.DefineLabel ();
 
 			ilg.Emit (OpCodes.Ldarg_0);
 			// Argument 0 is the filtered object; mi is its property getter, called virtually.
@@ -39,7 +39,7 @@ namespace FilterBuilder {
 			ilg.Emit (OpCodes.Dup);
 			
 			// A null value jumps to the false branch, which pops the leftover copy.
-			ilg.Emit (OpCodes.Brfalse, label1);
+			ilg.Emit (OpCodes.Brfalse, l_null);
 			
 			ilg.EmitCall (OpCodes.Callvirt, OBJECT_TO_STRING, null);
 			
@@ -81,16 +81,16 @@ namespace FilterBuilder {
 					break;
 			}
 			
-			ilg.Emit (OpCodes.Br, label2);
+			ilg.Emit (OpCodes.Br, l_end);
 			
-			ilg.MarkLabel (label1);
+			ilg.MarkLabel (l_null);
 			
 			ilg.Emit (OpCodes.Pop);
 			
 			// Null property values never match, even for the Not cases.
 			ilg.Emit (OpCodes.Ldc_I4_0);
 			
-			ilg.MarkLabel (label2);
+			ilg.MarkLabel (l_end);
 		}
 	}
 }
