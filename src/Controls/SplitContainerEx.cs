@@ -115,19 +115,19 @@ namespace WhizzEdit.Controls
 				return;
 
 			int sd = base.SplitterDistance;
-			int b2ms = this.Panel2MinSize;
+			int panel_2_size = this.Panel2MinSize;
 			switch(Orientation)
 			{
 				case Orientation.Horizontal:
-					b2ms = Height - base.SplitterDistance - SplitterWidth;
+					panel_2_size = Height - base.SplitterDistance - SplitterWidth;
 					break;
 				case Orientation.Vertical:
-					b2ms = Width - base.SplitterDistance - SplitterWidth;
+					panel_2_size = Width - base.SplitterDistance - SplitterWidth;
 					break;
 			}
 
-			if (b2ms < Panel2MinSize)
-				sd -= Panel2MinSize - b2ms;
+			if (panel_2_size < Panel2MinSize)
+				sd -= Panel2MinSize - panel_2_size;
 
 			if (sd < base.Panel1MinSize)
 				sd = base.Panel1MinSize;
