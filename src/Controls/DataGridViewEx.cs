@@ -135,9 +135,9 @@ namespace WhizzEdit.Controls
                             IList list = Activator.CreateInstance(listType) as IList;
                             foreach (string item_str in value.Split(';'))
                             {
-                                string str2 = item_str.TrimStart().TrimEnd();
-                                if (str2 == string.Empty) { continue; }
-                                list.Add(etc.ConvertFromString(str2));
+                                string trimmed = item_str.TrimStart().TrimEnd();
+                                if (trimmed == string.Empty) { continue; }
+                                list.Add(etc.ConvertFromString(trimmed));
                             }
                             if (list.Count > 0)
                             {
