@@ -160,10 +160,10 @@ namespace WhizzEdit.Controls
 					{
 						// Surrounding spaces are trimmed and empty entries skipped, so "A; ; B; "
 						// gives two elements.
-						string __str_element = str_element.TrimStart().TrimEnd();
+						string trimmed = str_element.TrimStart().TrimEnd();
 
-						if (__str_element != "")
-							list.Add(converter.ConvertFromString(__str_element));
+						if (trimmed != "")
+							list.Add(converter.ConvertFromString(trimmed));
 					}
 
 					// The result is an array of the cell's exact ValueType so it can be stored
