@@ -144,7 +144,7 @@ namespace WhizzEdit.Controls
                 // translation, or the base text when there is none.
                 if (this.value.Text != null)
                 {
-                    string[] texts = this.value.Text.Replace('\0', (char)0xE000).Split((char)0xE000);
+                    string[] texts = this.value.Text.Replace('\0', '\uE000').Split('\uE000');
                     base_text = texts[0];
                     if (TreeViewPanel.TRANSLATOR || TreeViewPanel.SUPER_CLIENT)
                     {
@@ -191,7 +191,7 @@ namespace WhizzEdit.Controls
             // text or as base plus separator (NUL or U+E000) plus text. This stops setting Value
             // from making a new TextValue.
             if (tv.Text == Text
-                || (Value.Text ?? string.Empty).Replace('\0', (char)0xE000) == (base_text + (char)0xE000 + Text))
+                || (Value.Text ?? string.Empty).Replace('\0', '\uE000') == (base_text + '\uE000' + Text))
             {
                 return;
             }
@@ -200,7 +200,7 @@ namespace WhizzEdit.Controls
                 TreeViewPanel.SUPER_CLIENT)
             {
                 // Translator edits keep the base text and store only the part after the separator.
-                value = new TextValue(value.ID, base_text + (char)0xE000 + Text, null, null);
+                value = new TextValue(value.ID, base_text + '\uE000' + Text, null, null);
             }
             else
             {
