@@ -186,11 +186,10 @@ namespace WhizzEdit.Controls
         {
             base.OnTextChanged(e);
 
-            TextValue tv = Value;
             // Skips rebuilding when the text matches what Value already holds, either as plain
             // text or as base plus separator (NUL or U+E000) plus text. This stops setting Value
             // from making a new TextValue.
-            if (tv.Text == Text
+            if (Value.Text == Text
                 || (Value.Text ?? string.Empty).Replace('\0', '\uE000') == (base_text + '\uE000' + Text))
             {
                 return;
