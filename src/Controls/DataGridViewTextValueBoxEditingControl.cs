@@ -22,7 +22,7 @@ namespace WhizzEdit.Controls
         {
             set
             {
-                var parts = value.ToString().Replace('\0', '\uE000').Split('\uE000');
+                var parts = value.Replace('\0', '\uE000').Split('\uE000');
 
                 if (TreeViewPanel.TRANSLATOR || TreeViewPanel.SUPER_CLIENT)
                 {
