@@ -10,7 +10,7 @@ namespace WhizzEdit.Forms
 	public partial class FindReplaceForm : Form
 	{
 		private IndexTreeView index_tree_view = null;
-		public WhizzEdit.Components.Views.Data.CommonDataView vvvvvvvvvvv;
+		public WhizzEdit.Components.Views.Data.CommonDataView DataView;
 		private SelectiveTreeNodesCollection<TreeNodeText> nodes = null;
 		private int node_index = -1;
 
@@ -87,7 +87,7 @@ namespace WhizzEdit.Forms
 				{
 					NodeIndex = i;
 					IndexTreeView.SelectedNode = nodes[NodeIndex];
-					vvvvvvvvvvv.ShowCurrentLine();
+					DataView.ShowCurrentLine();
 					return;
 				}
 			}

@@ -118,7 +118,7 @@ namespace WhizzEdit.Components.Views.Data
 				// the editor, where Ctrl+H erases the text: that edit is dropped.
 				this.dataGridView.CancelEdit();
 				using Forms.FindReplaceForm ff = new Forms.FindReplaceForm();
-				ff.vvvvvvvvvvv = this;
+				ff.DataView = this;
 				ff.IndexTreeView = this.IndexTreeView;
 				ff.ShowDialog();
 			}
