@@ -399,16 +399,16 @@ namespace WhizzEdit.Forms {
 					// Only properties of type INodeRef<T> are treated as references; T chooses the
 					// node table to look up.
 					if (pi.PropertyType.IsGenericType) {
-						Type arg1 = pi.PropertyType.GetGenericTypeDefinition();
-						Type arg2 = pi.PropertyType.GetGenericArguments()[0];
+						Type generic_type = pi.PropertyType.GetGenericTypeDefinition();
+						Type target_type = pi.PropertyType.GetGenericArguments()[0];
 						
-						if (arg1 == typeof(INodeRef<>)) {
+						if (generic_type == typeof(INodeRef<>)) {
 							// Each target type's ID table is built once, on its first reference,
 							// so only referenced types take part in the unreferenced list.
-							if (nodes.ContainsKey(arg2) == false) {
-								nodes[arg2] = new Dictionary<String, INode>();
-								foreach (INode tn_ref in this.IndexTreeView.GetTreeNodes(arg2)) {
-									if (tn_ref.ID != null) nodes[arg2][tn_ref.ID] = tn_ref;
+							if (nodes.ContainsKey(target_type) == false) {
+								nodes[target_type] = new Dictionary<String, INode>();
+								foreach (INode tn_ref in this.IndexTreeView.GetTreeNodes(target_type)) {
+									if (tn_ref.ID != null) nodes[target_type][tn_ref.ID] = tn_ref;
 								}
 							}
 
@@ -433,7 +433,7 @@ namespace WhizzEdit.Forms {
 										}
 									}
 								}
-							} else if (nodes[arg2].ContainsKey(nr.ID) == false) {
+							} else if (nodes[target_type].ContainsKey(nr.ID) == false) {
 								if (tn.ID != null) {
 									if (tn.Name != null) {
 										textBoxResult.Text += tn.ID + " [" + tn.Name + "]: " + pi.Name + " = " + nr.ID + " (undefined)\r\n";
