@@ -88,15 +88,15 @@ namespace WhizzEdit.Forms
 
         void picture_box_Paint(object sender, PaintEventArgs e)
         {
-            using StringFormat right = new StringFormat();
-            using StringFormat center = new StringFormat();
             using StringFormat left = new StringFormat();
+            using StringFormat center = new StringFormat();
+            using StringFormat right = new StringFormat();
             using StringFormat bottom = new StringFormat();
 
-            right.LineAlignment = StringAlignment.Center;
-            center.Alignment = StringAlignment.Center;
             left.LineAlignment = StringAlignment.Center;
-            left.Alignment = StringAlignment.Far;
+            center.Alignment = StringAlignment.Center;
+            right.LineAlignment = StringAlignment.Center;
+            right.Alignment = StringAlignment.Far;
             bottom.Alignment = StringAlignment.Center;
             bottom.LineAlignment = StringAlignment.Far;
 
@@ -120,9 +120,9 @@ namespace WhizzEdit.Forms
                     // Otherwise only edge cells carry a label: row numbers in the first column and
                     // column letters in the first row.
                     if (p.X == 0)
-                        e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), right);
-                    else if (p.X == x_size - 1 && HScroll) // only if scrolling it's visible
                         e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), left);
+                    else if (p.X == x_size - 1 && HScroll) // only if scrolling it's visible
+                        e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), right);
      
                     if (p.Y == 0)
                         e.Graphics.DrawString(((char)('A' + p.X)).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), center);
