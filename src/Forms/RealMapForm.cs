@@ -16,12 +16,12 @@ namespace WhizzEdit.Forms
     public class RealMapForm : Form
     {
         /// <summary>
-        /// The default cell width.
+        /// The number of map columns.
         /// </summary>
         private const int x_size = 9;
 
         /// <summary>
-        /// The default cell height.
+        /// The number of map rows.
         /// </summary>
         private const int y_size = 12;
 
