@@ -255,7 +255,7 @@ namespace WhizzEdit.Forms
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            bool sl = false;
+            bool show_all = false;
             const int MarginPixels = 16;
             // Labels go on every cell only while both scroll bars are at least MarginPixels away
             // from both ends, so no edge label is visible.
@@ -263,11 +263,11 @@ namespace WhizzEdit.Forms
                 HorizontalScroll.Value + HorizontalScroll.LargeChange < HorizontalScroll.Maximum - MarginPixels &&
                 VScroll && VerticalScroll.Value > (VerticalScroll.Minimum + MarginPixels) &&
                 VerticalScroll.Value + VerticalScroll.LargeChange < VerticalScroll.Maximum - MarginPixels)
-                sl = true;
+                show_all = true;
             // Repaint only when the mode flips, since the timer fires continuously.
-            if (sl != label_all)
+            if (show_all != label_all)
             {
-                label_all = sl;
+                label_all = show_all;
                 map_panel.Invalidate(true);
             }
         }
