@@ -352,8 +352,7 @@ namespace WhizzEdit.Forms
                 IMapNode node_location = item.Tag as IMapNode;
                 if (node_location != null)
                 {
-                    Point point = new Point();
-                    point = node_location.MapLocation;
+                    Point point = node_location.MapLocation;
 
                     int offset_index = 0;
                     if (node_location is TreeNodeCharacter)
@@ -391,8 +390,7 @@ namespace WhizzEdit.Forms
             button.KeyDown += new KeyEventHandler(RealMapForm_KeyDown);
             map_panel.Controls.Add(button);
 
-            Point point = new Point();
-            point = node_location.MapLocation;
+            Point point = node_location.MapLocation;
 
             int offset_index = 0;
             if (node_location is TreeNodeCharacter)
