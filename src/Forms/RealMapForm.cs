@@ -421,8 +421,7 @@ namespace WhizzEdit.Forms
         private void locations_list_ListChanged(object sender, ListChangedEventArgs e)
         {
             IMapNode node_location = null;
-            Button button
-                        = null;
+            Button button = null;
             // NewIndex is -1 for Reset, so the node and button are only looked up for item-level
             // changes and stay null otherwise.
             if (e.NewIndex != -1)
