@@ -276,7 +276,8 @@ namespace WhizzEdit.Forms
 
         #region [Map Focus]
         /// <summary>
-        /// Raises the Load event.
+        /// The map focus part of OnLoad: adds a button per map node and follows the node list and
+        /// the tree selection.
         /// </summary>
         /// <param name="e">The EventArgs that contains the event data.</param>
         protected void OnLoad2(EventArgs e)
