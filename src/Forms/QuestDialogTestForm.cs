@@ -547,10 +547,10 @@ namespace WhizzEdit.Forms
 				lectors[lector.ID] = lector.GameID;
 			}
 
-			ITreeNodesCollection collection2 = IndexTreeView.GetTreeNodesXXX(typeof(INodeDialogText));
+			ITreeNodesCollection dialog_texts = IndexTreeView.GetTreeNodesXXX(typeof(INodeDialogText));
 			String path_talk_root = @"D:\Games\TwoWorldsSDK\_xact_\XACT\Source\UnitTalk";
 			StringBuilder sb = new StringBuilder();
-			foreach (INodeDialogText dialog in collection2)
+			foreach (INodeDialogText dialog in dialog_texts)
 			{
 				// An empty SoundFileIID or "0" means the text has no recording.
 				if (String.IsNullOrEmpty(dialog.SoundFileIID) || (dialog.SoundFileIID == "0")) continue;
@@ -569,9 +569,9 @@ namespace WhizzEdit.Forms
 
 		private void buttonX_Click(object sender, EventArgs e)
 		{
-			ITreeNodesCollection collection2 = IndexTreeView.GetTreeNodesXXX(typeof(INodeText));
+			ITreeNodesCollection collection = IndexTreeView.GetTreeNodesXXX(typeof(INodeText));
 			Dictionary<String, bool> ids = new Dictionary<string, bool>();
-			foreach (INodeText node in collection2)
+			foreach (INodeText node in collection)
 			{
 				ids[node.ID] = true;
 			}
