@@ -33,11 +33,10 @@ namespace WhizzEdit.MultiLang
 		public void Insert(TreeNodeText text)
 		{
 			string id = text.ID;
-			var t = text.Translate;
 
 			// Null characters are turned into one private-use separator before splitting, and only
 			// the first part becomes the item text.
-			string[] texts = t.Text.Replace('\0', '\uE000').Split('\uE000');
+			string[] texts = text.Translate.Text.Replace('\0', '\uE000').Split('\uE000');
 
 			MultiLangItem item = new MultiLangItem(id, texts[0]);
 			// A repeated ID makes Dictionary.Add throw before the item reaches the list, so the
