@@ -53,7 +53,7 @@ namespace WhizzEdit.MultiLang
 
 		public bool CheckChanges()
 		{
-			// Stops at the first item whose state is not None.
+			// Stops at the first item with a changed bit set.
 			for (int i = 0; i < items.Count; i++)
 				if (items[i].changed != 0)
 					return true;
