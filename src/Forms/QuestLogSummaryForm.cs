@@ -13,7 +13,7 @@ namespace WhizzEdit.Forms
     {
         private IndexTreeView index_tree_view = null;
 
-        [DefaultValue((object)null)]
+        [DefaultValue(null)]
         public IndexTreeView IndexTreeView
         {
             get
