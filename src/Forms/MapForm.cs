@@ -99,16 +99,16 @@ namespace WhizzEdit.Forms
 
 		private Control AddLocation(IMapNode node_location)
 		{
-			Button bls = new Button();
-			bls.Size = new Size();
-			bls.Text = "";
-			bls.Image = node_location.Image;
+			Button button = new Button();
+			button.Size = new Size();
+			button.Text = "";
+			button.Image = node_location.Image;
 			// AutoSize grows the empty button to fit the image.
-			bls.AutoSize = true;
-			bls.Tag = node_location;
-			bls.Click += new EventHandler(button_Click);
+			button.AutoSize = true;
+			button.Tag = node_location;
+			button.Click += new EventHandler(button_Click);
 
-			pictureBox1.Controls.Add(bls);
+			pictureBox1.Controls.Add(button);
 			Point p = new Point();
 			// If MapLocation throws, the marker is centred on the map origin.
 			try { p = node_location.MapLocation; }
@@ -116,16 +116,16 @@ namespace WhizzEdit.Forms
 
 			// Centres the button on the point. For example, a 32x32 button at (200,100) gets
 			// Location (184,84).
-			p.Offset(-bls.Size.Width / 2, -bls.Size.Height / 2);
-			bls.Location = p;
+			p.Offset(-button.Size.Width / 2, -button.Size.Height / 2);
+			button.Location = p;
 
 			if (IndexTreeView.SelectedNode == node_location)
-				bls.Select();
-			bls.BringToFront();
+				button.Select();
+			button.BringToFront();
 
-			toolTip1.SetToolTip(bls, node_location.DisplayName);
+			toolTip1.SetToolTip(button, node_location.DisplayName);
 
-         return bls;
+         return button;
 		}
 
 		void locations_list_ListChanged(object sender, ListChangedEventArgs e)
@@ -173,11 +173,11 @@ namespace WhizzEdit.Forms
 		/// </summary>
 		private void button_Click(object sender, EventArgs e)
 		{
-			Button bls = sender as Button;
-			if (bls == null)
+			Button button = sender as Button;
+			if (button == null)
 				return;
 
-			ITreeNode node = bls.Tag as ITreeNode;
+			ITreeNode node = button.Tag as ITreeNode;
 			if (node == null)
 				return;
 
