@@ -148,8 +148,7 @@ namespace WhizzEdit.Forms
 						// If repositioning fails, the button stays where it was.
 						try {
 							Point p = mn.MapLocation;
-							Size s = mn_ctrl.Size;
-							p.Offset(-s.Width / 2, -mn_ctrl.Size.Height / 2);
+							p.Offset(-mn_ctrl.Size.Width / 2, -mn_ctrl.Size.Height / 2);
 							mn_ctrl.Location = p;
 						} catch {
 						}
