@@ -7,7 +7,7 @@ using System.Reflection;
 namespace WhizzEdit.Forms
 {
     /// <summary>
-    /// Represents a form used to filter a <see cref="IDataGrid"/> instance.
+    /// Represents a form used to filter the rows of the current data view.
     /// </summary>
     public class FilterForm : System.Windows.Forms.Form, WhizzEdit.Data.Interface.Collections.INodesFilter
     {
