@@ -16,12 +16,12 @@ namespace WhizzEdit.Forms
     public class RealMapForm : Form
     {
         /// <summary>
-        /// The default cell width.
+        /// The number of map columns.
         /// </summary>
         private const int x_size = 9;
 
         /// <summary>
-        /// The default cell height.
+        /// The number of map rows.
         /// </summary>
         private const int y_size = 12;
 
@@ -88,15 +88,15 @@ namespace WhizzEdit.Forms
 
         void picture_box_Paint(object sender, PaintEventArgs e)
         {
-            using StringFormat right = new StringFormat();
-            using StringFormat center = new StringFormat();
             using StringFormat left = new StringFormat();
+            using StringFormat center = new StringFormat();
+            using StringFormat right = new StringFormat();
             using StringFormat bottom = new StringFormat();
 
-            right.LineAlignment = StringAlignment.Center;
-            center.Alignment = StringAlignment.Center;
             left.LineAlignment = StringAlignment.Center;
-            left.Alignment = StringAlignment.Far;
+            center.Alignment = StringAlignment.Center;
+            right.LineAlignment = StringAlignment.Center;
+            right.Alignment = StringAlignment.Far;
             bottom.Alignment = StringAlignment.Center;
             bottom.LineAlignment = StringAlignment.Far;
 
@@ -120,9 +120,9 @@ namespace WhizzEdit.Forms
                     // Otherwise only edge cells carry a label: row numbers in the first column and
                     // column letters in the first row.
                     if (p.X == 0)
-                        e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), right);
-                    else if (p.X == x_size - 1 && HScroll) // only if scrolling it's visible
                         e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), left);
+                    else if (p.X == x_size - 1 && HScroll) // only if scrolling it's visible
+                        e.Graphics.DrawString((1 + p.Y).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), right);
      
                     if (p.Y == 0)
                         e.Graphics.DrawString(((char)('A' + p.X)).ToString(), SystemFonts.CaptionFont, Brushes.White, new RectangleF(0, 0, grid_size - 1, grid_size - 1), center);
@@ -255,7 +255,7 @@ namespace WhizzEdit.Forms
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            bool sl = false;
+            bool show_all = false;
             const int MarginPixels = 16;
             // Labels go on every cell only while both scroll bars are at least MarginPixels away
             // from both ends, so no edge label is visible.
@@ -263,11 +263,11 @@ namespace WhizzEdit.Forms
                 HorizontalScroll.Value + HorizontalScroll.LargeChange < HorizontalScroll.Maximum - MarginPixels &&
                 VScroll && VerticalScroll.Value > (VerticalScroll.Minimum + MarginPixels) &&
                 VerticalScroll.Value + VerticalScroll.LargeChange < VerticalScroll.Maximum - MarginPixels)
-                sl = true;
+                show_all = true;
             // Repaint only when the mode flips, since the timer fires continuously.
-            if (sl != label_all)
+            if (show_all != label_all)
             {
-                label_all = sl;
+                label_all = show_all;
                 map_panel.Invalidate(true);
             }
         }
@@ -276,7 +276,8 @@ namespace WhizzEdit.Forms
 
         #region [Map Focus]
         /// <summary>
-        /// Raises the Load event.
+        /// The map focus part of OnLoad: adds a button per map node and follows the node list and
+        /// the tree selection.
         /// </summary>
         /// <param name="e">The EventArgs that contains the event data.</param>
         protected void OnLoad2(EventArgs e)
@@ -352,8 +353,7 @@ namespace WhizzEdit.Forms
                 IMapNode node_location = item.Tag as IMapNode;
                 if (node_location != null)
                 {
-                    Point point = new Point();
-                    point = node_location.MapLocation;
+                    Point point = node_location.MapLocation;
 
                     int offset_index = 0;
                     if (node_location is TreeNodeCharacter)
@@ -391,8 +391,7 @@ namespace WhizzEdit.Forms
             button.KeyDown += new KeyEventHandler(RealMapForm_KeyDown);
             map_panel.Controls.Add(button);
 
-            Point point = new Point();
-            point = node_location.MapLocation;
+            Point point = node_location.MapLocation;
 
             int offset_index = 0;
             if (node_location is TreeNodeCharacter)
@@ -423,8 +422,7 @@ namespace WhizzEdit.Forms
         private void locations_list_ListChanged(object sender, ListChangedEventArgs e)
         {
             IMapNode node_location = null;
-            Button button
-                        = null;
+            Button button = null;
             // NewIndex is -1 for Reset, so the node and button are only looked up for item-level
             // changes and stay null otherwise.
             if (e.NewIndex != -1)
