@@ -30,7 +30,7 @@ namespace WhizzEdit.Forms
 			set
 			{
 				index_tree_view = value;
-				this.nodes = IndexTreeView.GetTreeNodesXXX(typeof(TreeNodeText)) as SelectiveTreeNodesCollection<TreeNodeText>;
+				this.nodes = IndexTreeView.GetTypedTreeNodes(typeof(TreeNodeText)) as SelectiveTreeNodesCollection<TreeNodeText>;
 			}
 		}
 

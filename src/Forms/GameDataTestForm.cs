@@ -385,7 +385,7 @@ namespace WhizzEdit.Forms {
 			
 			textBoxResult.Text = String.Empty;
 			
-			foreach (IGridNode grid_node in this.IndexTreeView.GetTreeNodesXXX(typeof(IGridNode))) {
+			foreach (IGridNode grid_node in this.IndexTreeView.GetTypedTreeNodes(typeof(IGridNode))) {
 				TreeNodeEx tn = grid_node as TreeNodeEx;
 				PropertyInfo[] pis;
 				

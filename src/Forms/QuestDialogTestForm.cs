@@ -263,7 +263,7 @@ namespace WhizzEdit.Forms
 		{
 			// This check changes data as well as reporting. It sets IncludeFirstTime and Type on
 			// quest dialogs before validating their items.
-			ITreeNodesCollection collection = IndexTreeView.GetTreeNodesXXX(typeof(INodeQuestGiver));
+			ITreeNodesCollection collection = IndexTreeView.GetTypedTreeNodes(typeof(INodeQuestGiver));
 			Dictionary<String, String> quests_with_giver = new Dictionary<string, string>();
 			foreach (INodeQuestGiver giver in collection)
 			{
@@ -540,14 +540,14 @@ namespace WhizzEdit.Forms
 
 		private void buttonCheckSounds_Click(object sender, EventArgs e)
 		{
-			ITreeNodesCollection collection = IndexTreeView.GetTreeNodesXXX(typeof(INodeLector));
+			ITreeNodesCollection collection = IndexTreeView.GetTypedTreeNodes(typeof(INodeLector));
 			Dictionary<String, int> lectors = new Dictionary<String, int>();
 			foreach (INodeLector lector in collection)
 			{
 				lectors[lector.ID] = lector.GameID;
 			}
 
-			ITreeNodesCollection collection2 = IndexTreeView.GetTreeNodesXXX(typeof(INodeDialogText));
+			ITreeNodesCollection collection2 = IndexTreeView.GetTypedTreeNodes(typeof(INodeDialogText));
 			String path_talk_root = @"D:\Games\TwoWorldsSDK\_xact_\XACT\Source\UnitTalk";
 			StringBuilder sb = new StringBuilder();
 			foreach (INodeDialogText dialog in collection2)
@@ -569,7 +569,7 @@ namespace WhizzEdit.Forms
 
 		private void buttonX_Click(object sender, EventArgs e)
 		{
-			ITreeNodesCollection collection2 = IndexTreeView.GetTreeNodesXXX(typeof(INodeText));
+			ITreeNodesCollection collection2 = IndexTreeView.GetTypedTreeNodes(typeof(INodeText));
 			Dictionary<String, bool> ids = new Dictionary<string, bool>();
 			foreach (INodeText node in collection2)
 			{

@@ -86,7 +86,7 @@ namespace WhizzEdit.Tests
 
 		static TreeNodeText Text(TreeViewPanel panel, int i)
 		{
-			return panel.IndexTreeView.GetTreeNodesXXX(typeof(TreeNodeText)).Cast<TreeNodeText>().Single(n => n.ID == "OBJ_" + i);
+			return panel.IndexTreeView.GetTypedTreeNodes(typeof(TreeNodeText)).Cast<TreeNodeText>().Single(n => n.ID == "OBJ_" + i);
 		}
 
 		/// <summary>

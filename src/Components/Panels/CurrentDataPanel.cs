@@ -175,7 +175,7 @@ namespace WhizzEdit.Components.Panels
                     else
                     {
                         Type ex = typeof(IGridNodeSimpleText<WhizzEdit.Data.INodeText>);
-                        this.currentDataView1.DataSource = this.IndexTreeView.GetTreeNodesXXX(ex);
+                        this.currentDataView1.DataSource = this.IndexTreeView.GetTypedTreeNodes(ex);
                     }
                 }
                 else
@@ -241,7 +241,7 @@ namespace WhizzEdit.Components.Panels
                         else
                         {
                             this.currentDataView1.DataSource =
-                                this.IndexTreeView.GetTreeNodesXXX(
+                                this.IndexTreeView.GetTypedTreeNodes(
                                     selected_type);
                         }
                     }

@@ -45,7 +45,7 @@ namespace WhizzEdit.Components.Panels {
 
 					// Remove any stale translates
 					System.Collections.Generic.Dictionary<string, bool> nodes = new System.Collections.Generic.Dictionary<string, bool>();
-					foreach (Data.Interface.TreeNodeText text in IndexTreeView.GetTreeNodesXXX(typeof(Data.Interface.TreeNodeText))) {
+					foreach (Data.Interface.TreeNodeText text in IndexTreeView.GetTypedTreeNodes(typeof(Data.Interface.TreeNodeText))) {
 						string base_text = IndexTreeView.tree.translates_map.GetBaseText(text.ID);
 						if (text.DataTranslate.Text != null && base_text != null) {
 							nodes[text.ID] = true;
@@ -206,7 +206,7 @@ namespace WhizzEdit.Components.Panels {
 					string id_file = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + ".lst";
 					string[] ids = System.IO.File.ReadAllLines(id_file);
 					System.Collections.Generic.Dictionary<string, bool> nodes_done = new System.Collections.Generic.Dictionary<string, bool>();
-					foreach (Data.INode node in IndexTreeView.GetTreeNodesXXX(typeof(Data.INode))) {
+					foreach (Data.INode node in IndexTreeView.GetTypedTreeNodes(typeof(Data.INode))) {
 						if (node.ID != null) nodes_done[node.ID] = true;
 					}
 					System.Collections.Generic.List<string> missing = new System.Collections.Generic.List<string>();
@@ -615,7 +615,7 @@ namespace WhizzEdit.Components.Panels {
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			System.Collections.Generic.List<string> dupe = new System.Collections.Generic.List<string>();
 			System.Collections.Generic.Dictionary<string, bool> dc = new System.Collections.Generic.Dictionary<string, bool>();
-			foreach (Data.INode node in IndexTreeView.GetTreeNodesXXX(typeof(Data.INode))) {
+			foreach (Data.INode node in IndexTreeView.GetTypedTreeNodes(typeof(Data.INode))) {
 				if (node.ID != null) {
 					sb.AppendLine(node.ID);
 					if (dc.ContainsKey(node.ID)) {

@@ -190,7 +190,7 @@ namespace WhizzEdit.Components.Views
       return (this.filtred_tree_nodes[node_type]);
     }
 
-    internal ITreeNodesCollection GetTreeNodesXXX (Type node_type)
+    internal ITreeNodesCollection GetTypedTreeNodes (Type node_type)
     {
       Type gn_type = typeof(SelectiveTreeNodesCollection<>).MakeGenericType(new Type[] { node_type });
       return (System.Activator.CreateInstance(gn_type, new object[] { this.FlatTreeNodes }) as ITreeNodesCollection);
