@@ -174,8 +174,7 @@ namespace WhizzEdit.Components.Panels
                     }
                     else
                     {
-                        Type ex = typeof(IGridNodeSimpleText<WhizzEdit.Data.INodeText>);
-                        this.currentDataView1.DataSource = this.IndexTreeView.GetTypedTreeNodes(ex);
+                        this.currentDataView1.DataSource = this.IndexTreeView.GetTypedTreeNodes(typeof(IGridNodeSimpleText<WhizzEdit.Data.INodeText>));
                     }
                 }
                 else
