@@ -165,12 +165,12 @@ namespace WhizzEdit.Components.Panels
                     // flat
                     if (this.currentDataView1.UseFilter)
                     {
-                        // In the filtered flat view, only nodes that IsNotTranslated accepts are
+                        // In the filtered flat view, only nodes that PassesDataFilter accepts are
                         // shown.
                         this.currentDataView1.DataSource =
                             new SelectiveTreeNodesCollection
                             <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>(
-                                this.IndexTreeView.FlatTreeNodes, this.IsNotTranslated);
+                                this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
                     }
                     else
                     {
@@ -234,7 +234,7 @@ namespace WhizzEdit.Components.Panels
                                     new SelectiveTreeNodesCollection
                                         <IGridNodeSimpleText
                                             <WhizzEdit.Data.INodeText>>(
-                                        this.IndexTreeView.FlatTreeNodes, this.IsNotTranslated);
+                                        this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
                             this.currentDataView1.DataSource = collection;
                         }
                         else
@@ -581,10 +581,9 @@ namespace WhizzEdit.Components.Panels
 #endregion
 
         /// <summary>
-        /// Despite its name, this only returns the current DataFilter's verdict; without a filter
-        /// every node passes.
+        /// Returns the current DataFilter's verdict; without a filter every node passes.
         /// </summary>
-        private bool IsNotTranslated(IGridNodeSimpleText<WhizzEdit.Data.INodeText> node)
+        private bool PassesDataFilter(IGridNodeSimpleText<WhizzEdit.Data.INodeText> node)
         {
             if (this.currentDataView1.DataFilter != null)
             {
