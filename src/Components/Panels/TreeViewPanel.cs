@@ -8,18 +8,18 @@ namespace WhizzEdit.Components.Panels {
 		public static bool SUPER_CLIENT = true;
 		public static int[] STATS = new int[16];
 
-		private ToolbarLangSelect l_c;
+		private ToolbarLangSelect lang_select_current;
 
 		[System.ComponentModel.DefaultValue(null)]
 		public ToolbarLangSelect LangSelectCurrent {
-			get { return l_c; }
+			get { return lang_select_current; }
 			set {
-				l_c = value;
-				l_c.TextFileNameChanged += new ToolbarLangSelect.EventHandler(l_c_TextFileNameChanged);
+				lang_select_current = value;
+				lang_select_current.TextFileNameChanged += new ToolbarLangSelect.EventHandler(LangSelectCurrent_TextFileNameChanged);
 			}
 		}
 
-		void l_c_TextFileNameChanged(object sender, System.EventArgs e) {
+		void LangSelectCurrent_TextFileNameChanged(object sender, System.EventArgs e) {
 			if (MASTER) return;
 			if (TRANSLATOR || SUPER_CLIENT) {
 				toolbar_IndexFileSave(null, null);
@@ -29,7 +29,7 @@ namespace WhizzEdit.Components.Panels {
 				STATS[i] = 0;
 			}
 
-			text_file_name = l_c.TextFileName;
+			text_file_name = lang_select_current.TextFileName;
 			if (text_file_name == null) {
 				IndexTreeView.tree.translates_map = new Data.Interface.TranslatesMap(true);
 				if (TRANSLATOR) { // Ensure "Save" is disabled until master selected
@@ -111,18 +111,18 @@ namespace WhizzEdit.Components.Panels {
 			w.Flush();
 		}
 
-		private ToolbarLangSelect l_s;
+		private ToolbarLangSelect lang_select_source;
 
 		[System.ComponentModel.DefaultValue(null)]
 		public ToolbarLangSelect LangSelectSource {
-			get { return l_s; }
+			get { return lang_select_source; }
 			set {
-				l_s = value;
-				l_s.TextFileNameChanged += new ToolbarLangSelect.EventHandler(l_s_TextFileNameChanged);
+				lang_select_source = value;
+				lang_select_source.TextFileNameChanged += new ToolbarLangSelect.EventHandler(LangSelectSource_TextFileNameChanged);
 			}
 		}
 
-		void l_s_TextFileNameChanged(object sender, System.EventArgs e) {
+		void LangSelectSource_TextFileNameChanged(object sender, System.EventArgs e) {
 		}
 
 		[System.ComponentModel.DefaultValue(null)]
