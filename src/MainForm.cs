@@ -23,7 +23,7 @@ namespace WhizzEdit
 		private System.Windows.Forms.ImageList imageListNodes;
 		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
 		#endregion
-		private static MainForm MMF;
+		private static MainForm main_form;
 		#region Controls Construction
 		private void InitializeComponent()
 		{
@@ -213,8 +213,8 @@ namespace WhizzEdit
 		#region Public Methods
 		/// <summary>
 		/// Builds one "Name: count" entry per TextState value that is zero or greater, so negative
-		/// values never index STATS. Requires a MainForm to exist, because MMF is set only in the
-		/// constructor.
+		/// values never index STATS. Requires a MainForm to exist, because main_form is set only in
+		/// the constructor.
 		/// </summary>
 		public static void UpdateStats()
 		{
@@ -222,7 +222,7 @@ namespace WhizzEdit
 			foreach( Data.Enums.TextState item in System.Enum.GetValues(typeof(Data.Enums.TextState)) )
 				if( (int)item >= 0 )
 					s += Misc.EnumToName(item) + ": " + Components.Panels.TreeViewPanel.STATS[(int)item] + "    ";
-			MMF.toolStripStatusLabel1.Text = s;
+			main_form.toolStripStatusLabel1.Text = s;
 		}
 		#endregion
 
@@ -248,7 +248,7 @@ namespace WhizzEdit
 			if( WhizzEditMain.UserName != System.Environment.UserName )
 				Text += " for " + WhizzEditMain.UserName;
 			// Export
-			MMF = this;
+			main_form = this;
 			// Unattended export: with both paths given, loads, builds the pack, saves under the
 			// second name and closes without showing the form.
 			if( WhizzEditMain.LoadFileName != null && WhizzEditMain.SaveFileName != null )
