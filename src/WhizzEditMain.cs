@@ -125,31 +125,31 @@ namespace WhizzEdit
 			GetPropertiesHelper<INodeQuestAOQ, QuestActivationType>.GetPropertiesNamesEx = QuestAOQHelper.GetPropertiesNames;
 
 			// One provider instance is shared by both CustomizableValue closed types.
-			GenericsTypeDescriptionProvider provider1 = new GenericsTypeDescriptionProvider();
-			TypeDescriptor.AddProvider(provider1, typeof(CustomizableValue<ExpType, Int32>));
-			TypeDescriptor.AddProvider(provider1, typeof(CustomizableValue<QuantityType, Int32>));
+			GenericsTypeDescriptionProvider customizable_value_provider = new GenericsTypeDescriptionProvider();
+			TypeDescriptor.AddProvider(customizable_value_provider, typeof(CustomizableValue<ExpType, Int32>));
+			TypeDescriptor.AddProvider(customizable_value_provider, typeof(CustomizableValue<QuantityType, Int32>));
 
 			// This provider is built with the open generic NodeRefWrapper<>. It is registered for
 			// every INodeRef<T> listed below and for the non-generic INodeRef, so a node type
 			// missing from this list gets no such provider.
-			GenericsTypeDescriptionProvider provider2 = new GenericsTypeDescriptionProvider(typeof(NodeRefWrapper<>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeCharacter>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeContainer>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeDialog>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeEffect>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeEnemy>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeGroup>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeGuild>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeLector>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeLocation>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeMapSign>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeObject>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeParty>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeQuest>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeQuestDialog>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeMultiplayerHub>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef<INodeMultiplayerMap>));
-			TypeDescriptor.AddProvider(provider2, typeof(INodeRef));
+			GenericsTypeDescriptionProvider node_ref_provider = new GenericsTypeDescriptionProvider(typeof(NodeRefWrapper<>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeCharacter>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeContainer>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeDialog>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeEffect>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeEnemy>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeGroup>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeGuild>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeLector>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeLocation>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeMapSign>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeObject>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeParty>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeQuest>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeQuestDialog>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeMultiplayerHub>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef<INodeMultiplayerMap>));
+			TypeDescriptor.AddProvider(node_ref_provider, typeof(INodeRef));
 
 			// These calls replace the enum member identifiers with the text shown in the editor.
 			// Members not listed keep whatever name Misc gives by default.
