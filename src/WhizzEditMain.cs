@@ -40,8 +40,7 @@ namespace WhizzEdit
 			// counts.
 			if (user_name_index != -1 && args.Length > user_name_index + 1)
 			{
-				string user_name = args[user_name_index + 1];
-				UserName = user_name;
+				UserName = args[user_name_index + 1];
 			}
 
 			// Custom font size
