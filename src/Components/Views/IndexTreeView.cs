@@ -390,7 +390,7 @@ namespace WhizzEdit.Components.Views
 
       if (e.Modifiers == Keys.Control)
       {
-        int slot = ((int)e.KeyCode) - 48;
+        int slot = ((int)e.KeyCode) - (int)Keys.D0;
         if ((slot >= 0) && (slot <= 9))
         {
           this.send_to_node[slot] = this.tree.SelectedNode as TreeNodeEx;
@@ -398,7 +398,7 @@ namespace WhizzEdit.Components.Views
       }
       if (e.Modifiers == Keys.Alt)
       {
-        int slot = ((int)e.KeyCode) - 48;
+        int slot = ((int)e.KeyCode) - (int)Keys.D0;
         if ((slot >= 0) && (slot <= 9) && (this.send_to_node[slot] != null) && ((this.send_to_node[slot] as TreeNode).TreeView == this.tree))
         {
           TreeNodeEx tn = this.tree.SelectedNode as TreeNodeEx;
