@@ -472,12 +472,12 @@ namespace WhizzEdit.Components.Views
               break;
             TreeNodeEx tn = this.tree.SelectedNode as TreeNodeEx;
 
-            ITreeNode prev_node;
-            tn.Parent.TreeNodes.TryGetValue(tn.Parent.TreeNodes.IndexOf(tn) + 1, out prev_node);
-            if (prev_node == null)
+            ITreeNode next_node;
+            tn.Parent.TreeNodes.TryGetValue(tn.Parent.TreeNodes.IndexOf(tn) + 1, out next_node);
+            if (next_node == null)
               return;
 
-            tn.SetParent(prev_node, 0, true);
+            tn.SetParent(next_node, 0, true);
 
             e.Handled = true;
             break;
