@@ -275,7 +275,7 @@ namespace WhizzEdit.Components.Views.Data
             }
         }
 
-        private void InsertToDialog(TreeNodeRandomTalkText quest_dialog_text)
+        private void InsertToDialog(TreeNodeRandomTalkText talk_text)
         {
             int insert_index = 0;
             while (insert_index < this.DataSource.TreeNodes.Count)
@@ -284,7 +284,7 @@ namespace WhizzEdit.Components.Views.Data
                 // as "03", which is less than "A1". The node goes in front of the first sibling
                 // whose id compares greater, so the S, A, E order is kept. A node with no id
                 // compares as empty, so the new node goes after it.
-                if ((this.DataSource.TreeNodes[insert_index].IID ?? string.Empty).Replace('S', '0').CompareTo(quest_dialog_text.IID.Replace('S', '0')) > 0)
+                if ((this.DataSource.TreeNodes[insert_index].IID ?? string.Empty).Replace('S', '0').CompareTo(talk_text.IID.Replace('S', '0')) > 0)
                     break;
 
                 insert_index++;
@@ -292,7 +292,7 @@ namespace WhizzEdit.Components.Views.Data
 
             // The node becomes a child of DataSource at the computed index. Index == Count appends
             // it at the end.
-            quest_dialog_text.SetParent(this.DataSource, insert_index, false);
+            talk_text.SetParent(this.DataSource, insert_index, false);
         }
 
         private string GetFullIID(string iid)
