@@ -193,7 +193,7 @@ namespace WhizzEdit.Components.Views.Data
 					}
 					foreach(WhizzEdit.Data.Interface.TreeNodeEx ex in list)
 					{
-						ex.SetParent((WhizzEdit.Data.Interface.ITreeNode)this.IndexTreeView.send_to_node[i], -1, false);
+						ex.SetParent(this.IndexTreeView.send_to_node[i], -1, false);
 					}
 				}
 			}
