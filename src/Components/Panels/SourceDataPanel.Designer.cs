@@ -117,7 +117,7 @@ namespace WhizzEdit.Components.Panels
 			}
 		}
 
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		public Components.Views.IndexTreeView IndexTreeView
 		{
 			get

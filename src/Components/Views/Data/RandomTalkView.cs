@@ -163,7 +163,7 @@ namespace WhizzEdit.Components.Views.Data
         }
 
         #region Control binding
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         internal ITreeNode DataSource
         {
             get
