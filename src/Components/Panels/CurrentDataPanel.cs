@@ -228,14 +228,10 @@ namespace WhizzEdit.Components.Panels
                                     <WhizzEdit.Data.INodeText>)
                         )
                         {
-                            SelectiveTreeNodesCollection
-                                <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>
-                                collection =
-                                    new SelectiveTreeNodesCollection
-                                        <IGridNodeSimpleText
-                                            <WhizzEdit.Data.INodeText>>(
-                                        this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
-                            this.currentDataView1.DataSource = collection;
+                            this.currentDataView1.DataSource =
+                                new SelectiveTreeNodesCollection
+                                <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>(
+                                    this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
                         }
                         else
                         {
