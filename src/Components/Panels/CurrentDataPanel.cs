@@ -165,17 +165,16 @@ namespace WhizzEdit.Components.Panels
                     // flat
                     if (this.currentDataView1.UseFilter)
                     {
-                        // In the filtered flat view, only nodes that IsNotTranslated accepts are
+                        // In the filtered flat view, only nodes that PassesDataFilter accepts are
                         // shown.
                         this.currentDataView1.DataSource =
                             new SelectiveTreeNodesCollection
                             <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>(
-                                this.IndexTreeView.FlatTreeNodes, this.IsNotTranslated);
+                                this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
                     }
                     else
                     {
-                        Type ex = typeof(IGridNodeSimpleText<WhizzEdit.Data.INodeText>);
-                        this.currentDataView1.DataSource = this.IndexTreeView.GetTreeNodesXXX(ex);
+                        this.currentDataView1.DataSource = this.IndexTreeView.GetTypedTreeNodes(typeof(IGridNodeSimpleText<WhizzEdit.Data.INodeText>));
                     }
                 }
                 else
@@ -229,19 +228,15 @@ namespace WhizzEdit.Components.Panels
                                     <WhizzEdit.Data.INodeText>)
                         )
                         {
-                            SelectiveTreeNodesCollection
-                                <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>
-                                collection =
-                                    new SelectiveTreeNodesCollection
-                                        <IGridNodeSimpleText
-                                            <WhizzEdit.Data.INodeText>>(
-                                        this.IndexTreeView.FlatTreeNodes, this.IsNotTranslated);
-                            this.currentDataView1.DataSource = collection;
+                            this.currentDataView1.DataSource =
+                                new SelectiveTreeNodesCollection
+                                <IGridNodeSimpleText<WhizzEdit.Data.INodeText>>(
+                                    this.IndexTreeView.FlatTreeNodes, this.PassesDataFilter);
                         }
                         else
                         {
                             this.currentDataView1.DataSource =
-                                this.IndexTreeView.GetTreeNodesXXX(
+                                this.IndexTreeView.GetTypedTreeNodes(
                                     selected_type);
                         }
                     }
@@ -582,10 +577,9 @@ namespace WhizzEdit.Components.Panels
 #endregion
 
         /// <summary>
-        /// Despite its name, this only returns the current DataFilter's verdict; without a filter
-        /// every node passes.
+        /// Returns the current DataFilter's verdict; without a filter every node passes.
         /// </summary>
-        private bool IsNotTranslated(IGridNodeSimpleText<WhizzEdit.Data.INodeText> node)
+        private bool PassesDataFilter(IGridNodeSimpleText<WhizzEdit.Data.INodeText> node)
         {
             if (this.currentDataView1.DataFilter != null)
             {

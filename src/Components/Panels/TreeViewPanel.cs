@@ -8,18 +8,18 @@ namespace WhizzEdit.Components.Panels {
 		public static bool SUPER_CLIENT = true;
 		public static int[] STATS = new int[16];
 
-		private ToolbarLangSelect l_c;
+		private ToolbarLangSelect lang_select_current;
 
 		[System.ComponentModel.DefaultValue(null)]
 		public ToolbarLangSelect LangSelectCurrent {
-			get { return l_c; }
+			get { return lang_select_current; }
 			set {
-				l_c = value;
-				l_c.TextFileNameChanged += new ToolbarLangSelect.EventHandler(l_c_TextFileNameChanged);
+				lang_select_current = value;
+				lang_select_current.TextFileNameChanged += new ToolbarLangSelect.EventHandler(LangSelectCurrent_TextFileNameChanged);
 			}
 		}
 
-		void l_c_TextFileNameChanged(object sender, System.EventArgs e) {
+		void LangSelectCurrent_TextFileNameChanged(object sender, System.EventArgs e) {
 			if (MASTER) return;
 			if (TRANSLATOR || SUPER_CLIENT) {
 				toolbar_IndexFileSave(null, null);
@@ -29,7 +29,7 @@ namespace WhizzEdit.Components.Panels {
 				STATS[i] = 0;
 			}
 
-			text_file_name = l_c.TextFileName;
+			text_file_name = lang_select_current.TextFileName;
 			if (text_file_name == null) {
 				IndexTreeView.tree.translates_map = new Data.Interface.TranslatesMap(true);
 				if (TRANSLATOR) { // Ensure "Save" is disabled until master selected
@@ -45,7 +45,7 @@ namespace WhizzEdit.Components.Panels {
 
 					// Remove any stale translates
 					System.Collections.Generic.Dictionary<string, bool> nodes = new System.Collections.Generic.Dictionary<string, bool>();
-					foreach (Data.Interface.TreeNodeText text in IndexTreeView.GetTreeNodesXXX(typeof(Data.Interface.TreeNodeText))) {
+					foreach (Data.Interface.TreeNodeText text in IndexTreeView.GetTypedTreeNodes(typeof(Data.Interface.TreeNodeText))) {
 						string base_text = IndexTreeView.tree.translates_map.GetBaseText(text.ID);
 						if (text.DataTranslate.Text != null && base_text != null) {
 							nodes[text.ID] = true;
@@ -111,18 +111,18 @@ namespace WhizzEdit.Components.Panels {
 			w.Flush();
 		}
 
-		private ToolbarLangSelect l_s;
+		private ToolbarLangSelect lang_select_source;
 
 		[System.ComponentModel.DefaultValue(null)]
 		public ToolbarLangSelect LangSelectSource {
-			get { return l_s; }
+			get { return lang_select_source; }
 			set {
-				l_s = value;
-				l_s.TextFileNameChanged += new ToolbarLangSelect.EventHandler(l_s_TextFileNameChanged);
+				lang_select_source = value;
+				lang_select_source.TextFileNameChanged += new ToolbarLangSelect.EventHandler(LangSelectSource_TextFileNameChanged);
 			}
 		}
 
-		void l_s_TextFileNameChanged(object sender, System.EventArgs e) {
+		void LangSelectSource_TextFileNameChanged(object sender, System.EventArgs e) {
 		}
 
 		[System.ComponentModel.DefaultValue(null)]
@@ -206,7 +206,7 @@ namespace WhizzEdit.Components.Panels {
 					string id_file = System.IO.Path.GetFileNameWithoutExtension(IndexFileName) + ".lst";
 					string[] ids = System.IO.File.ReadAllLines(id_file);
 					System.Collections.Generic.Dictionary<string, bool> nodes_done = new System.Collections.Generic.Dictionary<string, bool>();
-					foreach (Data.INode node in IndexTreeView.GetTreeNodesXXX(typeof(Data.INode))) {
+					foreach (Data.INode node in IndexTreeView.GetTypedTreeNodes(typeof(Data.INode))) {
 						if (node.ID != null) nodes_done[node.ID] = true;
 					}
 					System.Collections.Generic.List<string> missing = new System.Collections.Generic.List<string>();
@@ -615,7 +615,7 @@ namespace WhizzEdit.Components.Panels {
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			System.Collections.Generic.List<string> dupe = new System.Collections.Generic.List<string>();
 			System.Collections.Generic.Dictionary<string, bool> dc = new System.Collections.Generic.Dictionary<string, bool>();
-			foreach (Data.INode node in IndexTreeView.GetTreeNodesXXX(typeof(Data.INode))) {
+			foreach (Data.INode node in IndexTreeView.GetTypedTreeNodes(typeof(Data.INode))) {
 				if (node.ID != null) {
 					sb.AppendLine(node.ID);
 					if (dc.ContainsKey(node.ID)) {

@@ -190,7 +190,7 @@ namespace WhizzEdit.Components.Views
       return (this.filtred_tree_nodes[node_type]);
     }
 
-    internal ITreeNodesCollection GetTreeNodesXXX (Type node_type)
+    internal ITreeNodesCollection GetTypedTreeNodes (Type node_type)
     {
       Type gn_type = typeof(SelectiveTreeNodesCollection<>).MakeGenericType(new Type[] { node_type });
       return (System.Activator.CreateInstance(gn_type, new object[] { this.FlatTreeNodes }) as ITreeNodesCollection);
@@ -390,7 +390,7 @@ namespace WhizzEdit.Components.Views
 
       if (e.Modifiers == Keys.Control)
       {
-        int slot = ((int)e.KeyCode) - 48;
+        int slot = ((int)e.KeyCode) - (int)Keys.D0;
         if ((slot >= 0) && (slot <= 9))
         {
           this.send_to_node[slot] = this.tree.SelectedNode as TreeNodeEx;
@@ -398,7 +398,7 @@ namespace WhizzEdit.Components.Views
       }
       if (e.Modifiers == Keys.Alt)
       {
-        int slot = ((int)e.KeyCode) - 48;
+        int slot = ((int)e.KeyCode) - (int)Keys.D0;
         if ((slot >= 0) && (slot <= 9) && (this.send_to_node[slot] != null) && ((this.send_to_node[slot] as TreeNode).TreeView == this.tree))
         {
           TreeNodeEx tn = this.tree.SelectedNode as TreeNodeEx;
@@ -472,12 +472,12 @@ namespace WhizzEdit.Components.Views
               break;
             TreeNodeEx tn = this.tree.SelectedNode as TreeNodeEx;
 
-            ITreeNode prev_node;
-            tn.Parent.TreeNodes.TryGetValue(tn.Parent.TreeNodes.IndexOf(tn) + 1, out prev_node);
-            if (prev_node == null)
+            ITreeNode next_node;
+            tn.Parent.TreeNodes.TryGetValue(tn.Parent.TreeNodes.IndexOf(tn) + 1, out next_node);
+            if (next_node == null)
               return;
 
-            tn.SetParent(prev_node, 0, true);
+            tn.SetParent(next_node, 0, true);
 
             e.Handled = true;
             break;
