@@ -1,3 +1,0 @@
-namespace WhizzEdit.Data.Types
-{
-}
