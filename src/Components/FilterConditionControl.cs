@@ -165,9 +165,9 @@ namespace WhizzEdit.Components
 					if (data_attributes != null && data_attributes.Length > 0) {
 						data_attribute = data_attributes[0];
 					}
-					// A property named "TTT" is always listed as "Translate", whether or not it
+					// A property named "TranslateText" is always listed as "Translate", whether or not it
 					// has an attribute.
-					if (data_property.Name == "TTT") {
+					if (data_property.Name == "TranslateText") {
 						used_data_properties.Add(data_property);
 						data_properties_names.Add("Translate");
 					}

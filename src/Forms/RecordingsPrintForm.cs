@@ -96,7 +96,7 @@ namespace WhizzEdit.Forms
 				StringBuilder rows = new StringBuilder();
 				foreach (TreeNodeDialogText text in GetLines(lector))
 				{
-					rows.AppendLine("<tr><td>" + WebUtility.HtmlEncode(lector.GID + "\\" + text.SoundFileIID + ".wav") + "</td><td>" + WebUtility.HtmlEncode(text.TTT) + "</td></tr>");
+					rows.AppendLine("<tr><td>" + WebUtility.HtmlEncode(lector.GID + "\\" + text.SoundFileIID + ".wav") + "</td><td>" + WebUtility.HtmlEncode(text.TranslateText) + "</td></tr>");
 				}
 				string file_name = Path.ChangeExtension(index_file_name, null) + "-" + lector.ID + ".html";
 				File.WriteAllText(file_name, String.Format(template, WebUtility.HtmlEncode(lector.Name), rows), Encoding.UTF8);

@@ -25,9 +25,9 @@ namespace WhizzEdit.Data.Interface
         TextState TextState { get; set; }
 
         /// <summary>
-        /// TTT has no InterfaceField, so it gets no grid column.
+        /// TranslateText has no InterfaceField, so it gets no grid column.
         /// </summary>
-        string TTT { get; }
+        string TranslateText { get; }
 
         [InterfaceField(11, Width = 300)]
         TextValue Translate { get; set; }

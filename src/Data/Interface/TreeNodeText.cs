@@ -250,7 +250,7 @@ namespace WhizzEdit.Data.Interface
         /// Shows the translated part, or the original when there is none, and "(null)" for missing
         /// text.
         /// </summary>
-        public string TTT
+        public string TranslateText
         {
             get
             {
