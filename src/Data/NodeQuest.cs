@@ -33,7 +33,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeGroup> Group {
             get {
-                return (INodeRef<INodeGroup>)new NodeRefByID<INodeGroup>(group);
+                return new NodeRefByID<INodeGroup>(group);
             }
             set {
                 group = Misc.Ref2ID(value);
@@ -42,7 +42,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeGuild> Guild {
             get {
-                return (INodeRef<INodeGuild>)new NodeRefByID<INodeGuild>(guild);
+                return new NodeRefByID<INodeGuild>(guild);
             }
             set {
                 guild = Misc.Ref2ID(value);
@@ -95,7 +95,7 @@ namespace WhizzEdit.Data {
         public INodeRef Parent {
             get {
                 // Parent and Group share the group field, so setting one moves the other.
-                return (INodeRef)new NodeRefByID<INode>(group);
+                return new NodeRefByID<INode>(group);
             }
             set {
                 group = Misc.Ref2ID(value);
@@ -126,7 +126,7 @@ namespace WhizzEdit.Data {
             }
             set {
                 // Every node passed in must be a NodeQuestItem, or the cast throws.
-                nodes = Array.ConvertAll(value.ToArray(), (Converter<Node, NodeQuestItem>)(node => (NodeQuestItem)node));
+                nodes = Array.ConvertAll(value.ToArray(), node => (NodeQuestItem)node);
             }
         }
 

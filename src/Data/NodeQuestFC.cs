@@ -22,7 +22,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeCharacter> Character {
             get {
-                return (INodeRef<INodeCharacter>)new NodeRefByID<INodeCharacter>(npc);
+                return new NodeRefByID<INodeCharacter>(npc);
             }
             set {
                 npc = Misc.Ref2ID(value);
@@ -31,7 +31,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeLocation> Location {
             get {
-                return (INodeRef<INodeLocation>)new NodeRefByID<INodeLocation>(location);
+                return new NodeRefByID<INodeLocation>(location);
             }
             set {
                 location = Misc.Ref2ID(value);
@@ -40,7 +40,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeParty> Party {
             get {
-                return (INodeRef<INodeParty>)new NodeRefByID<INodeParty>(party);
+                return new NodeRefByID<INodeParty>(party);
             }
             set {
                 party = Misc.Ref2ID(value);
@@ -78,7 +78,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeObject> Object {
             get {
-                return (INodeRef<INodeObject>)new NodeRefByID<INodeObject>(@object);
+                return new NodeRefByID<INodeObject>(@object);
             }
             set {
                 @object = Misc.Ref2ID(value);
@@ -99,7 +99,7 @@ namespace WhizzEdit.Data {
         /// </summary>
         public override INodeRef Parent {
             get {
-                return (INodeRef)new NodeRefByID<INode>(parent);
+                return new NodeRefByID<INode>(parent);
             }
             set {
                 parent = Misc.Ref2ID(value);

@@ -13,7 +13,7 @@ namespace WhizzEdit.Data {
             get {
                 // A new reference wrapper is built on each read, so setting a field on the
                 // returned object does not change this node; assign the property instead.
-                return (INodeRef<INodeLector>)new NodeRefByID<INodeLector>(lector_start_end);
+                return new NodeRefByID<INodeLector>(lector_start_end);
             }
             set {
                 lector_start_end = Misc.Ref2ID(value);
@@ -22,7 +22,7 @@ namespace WhizzEdit.Data {
 
         public INodeRef<INodeLector> LectorAnswer {
             get {
-                return (INodeRef<INodeLector>)new NodeRefByID<INodeLector>(lector_answer);
+                return new NodeRefByID<INodeLector>(lector_answer);
             }
             set {
                 lector_answer = Misc.Ref2ID(value);
@@ -54,7 +54,7 @@ namespace WhizzEdit.Data {
             set {
                 // Every node passed in must be a NodeRandomTalkItem, or the cast throws and the
                 // stored array is left unchanged.
-                nodes = Array.ConvertAll(value.ToArray(), (Converter<Node, NodeRandomTalkItem>)(node => (NodeRandomTalkItem)node));
+                nodes = Array.ConvertAll(value.ToArray(), node => (NodeRandomTalkItem)node);
             }
         }
 
