@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
+using WhizzEdit.Data.Enums;
 using WhizzEdit.Data.Interface.Collections;
 
 namespace WhizzEdit.Data.Interface.Collections
@@ -39,7 +40,7 @@ namespace WhizzEdit.Data.Interface.Collections
 		/// </summary>
 		private int pending_remove_at      = -1;
 		/// <summary>
-		/// Base index of a child collection detached by the pre-reset notice (type 256) and waiting
+		/// Base index of a child collection detached by the pre-reset notice (PreReset) and waiting
 		/// to be rebuilt when the matching Reset arrives.
 		/// </summary>
 		private int pre_reset_base_index   = -1;
@@ -372,7 +373,7 @@ namespace WhizzEdit.Data.Interface.Collections
 
 				// Custom notice raised before a child Reset: the child's old slots are deleted
 				// while their count is still known, and the child is rebuilt on Reset.
-				case ( (ListChangedType)256 ):
+				case ( (ListChangedType)ListChangedTypeEx.PreReset ):
 					if (fc == null)
 					{
 						this.OnListChanged(e);

@@ -5,6 +5,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Reflection;
+using WhizzEdit.Data.Enums;
 
 namespace WhizzEdit.Data.Interface.Collections
 {
@@ -468,7 +469,7 @@ namespace WhizzEdit.Data.Interface.Collections
         {
             // Listeners get this notice while all nodes are still present, and then a Reset once
             // they are gone.
-            OnListChanged(new ListChangedEventArgs((ListChangedType)256, -1));
+            OnListChanged(new ListChangedEventArgs((ListChangedType)ListChangedTypeEx.PreReset, -1));
             // Cleared before the loop so the enumeration and Count cover every node, including one
             // marked for deletion.
             pending_remove_at = -1;
