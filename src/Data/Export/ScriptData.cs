@@ -94,7 +94,7 @@ namespace WhizzEdit.Data.Export
                     data.Append(party_to_flags[r.ID]);
                     return;
                 }
-                data.Append(64);
+                data.Append((int)PartyFlags.IsMain);
             }
             else if (value is INodeRef<INodeMapSign>)
             {
