@@ -482,36 +482,36 @@ namespace WhizzEdit.Data.Interface
                 {
                     switch (Anim)
                     {
-                        case 0: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
-                        case 3: return Misc.RandomCamera(ID, new int[] { 7, 9 });
-                        case 5: return Misc.RandomCamera(ID, new int[] { 6 });
-                        case 6: return Misc.RandomCamera(ID, new int[] { 7, 9 });
-                        case 7: return Misc.RandomCamera(ID, new int[] { 6, 7 });
-                        case 8: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
-                        case 9: return Misc.RandomCamera(ID, new int[] { 7, 9 });
-                        case 10: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
-                        case 11: return Misc.RandomCamera(ID, new int[] { 7, 9 });
-                        case 14: return Misc.RandomCamera(ID, new int[] { 7, 9 });
-                        case 16: return Misc.RandomCamera(ID, new int[] { 6, 7 });
-                        case 17: return Misc.RandomCamera(ID, new int[] { 6, 7 });
+                        case (int)DialogAnimType.Normal: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
+                        case (int)DialogAnimType.Aggressive: return Misc.RandomCamera(ID, new int[] { 7, 9 });
+                        case (int)DialogAnimType.Fear: return Misc.RandomCamera(ID, new int[] { 6 });
+                        case (int)DialogAnimType.Laughing: return Misc.RandomCamera(ID, new int[] { 7, 9 });
+                        case (int)DialogAnimType.Yes: return Misc.RandomCamera(ID, new int[] { 6, 7 });
+                        case (int)DialogAnimType.No: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
+                        case (int)DialogAnimType.TargetIndication: return Misc.RandomCamera(ID, new int[] { 7, 9 });
+                        case (int)DialogAnimType.ExplanationCalm: return Misc.RandomCamera(ID, new int[] { 6, 7, 9 });
+                        case (int)DialogAnimType.ExplanationExcited: return Misc.RandomCamera(ID, new int[] { 7, 9 });
+                        case (int)DialogAnimType.EndOfQuestion: return Misc.RandomCamera(ID, new int[] { 7, 9 });
+                        case (int)DialogAnimType.Shrug: return Misc.RandomCamera(ID, new int[] { 6, 7 });
+                        case (int)DialogAnimType.Curiosity: return Misc.RandomCamera(ID, new int[] { 6, 7 });
                     }
                 }
                 else
                 {
                     switch (Anim)
                     {
-                        case 0: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
-                        case 3: return Misc.RandomCamera(ID, new int[] { 2, 4 });
-                        case 5: return Misc.RandomCamera(ID, new int[] { 1 });
-                        case 6: return Misc.RandomCamera(ID, new int[] { 2, 4 });
-                        case 7: return Misc.RandomCamera(ID, new int[] { 1, 2 });
-                        case 8: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
-                        case 9: return Misc.RandomCamera(ID, new int[] { 2, 4 });
-                        case 10: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
-                        case 11: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
-                        case 14: return Misc.RandomCamera(ID, new int[] { 2, 4 });
-                        case 16: return Misc.RandomCamera(ID, new int[] { 1, 2 });
-                        case 17: return Misc.RandomCamera(ID, new int[] { 1, 2 });
+                        case (int)DialogAnimType.Normal: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
+                        case (int)DialogAnimType.Aggressive: return Misc.RandomCamera(ID, new int[] { 2, 4 });
+                        case (int)DialogAnimType.Fear: return Misc.RandomCamera(ID, new int[] { 1 });
+                        case (int)DialogAnimType.Laughing: return Misc.RandomCamera(ID, new int[] { 2, 4 });
+                        case (int)DialogAnimType.Yes: return Misc.RandomCamera(ID, new int[] { 1, 2 });
+                        case (int)DialogAnimType.No: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
+                        case (int)DialogAnimType.TargetIndication: return Misc.RandomCamera(ID, new int[] { 2, 4 });
+                        case (int)DialogAnimType.ExplanationCalm: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
+                        case (int)DialogAnimType.ExplanationExcited: return Misc.RandomCamera(ID, new int[] { 1, 2, 4 });
+                        case (int)DialogAnimType.EndOfQuestion: return Misc.RandomCamera(ID, new int[] { 2, 4 });
+                        case (int)DialogAnimType.Shrug: return Misc.RandomCamera(ID, new int[] { 1, 2 });
+                        case (int)DialogAnimType.Curiosity: return Misc.RandomCamera(ID, new int[] { 1, 2 });
                     }
                 }
                 return cams;
