@@ -246,9 +246,9 @@ namespace WhizzEdit.Data.Interface
         {
             get
             {
-                QuestDialogItemLectorType ldIt = (this.Data as NodeQuestDialogText).LectorType;
-                if (ldIt != QuestDialogItemLectorType.Default)
-                    return ldIt;
+                QuestDialogItemLectorType lectorType = (this.Data as NodeQuestDialogText).LectorType;
+                if (lectorType != QuestDialogItemLectorType.Default)
+                    return lectorType;
                 int iid = 0;
                 if(int.TryParse(this.SubIID, out iid))
                 {
@@ -257,7 +257,7 @@ namespace WhizzEdit.Data.Interface
                     else
                         return QuestDialogItemLectorType.Hero;
                 }
-                return ldIt;
+                return lectorType;
             }
             set
             {
