@@ -7,7 +7,7 @@ namespace WhizzEdit.Data.Enums
 {
     internal static class EnumToNameHelper<TEnum>
     {
-        private static Dictionary<TEnum, string> quest_enum_to_name = new Dictionary<TEnum, string>();
+        private static Dictionary<TEnum, string> enum_to_name = new Dictionary<TEnum, string>();
 
         // sample: eSALUTE => SALUTE, eTalkToHim => Talk To Him, TALK_TO_HIM => Talk To Him
         private static string GenerateName(TEnum e)
@@ -28,14 +28,14 @@ namespace WhizzEdit.Data.Enums
 
         internal static void SetName(TEnum e, string name)
         {
-            quest_enum_to_name[e] = name;
+            enum_to_name[e] = name;
         }
 
         internal static string GetName(TEnum e)
         {
             // Generated names are cached per value; SetName overrides them, and an empty name
             // string would make s[0] throw.
-            if (!quest_enum_to_name.ContainsKey(e)) quest_enum_to_name[e] = GenerateName(e); return quest_enum_to_name[e];
+            if (!enum_to_name.ContainsKey(e)) enum_to_name[e] = GenerateName(e); return enum_to_name[e];
         }
     }
 }
