@@ -76,9 +76,9 @@ namespace WhizzEdit.Data.Interface
         {
             this.translates_map.Clear();
             // update
-            foreach (Translate tid in this.Data.Translates)
+            foreach (Translate translate in this.Data.Translates)
             {
-                this.translates_map.Add(tid.ID, tid);
+                this.translates_map.Add(translate.ID, translate);
             }
         }
 
