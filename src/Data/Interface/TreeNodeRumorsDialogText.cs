@@ -181,15 +181,13 @@ namespace WhizzEdit.Data.Interface
         {
             get
             {
-                NodeRumorsDialogText data = (Data as NodeRumorsDialogText);
                 // Cast through uint so the bit pattern is kept unchanged. A flag in the high bit
                 // reads as a negative int in storage.
-                return (RumorsDialogEventFlags)(uint)data.Flags;
+                return (RumorsDialogEventFlags)(uint)(Data as NodeRumorsDialogText).Flags;
             }
             set
             {
-                NodeRumorsDialogText data = (Data as NodeRumorsDialogText);
-                data.Flags = (int)(uint)value;
+                (Data as NodeRumorsDialogText).Flags = (int)(uint)value;
             }
         }
 
