@@ -324,8 +324,7 @@ namespace WhizzEdit.Data.Interface.Collections
 					}
 					else
 					{
-						ListChangedEventArgs args = ConvertEventArgs(fc, e);
-						OnListChanged(args);
+						OnListChanged(ConvertEventArgs(fc, e));
 					}
 					break;
 
