@@ -5,7 +5,7 @@ using WhizzEdit.Data.Types;
 namespace WhizzEdit.Data.Interface
 {
     /// <summary>
-    /// Grid row for a quest; the first InterfaceField argument appears to set column order, and
+    /// Grid row for a quest; the first InterfaceField argument sets the column order, and
     /// gaps (6, 11, 21, 31) leave room for new columns between groups.
     /// </summary>
     internal interface IGridNodeQuest : IGridNode

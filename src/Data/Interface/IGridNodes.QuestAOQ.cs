@@ -16,8 +16,8 @@ namespace WhizzEdit.Data.Interface
         INodeRef Parent { get; }
 
         /// <summary>
-        /// Empty Label with a following "at the" label appears meant to read as one phrase across
-        /// the two combo boxes.
+        /// The empty Label and the "at the" label that follows read as one phrase across the two
+        /// combo boxes.
         /// </summary>
         [InterfaceField(11, Label = "", Type = FieldType.ComboBox)]
         QuestActivationType Type { get; set; }
