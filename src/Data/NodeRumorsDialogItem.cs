@@ -331,7 +331,7 @@ namespace WhizzEdit.Data
 
 				switch (Type)
 				{
-					case RumorsDialogItemType.Greetings: return (RumorsDialogEventFlags)(4 << idx);
+					case RumorsDialogItemType.Greetings: return (RumorsDialogEventFlags)((uint)RumorsDialogEventFlags.eStart1 << idx);
 					case RumorsDialogItemType.QuestionA: return RumorsDialogEventFlags.eHeroCommon;
 					case RumorsDialogItemType.QuestionB: return RumorsDialogEventFlags.eHeroCommon;
 					case RumorsDialogItemType.QuestionC: return RumorsDialogEventFlags.eHeroCommon;
