@@ -38,7 +38,7 @@ namespace WhizzEdit.Data.Interface
 
 		public TranslatesMap TranslatesMap { get { return translates_map; } set { translates_map = value; } }
 
-		public new Node Data
+		public Node Data
 		{
 			protected get
 			{
