@@ -178,7 +178,7 @@ namespace WhizzEdit.Forms
             }
 
             // do the rest
-            OnLoad2(e);
+            LoadMapFocus(e);
         }
 
         #region [Zooming]
@@ -280,7 +280,7 @@ namespace WhizzEdit.Forms
         /// the tree selection.
         /// </summary>
         /// <param name="e">The EventArgs that contains the event data.</param>
-        protected void OnLoad2(EventArgs e)
+        protected void LoadMapFocus(EventArgs e)
         {
             map_panel.Select();
             // IndexTreeView must be set before the form loads; it is dereferenced here without a
