@@ -136,16 +136,16 @@ namespace WhizzEdit.Forms {
 		protected string GetMapPictureFile(int x, int y) {
 			y ++;
 
-			return "Levels\\Map_" + (char)(65+x) + (y < 10 ? "0" + y.ToString() : y.ToString());
+			return "Levels\\Map_" + (char)('A'+x) + (y < 10 ? "0" + y.ToString() : y.ToString());
 		}
 		
 		/// <summary>
 		/// Same naming as GetMapPictureFile without the folder prefix, e.g. x=0, y=9 gives "A10".
 		/// </summary>
-		protected string GetMapPictureFileX(int x, int y) {
+		protected string GetSectorName(int x, int y) {
 			y ++;
 			
-			return (char)(65+x) + (y < 10 ? "0" + y.ToString() : y.ToString());
+			return (char)('A'+x) + (y < 10 ? "0" + y.ToString() : y.ToString());
 		}
 
 
