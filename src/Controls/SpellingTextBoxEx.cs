@@ -15,7 +15,7 @@ namespace WhizzEdit.Controls
         private object spelling_tag = null;
 
         [Category("Data")]
-        [DefaultValue((object)null)]
+        [DefaultValue(null)]
         public object SpellingTag
         {
             get
