@@ -170,7 +170,7 @@ namespace WhizzEdit.Forms
 			// Each '\0' is mapped to U+E000 and the text is split on it. The second segment is
 			// shown as the translated text, and a text with a single segment is marked as not
 			// translated.
-			String[] texts = text.Translate.Text.Replace('\0', (char)0xE000).Split(new char[] { (char)0xE000 });
+			String[] texts = text.Translate.Text.Replace('\0', '\uE000').Split(new char[] { '\uE000' });
 			String the_real_text;
 			if (texts.Length > 1)
 			{
@@ -227,7 +227,7 @@ namespace WhizzEdit.Forms
 				if (index != -1)
 				{
 					buttons[button_index].Enabled = true;
-					String[] texts = (quest_dialog.Nodes[index] as INodeDialogText).Translate.Text.Replace('\0', (char)0xE000).Split(new char[] { (char)0xE000 });
+					String[] texts = (quest_dialog.Nodes[index] as INodeDialogText).Translate.Text.Replace('\0', '\uE000').Split(new char[] { '\uE000' });
 					String the_real_text;
 					if (texts.Length > 1)
 					{
