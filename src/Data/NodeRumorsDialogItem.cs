@@ -314,17 +314,17 @@ namespace WhizzEdit.Data
 
 				if (SubIID == null || !int.TryParse(SubIID, out idx))
 				{
-					return 0;
+					return RumorsDialogEventFlags.eNone;
 				}
 
 				if (idx < 1 || idx > 8)
 				{
-					return 0;
+					return RumorsDialogEventFlags.eNone;
 				}
 
 				if (Type == RumorsDialogItemType.Greetings && idx > 3)
 				{
-					return 0;
+					return RumorsDialogEventFlags.eNone;
 				}
 
 				idx--;
@@ -337,9 +337,9 @@ namespace WhizzEdit.Data
 					case RumorsDialogItemType.QuestionC: return RumorsDialogEventFlags.eHeroCommon;
 					case RumorsDialogItemType.QuestionX1: return RumorsDialogEventFlags.eHeroCaseX1;
 					case RumorsDialogItemType.QuestionX2: return RumorsDialogEventFlags.eHeroCaseX2;
-					case RumorsDialogItemType.RumorA: return 0;
-					case RumorsDialogItemType.RumorB: return 0;
-					case RumorsDialogItemType.RumorC: return 0;
+					case RumorsDialogItemType.RumorA: return RumorsDialogEventFlags.eNone;
+					case RumorsDialogItemType.RumorB: return RumorsDialogEventFlags.eNone;
+					case RumorsDialogItemType.RumorC: return RumorsDialogEventFlags.eNone;
 					case RumorsDialogItemType.Shop:
 						if (idx == 0)
 						{
@@ -351,11 +351,11 @@ namespace WhizzEdit.Data
 						}
 						else
 						{
-							return 0;
+							return RumorsDialogEventFlags.eNone;
 						}
 
 					default:
-						return 0;
+						return RumorsDialogEventFlags.eNone;
 				}
 			}
 			set
