@@ -32,7 +32,6 @@ namespace WhizzEdit.Data
 		public override string IID { get { return iid; } set { iid = value; } }
 		public override string Name { get { return name; } set { name = value; } }
 		#endregion
-// Lector Overrides end ------------------
 	}
 
 	/// <summary>
@@ -49,6 +48,5 @@ namespace WhizzEdit.Data
 		public override string IID { get { return iid; } set { iid = value; } }
 		public override string Name { get { return name; } set { name = value; } }
 		#endregion
-// Effect Overrides end ------------------
 	}
 }

@@ -27,7 +27,6 @@ namespace WhizzEdit.Data.Collections
 		bool ICollection.IsSynchronized { get { return nodes == null ? false : nodes.IsSynchronized; } }
 		object ICollection.SyncRoot { get { return nodes == null ? null : nodes.SyncRoot; } }
 		public IEnumerator GetEnumerator() { return nodes == null ? new Misc.EmptyEnumerator() : nodes.GetEnumerator(); }
-// Public ----------------------------------------
 		#region Members
 		private Node[] nodes;
 		/// <summary>
@@ -35,6 +34,5 @@ namespace WhizzEdit.Data.Collections
 		/// </summary>
 		private static NodesCollection empty_nodes_collection = new NodesCollection(null);
 		#endregion
-// NodesCollection end ---------------------
 	}
 }

@@ -29,6 +29,5 @@ namespace WhizzEdit.Data.Interface
 		/// </summary>
 		public System.Type DefaultGridInterface { get { return grid_interfaces[0]; } }
 		public System.Type[] SupportedGridInterfaces { get { return grid_interfaces; } }
-// Public ----------------------------------
 	}
 }

@@ -112,6 +112,5 @@ namespace WhizzEdit.Data.Interface
 		public Type DefaultGridInterface { get { return grid_interfaces[0]; } }
 		public Type[] SupportedGridInterfaces { get { return grid_interfaces; } }
 		#endregion
-// TreeNode Overrides end ----------------
 	}
 }

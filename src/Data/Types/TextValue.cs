@@ -35,6 +35,5 @@ namespace WhizzEdit.Data.Types
 		/// A local link is one with a TIID; a link that has only a TID is not local.
 		/// </summary>
 		public bool IsLocalLink { get { return tiid != null; } }
-// Fields end ----------------------------
 	}
 }
