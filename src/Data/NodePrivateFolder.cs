@@ -12,7 +12,7 @@ namespace WhizzEdit.Data
     public class NodePrivateFolder : Node, INodePrivateFolder
     {
         /// <summary>
-        /// The owner doubles as the folder name, so the name is fixed at construction.
+        /// The owner doubles as the folder name; only master mode can rename it.
         /// </summary>
         public NodePrivateFolder(string owner)
         {
