@@ -384,8 +384,8 @@ namespace WhizzEdit.Data.Interface
                         {
                             if (iid[0] != '-')
                             {
-                                string _iid = (iid[0] == '+') ? iid.Substring(1) : iid;
-                                if (_iid == this.IID) { return ItemState.Unknown; }
+                                string target_iid = (iid[0] == '+') ? iid.Substring(1) : iid;
+                                if (target_iid == this.IID) { return ItemState.Unknown; }
                             }
                         }
                     }
@@ -441,8 +441,8 @@ namespace WhizzEdit.Data.Interface
                     List<string> list = new List<string>();
                     foreach (string nextIID in nextIIDs)
                     {
-                        string _nextIID = (nextIID[0] == '-' || nextIID[0] == '+') ? nextIID.Substring(1) : nextIID;
-                        if (dict.ContainsKey(_nextIID))
+                        string target_iid = (nextIID[0] == '-' || nextIID[0] == '+') ? nextIID.Substring(1) : nextIID;
+                        if (dict.ContainsKey(target_iid))
                         {
                             list.Add(nextIID);
                         }
