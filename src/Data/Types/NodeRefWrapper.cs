@@ -31,16 +31,16 @@ namespace WhizzEdit.Data.Types {
 				Type generic_type_argument;
 				// A by-node reference with a target is judged by the target's runtime type, so a
 				// reference typed to a base interface can still convert.
-				Boolean is_type_ref = (generic_type_definition == typeof(NodeRefByNode<>) && node_ref.Target != null);
+				Boolean is_node_ref = (generic_type_definition == typeof(NodeRefByNode<>) && node_ref.Target != null);
 				
-				if (is_type_ref) {
+				if (is_node_ref) {
 					generic_type_argument = node_ref.Target.GetType();
 				} else {
 					generic_type_argument = node_ref.GetType().GetGenericArguments()[0];
 				}
 				
 				if (typeof(TTarget).IsAssignableFrom(generic_type_argument)) {
-					if (is_type_ref) {
+					if (is_node_ref) {
 						this.node_ref = new NodeRefByNode<TTarget>((TTarget)node_ref.Target);
 					} else {
 						this.node_ref = new NodeRefByID<TTarget>(node_ref.ID);
