@@ -448,10 +448,10 @@ namespace WhizzEdit.Data.Interface.Collections
 
 			if (flat_collection == this.transaction_flat_collection) return this.transaction_this_index_base + 1 + flat_index;
 
-			int this_index_base = this.GetBaseIndex(flat_collection);
-			if (this_index_base == -1) return -1;
+			int base_index = this.GetBaseIndex(flat_collection);
+			if (base_index == -1) return -1;
 
-			return this.GetThisIndex(this_index_base) + 1 + flat_index;
+			return this.GetThisIndex(base_index) + 1 + flat_index;
 		}
 		
 		#endregion
@@ -501,8 +501,8 @@ namespace WhizzEdit.Data.Interface.Collections
 					return false;
 				}
 				
-				FlatTreeNodesCollection next_flat_collection = this.flat_collections[this.cache_flat_collection];
-				this.cache_flat_index = next_flat_collection.Count + this.cache_flat_index + 1;
+				FlatTreeNodesCollection prev_flat_collection = this.flat_collections[this.cache_flat_collection];
+				this.cache_flat_index = prev_flat_collection.Count + this.cache_flat_index + 1;
 				
 				return this.TryGetCachedValue(out value);
 			}
@@ -561,21 +561,21 @@ namespace WhizzEdit.Data.Interface.Collections
 			if (this.count!=-1) if (this_index>=this.count) { value = null; return false; }
 
 			int sum = 0;
-			int first_iteration;
+			int walk_count;
 
 			if (this.count != -1)
 			{
-				first_iteration = this.flat_collections.Count;
+				walk_count = this.flat_collections.Count;
 			}
 			else
 			{
-				first_iteration = this.base_collection.Count;
+				walk_count = this.base_collection.Count;
 				// During a pending remove the base already lacks the node, so one more entry is
 				// walked to keep its slot visible.
-				if (this.pending_remove_at != -1) first_iteration++;
+				if (this.pending_remove_at != -1) walk_count++;
 			}
 
-			for (int index = 0; index < first_iteration; index++)
+			for (int index = 0; index < walk_count; index++)
 			{
 				if ((this_index - sum) == 0)
 				{
