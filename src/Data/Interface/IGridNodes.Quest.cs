@@ -6,7 +6,7 @@ namespace WhizzEdit.Data.Interface
 {
     /// <summary>
     /// Grid row for a quest; the first InterfaceField argument sets the column order, and
-    /// gaps (6, 11, 21, 31) leave room for new columns between groups.
+    /// gaps (before 11, 21, 31 and 41) leave room for new columns between groups.
     /// </summary>
     internal interface IGridNodeQuest : IGridNode
     {

@@ -52,7 +52,7 @@ namespace WhizzEdit.Data.Interface
 		// [UI methods]
 		internal void SyncQuestGiver()
 		{
-			SyncImageKey(); // This method will call the NodeQuest.ImageKey which calls NodeQuest.Activation which calls the TreeNodesCollection method, so this is ok.
+			SyncImageKey(); // ImageKey reads Activation and counts the quest givers among TreeNodes.
 		}
 
 		#region NodeQuest implementation

@@ -25,7 +25,7 @@ namespace WhizzEdit.Data.Interface.Collections
 
         TreeNodeEx[] ToArray();
         /// <summary>
-        /// Hands back the most recently removed node.
+        /// Hands back the node whose ItemDeleted notice is being raised; at any other time it throws.
         /// </summary>
         ITreeNode GetDeletedNode();
     }
