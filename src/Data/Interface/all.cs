@@ -199,8 +199,8 @@ namespace WhizzEdit.Data.Interface
             {
                 // Any failure falls back to a plain TreeNodeEx. This covers a missing type, a
                 // missing (Node) constructor, or that constructor throwing.
-                string type = TREE_NODE_TYPE_PREFIX + n.GetType().Name;
-                return Activator.CreateInstance(Type.GetType(type), n) as TreeNodeEx;
+                string type_name = TREE_NODE_TYPE_PREFIX + n.GetType().Name;
+                return Activator.CreateInstance(Type.GetType(type_name), n) as TreeNodeEx;
             }
             catch  // pokud neexistuje tak vytvorit jakoze vse rozumi INode
             {
