@@ -10,7 +10,7 @@ namespace WhizzEdit.Data.Interface {
 	/// Every setter and TreeNodes access throws NotSupportedException.
 	/// </summary>
 	public class NullTreeNode : ITreeNode, INode {
-		#region INode Members
+		#region ITreeNode Members
 
 		public TranslatesMap TranslatesMap {
 			get { return null; }
@@ -104,7 +104,7 @@ namespace WhizzEdit.Data.Interface {
 		}
 
 		#endregion
-		#region ITreeNode Members
+		#region INode Members
 
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace WhizzEdit.Data.Interface {
 		}
 
 		#endregion
-		#region ITreeNode Members
+		#region INode Members
 
 
 		/// <summary>

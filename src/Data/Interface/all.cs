@@ -523,7 +523,7 @@ namespace WhizzEdit.Data.Interface
         #endregion
 
 
-        #region members ITree
+        #region members ITreeNode
         public virtual WhizzEdit.Data.Types.INodeRef Ref
         {
             get
@@ -532,7 +532,7 @@ namespace WhizzEdit.Data.Interface
             }
         }
 
-        #endregion members ITree
+        #endregion members ITreeNode
 
 
 
@@ -739,7 +739,7 @@ namespace WhizzEdit.Data.Interface
         #endregion members TreeNodeQuestFC
 
 
-        #region members IGridNodeLocation
+        #region members IGridNode
         private static Type[] grid_interfaces = new Type[] { typeof(IGridNodeQuestFC) };
         public Type DefaultGridInterface { get { return grid_interfaces[0]; } }
         public Type[] SupportedGridInterfaces { get { return grid_interfaces; } }
