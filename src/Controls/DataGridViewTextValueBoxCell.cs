@@ -67,7 +67,7 @@ namespace WhizzEdit.Controls
                         case "::": return new TextValue(null, null, str.Substring(2), null);
                     }
                 }
-                // A typed '\0' is stored as U+E000 so it is not read back as a segment separator.
+                // A typed '\0' is stored as U+E000, the separator form the editor writes.
                 str = str.Replace('\0', '\xE000');
                 return new TextValue(null, str, null, null);
             }

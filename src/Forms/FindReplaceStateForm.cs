@@ -182,8 +182,7 @@ namespace WhizzEdit.Forms
         {
             InitializeComponent();
 
-            // This is set after InitializeComponent because the designer code resets EnumType to
-            // null.
+            // This is set after InitializeComponent, which creates the combo boxes.
             this.enumComboBoxFind.EnumType = typeof(WhizzEdit.Data.Enums.TextState);
             this.enumComboBoxReplace.EnumType = typeof(WhizzEdit.Data.Enums.TextState);
         }
