@@ -277,16 +277,16 @@ namespace WhizzEdit.Forms
 			ITreeNodesCollection collection_with_quests = IndexTreeView.GetTreeNodes(typeof(INodeQuestDialog));
 			Dictionary<String, INodeQuestDialog> quests_with_first_time_stuff = new Dictionary<string, INodeQuestDialog>();
 			INodeQuest quest;
-			foreach (INodeQuestDialog quest_dialog_ in collection_with_quests)
+			foreach (INodeQuestDialog dialog in collection_with_quests)
 			{
-				quest = quest_dialog_.Parent.Target as INodeQuest;
+				quest = dialog.Parent.Target as INodeQuest;
 				if (quest != null)
 				{
-					quests_with_first_time_stuff[quest.ID] = quest_dialog_;
+					quests_with_first_time_stuff[quest.ID] = dialog;
 					// Quests with Activation 0 always need a first-time greeting.
 					if (quest.Activation == 0)
 					{
-						quest_dialog_.IncludeFirstTime = true;
+						dialog.IncludeFirstTime = true;
 					}
 				}
 			}
