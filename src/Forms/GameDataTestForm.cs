@@ -161,7 +161,7 @@ namespace WhizzEdit.Forms {
 			
 			textBoxResult.Text = String.Empty;
 			
-			Dictionary<String, String> char_ids = new Dictionary<String, String>();
+			Dictionary<String, String> char_sectors = new Dictionary<String, String>();
 			
 			foreach (INodeCharacter node_character in nodes_characters) {
 				// Only characters whose IID has at most three characters are checked; the same
@@ -185,7 +185,7 @@ namespace WhizzEdit.Forms {
 					// Remembers each character's sector so NPC_GO actions, which have no sector of
 					// their own, can open the level of the character they move.
 					if (node_character.ID != null && node_character.Sector != null) {
-						char_ids[node_character.ID] = node_character.Sector;
+						char_sectors[node_character.ID] = node_character.Sector;
 					}	
 					
 					if (game_helper.HaveLevelMarker("MARKER_QUEST_START", marker_id) == false) {
@@ -261,8 +261,8 @@ namespace WhizzEdit.Forms {
 					// NPC_GO uses the sector of the referenced character, gathered in the first
 					// loop, instead of the action's Sector.
 					if (node_quest_action.Type == WhizzEdit.Data.Enums.QuestActionType.NPC_GO) {
-						if (node_quest_action.Character.ID != null && char_ids.ContainsKey(node_quest_action.Character.ID)) {
-							sector = Misc.CheckSector2Map(char_ids[node_quest_action.Character.ID]);
+						if (node_quest_action.Character.ID != null && char_sectors.ContainsKey(node_quest_action.Character.ID)) {
+							sector = Misc.CheckSector2Map(char_sectors[node_quest_action.Character.ID]);
 							
 							game_helper.OpenLevel(@"Levels\Map_" + sector + ".lnd", true);
 						}				
