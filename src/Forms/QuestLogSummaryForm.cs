@@ -99,13 +99,13 @@ namespace WhizzEdit.Forms
                 }
 
                 List<string> questIDs = new List<string>();
-                List<string> checkedQuestIDs = new List<string>(questNetwork[quest.ID]);
+                List<string> pendingQuestIDs = new List<string>(questNetwork[quest.ID]);
                 // Breadth-first walk. visitedQuestsIds is shared by all groups, so every quest
                 // appears in exactly one line.
-                while (checkedQuestIDs.Count > 0)
+                while (pendingQuestIDs.Count > 0)
                 {
-                    List<string> newCheckedQuestIDs = new List<string>();
-                    foreach (string qid in checkedQuestIDs)
+                    List<string> newPendingQuestIDs = new List<string>();
+                    foreach (string qid in pendingQuestIDs)
                     {
                         if (visitedQuestsIds.ContainsKey(qid))
                         {
@@ -115,9 +115,9 @@ namespace WhizzEdit.Forms
                         questIDs.Add(qid);
                         // Every ID reached here has a key, because each child ID was added to
                         // questNetwork above.
-                        newCheckedQuestIDs.AddRange(questNetwork[qid]);
+                        newPendingQuestIDs.AddRange(questNetwork[qid]);
                     }
-                    checkedQuestIDs = newCheckedQuestIDs;
+                    pendingQuestIDs = newPendingQuestIDs;
                 }
 
                 StringBuilder sb = new StringBuilder();
