@@ -634,8 +634,8 @@ namespace WhizzEdit.Forms
                 return;
             }
 
-            TreeNodeQuestDialog quest_node = node.Parent as TreeNodeQuestDialog;
-            if (quest_node == null)
+            TreeNodeQuestDialog dialog_node = node.Parent as TreeNodeQuestDialog;
+            if (dialog_node == null)
             {
                 nodeRefComboBoxQuestDialog.SelectedIndex = 0;
                 return;
@@ -643,7 +643,7 @@ namespace WhizzEdit.Forms
 
             // Changing the selected value raises SelectedValueChanged, which rebuilds the enabled
             // state of the stage buttons.
-            nodeRefComboBoxQuestDialog.SelectedValue = quest_node.Ref;
+            nodeRefComboBoxQuestDialog.SelectedValue = dialog_node.Ref;
         }
 
         protected override void OnClosed(EventArgs e)
