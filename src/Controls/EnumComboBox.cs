@@ -31,10 +31,10 @@ namespace WhizzEdit.Controls
 				var items = ValueDisplayData.FromEnumType(enum_type);
 				// Adds the scroll bar width plus a 6 pixel margin, so a 90 pixel label gives 90 +
 				// scroll bar width + 6.
-				var more_width = ValueDisplayData.GetMaxDisplayWidth(items, Font) + SystemInformation.VerticalScrollBarWidth + 6;
-				if (more_width > Width)
+				var width = ValueDisplayData.GetMaxDisplayWidth(items, Font) + SystemInformation.VerticalScrollBarWidth + 6;
+				if (width > Width)
 				{
-					Width = more_width;
+					Width = width;
 				}
 				DataSource = items;
 			}
