@@ -55,8 +55,7 @@ namespace WhizzEdit.Controls
 					enum_type = value;
 					// Unlike the constructor, this path rebinds the items but never widens the
 					// control.
-					var items = ValueDisplayData.FromEnumType(value);
-					DataSource = items;
+					DataSource = ValueDisplayData.FromEnumType(value);
 				}
 			}
 		}

@@ -392,11 +392,9 @@ namespace WhizzEdit.Controls
                 return;
             }
 
-            Keys key = e.KeyData;
-
             // Only the exact Ctrl+A combination selects all, and only if no earlier handler marked
             // the key as handled.
-            if (key == (Keys.A | Keys.Control))
+            if (e.KeyData == (Keys.A | Keys.Control))
             {
                 SelectAll();
                 e.Handled = true;

@@ -47,11 +47,9 @@ namespace WhizzEdit.Controls.Helpers
 
 			for (int i = 0; i < data_source.Length; i++)
 			{
-				object value = data_source[i].Display;
-
 				// Display must not be null here, or ToString throws. A column's font is null until
 				// a grid holds it; Mono, unlike Windows, needs a font to measure with.
-				int width = TextRenderer.MeasureText(value.ToString(), font ?? Control.DefaultFont).Width;
+				int width = TextRenderer.MeasureText(data_source[i].Display.ToString(), font ?? Control.DefaultFont).Width;
 
 				if (width > max_width)
 					max_width = width;
