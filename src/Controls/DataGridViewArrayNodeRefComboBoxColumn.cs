@@ -113,9 +113,8 @@ namespace WhizzEdit.Controls
 
 				StringBuilder builder = new StringBuilder();
 
-				// if an array was passed, build a string representing it
-				// assumes element types have a TypeConverter convertable to a string
-				// puts "; " between all elements
+				// An array whose element type converts to string is shown as its elements, each
+				// followed by "; " (so "A; B; ").
 				if (value_type.IsArray)
 				{
 					Type element_type = value_type.GetElementType();
