@@ -461,11 +461,11 @@ namespace WhizzEdit.Forms {
 			nodes.Remove(typeof(INodeQuest));
 			nodes.Remove(typeof(INodeLocation));
 			
-			foreach (Dictionary<String, INode> item in nodes.Values) {
-				foreach (String id in item.Keys) {
+			foreach (Dictionary<String, INode> type_nodes in nodes.Values) {
+				foreach (String id in type_nodes.Keys) {
 					if (!found.ContainsKey(id)) {
-						if (item[id].Name != null) {
-							textBoxResult.Text += id + " [" + item[id].Name + "]: (unreferenced)\r\n";
+						if (type_nodes[id].Name != null) {
+							textBoxResult.Text += id + " [" + type_nodes[id].Name + "]: (unreferenced)\r\n";
 						} else {
 							textBoxResult.Text += id + ": (unreferenced)\r\n";
 						}
