@@ -66,9 +66,10 @@ namespace WhizzEdit.Components
 			int w = po.X - pi.X;
 			int h = po.Y - pi.Y;
 
-			// When the rise exceeds the run, both ends move toward each other by up to a quarter
-			// of the combined heights. For example, w 100, h 300, heights 20 and 20: h2 =
-			// 10*300/110 = 27. The start moves down 13 and the end moves up 14.
+			// When the rise exceeds the run, both ends move toward each other by h2 in all, worked
+			// out from ch, the excess capped at a quarter of the combined heights. For example, w
+			// 100, h 300, heights 20 and 20: ch = 10, h2 = 10*300/110 = 27. The start moves down
+			// 13 and the end moves up 14.
 			int th = Math.Abs(h) - Math.Abs(w);
 			if (th < 0) th = 0;
 			

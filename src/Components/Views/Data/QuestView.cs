@@ -463,7 +463,7 @@ namespace WhizzEdit.Components.Views.Data {
         private void UpdateEnabledTextBoxes() {
             WhizzEdit.Data.Interface.TreeNodeQuestGiver qg = controlQuestGiver.DataSource as WhizzEdit.Data.Interface.TreeNodeQuestGiver;
             WhizzEdit.Data.Interface.TreeNodeQuestFC fc = controlQuestFC.DataSource as WhizzEdit.Data.Interface.TreeNodeQuestFC;
-            // The solved description needs the quest log option, a giver whose type is not NOPE or
+            // The solved description needs the quest log option, a giver whose type is not NONE or
             // MARKER and that does not auto-close on solve, and a finishing condition that is not
             // BRING_GOLD or BRING_OBJECT. A missing condition node leaves it enabled.
             if (!checkBoxAddToQuestLog.Checked) {
