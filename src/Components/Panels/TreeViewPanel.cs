@@ -32,7 +32,7 @@ namespace WhizzEdit.Components.Panels {
 			text_file_name = lang_select_current.TextFileName;
 			if (text_file_name == null) {
 				IndexTreeView.tree.translates_map = new Data.Interface.TranslatesMap(true);
-				if (TRANSLATOR) { // Ensure "Save" is disabled until master selected
+				if (TRANSLATOR) { // "Save" stays disabled until a language file is picked
 					toolbar.AllowSave = false;
 				}
 			} else {
@@ -160,7 +160,7 @@ namespace WhizzEdit.Components.Panels {
 			using (System.IO.Stream s = toolbar.OpenIndexFileForRead()) {
 				tree.LoadIndexFrom(s);
 			}
-			// Load private nodes
+			// Load private and shared folders
 			bool allow_save = MASTER;
 			if (!TRANSLATOR) {
 				foreach (Data.Interface.TreeNodePrivateFolder node in tree.GetTreeNodes(typeof(Data.Interface.TreeNodePrivateFolder))) {
