@@ -14,7 +14,7 @@ namespace WhizzEdit.Components.Views.Data {
             "QTD_C1", "QTD_C2", "QTD", "QSD_C1", "QSD_C2", "QSD", "GBD_C1", "GBD_C2", "GBD", "QCD_C1", "QCD_C2", "QCD"
         };
         private readonly TextBox[] text_boxes;
-        private WhizzEdit.Data.Interface.TreeNodeQuestDialog quest_dialog_new;
+        private WhizzEdit.Data.Interface.TreeNodeQuestDialog quest_dialog;
         private WhizzEdit.Data.Interface.TreeNodeQuest data_source;
 
         public static ReadOnlyCollection<String> TextBoxesIDs {
@@ -241,12 +241,12 @@ namespace WhizzEdit.Components.Views.Data {
                     // character whose ID matches the giver's character. When several characters
                     // match, the last one wins. The dialog node is only pushed for ACTIVE and
                     // PASSIVE givers.
-                    quest_dialog_new.LectorNPC = new WhizzEdit.Data.Types.NodeRefByID<WhizzEdit.Data.INodeLector>(null);
+                    quest_dialog.LectorNPC = new WhizzEdit.Data.Types.NodeRefByID<WhizzEdit.Data.INodeLector>(null);
                     foreach (WhizzEdit.Data.INodeCharacter item in IndexTreeView.GetTreeNodes(typeof(WhizzEdit.Data.INodeCharacter))) {
                         if (item.ID == qg.Character.ID)
-                            this.quest_dialog_new.LectorNPC = item.Lector;
+                            this.quest_dialog.LectorNPC = item.Lector;
                     }
-                    PushData(quest_dialog_new);
+                    PushData(quest_dialog);
                 }
             }
             PushData(controlQuestFC.DataSource);
@@ -420,10 +420,10 @@ namespace WhizzEdit.Components.Views.Data {
                     controlQuestFC.DataSource = WhizzEdit.Data.Interface.TreeNodeEx.CreateFrom(new WhizzEdit.Data.NodeQuestFC()) as WhizzEdit.Data.Interface.IGridNode;
                 }
                 if (quest_dialogs.Count > 0) {
-                    quest_dialog_new = quest_dialogs[0];
+                    quest_dialog = quest_dialogs[0];
                 }
                 else {
-                    quest_dialog_new = WhizzEdit.Data.Interface.TreeNodeEx.CreateFrom(new WhizzEdit.Data.NodeQuestDialog()) as WhizzEdit.Data.Interface.TreeNodeQuestDialog;
+                    quest_dialog = WhizzEdit.Data.Interface.TreeNodeEx.CreateFrom(new WhizzEdit.Data.NodeQuestDialog()) as WhizzEdit.Data.Interface.TreeNodeQuestDialog;
                 }
                 // Each list has six slots: the designer control plus the five added in the
                 // constructor. Nodes beyond the sixth are not shown. Free slots get fresh empty
