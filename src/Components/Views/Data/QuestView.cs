@@ -109,11 +109,11 @@ namespace WhizzEdit.Components.Views.Data {
         private void PushData(object data) {
             if (data == null)
                 return;
-            WhizzEdit.Data.ISubTyped pi = data as WhizzEdit.Data.ISubTyped;
+            WhizzEdit.Data.ISubTyped sub_typed = data as WhizzEdit.Data.ISubTyped;
             // A sub-typed node with at most one property counts as empty and is detached from the
             // quest. Any other node is attached when it is not already a child. This lets the
             // unused preset slots stay out of the tree.
-            if (pi == null || pi.GetProperties().Length > 1) {
+            if (sub_typed == null || sub_typed.GetProperties().Length > 1) {
                 if (!((System.Collections.IList)DataSource.TreeNodes).Contains(data)) {
                     (data as WhizzEdit.Data.Interface.TreeNodeEx).Parent = DataSource;
                 }
@@ -282,13 +282,13 @@ namespace WhizzEdit.Components.Views.Data {
                         // one part, only the second part is shown and the box is made read-only,
                         // so PushAllTextData leaves that node untouched. For example, "a\0b" shows
                         // "b" and cannot be edited.
-                        string[] cat = tv.Text.Replace('\0', '\uE000').Split('\uE000');
-                        if (cat.Length > 1) {
-                            map[node.IID].Text = cat[1];
+                        string[] parts = tv.Text.Replace('\0', '\uE000').Split('\uE000');
+                        if (parts.Length > 1) {
+                            map[node.IID].Text = parts[1];
                             map[node.IID].ReadOnly = true;
                         }
                         else {
-                            map[node.IID].Text = cat[0];
+                            map[node.IID].Text = parts[0];
                             map[node.IID].ReadOnly = false;
                         }
                     }
@@ -308,7 +308,7 @@ namespace WhizzEdit.Components.Views.Data {
             // add new items
             for (int i = 0; i < TextBoxes.Count; i++) {
                 TextBox text_box = TextBoxes[i];
-                string iid = TextBoxesIDs[i].ToString();
+                string iid = TextBoxesIDs[i];
                 WhizzEdit.Data.Interface.TreeNodeQuestText node;
                 map_from_IID.TryGetValue(iid, out node);
                 // An empty box or a disabled box removes its text node from the quest. Disabling a
