@@ -126,14 +126,14 @@ namespace WhizzEdit.Components.Views.Data
 			if (e.KeyData == (Keys.G | Keys.Control))
 			{
 				this.dataGridView.CancelEdit();
-				using Forms.GoToForm ff = new Forms.GoToForm();
-				ff.IndexTreeView = this.IndexTreeView;
-				if (ff.ShowDialog() == DialogResult.OK)
+				using Forms.GoToForm gf = new Forms.GoToForm();
+				gf.IndexTreeView = this.IndexTreeView;
+				if (gf.ShowDialog() == DialogResult.OK)
 				{
 					// The tree takes the focus first, so the grid's move to the first row of a new
 					// list is not sent back to the tree.
 					this.IndexTreeView.Focus();
-					this.IndexTreeView.SelectedNode = ff.GoToNode;
+					this.IndexTreeView.SelectedNode = gf.GoToNode;
 					IndexTreeView_SelectedNodeChanged(/*sender*/null, /*e*/null);
 				}
 				e.Handled = true;
@@ -311,13 +311,13 @@ namespace WhizzEdit.Components.Views.Data
 			{
 				if (this.search_id == null && row_index >= 0 && row_index < this.bindingSource.Count)
 				{
-					WhizzEdit.Data.INodeText node_name = this.bindingSource[row_index] as WhizzEdit.Data.INodeText;
-					if (node_name != null)
+					WhizzEdit.Data.INodeText node_text = this.bindingSource[row_index] as WhizzEdit.Data.INodeText;
+					if (node_text != null)
 					{
-						WhizzEdit.Data.Types.TextValue translate_text = node_name.Translate;
+						WhizzEdit.Data.Types.TextValue translate_text = node_text.Translate;
 						if (translate_text.Text != null)
 						{
-							if (node_name.Translate.Text.ToLower().Contains(search_text.ToLower()))
+							if (node_text.Translate.Text.ToLower().Contains(search_text.ToLower()))
 								return Color.Red;
 						}
 					}
@@ -460,15 +460,15 @@ namespace WhizzEdit.Components.Views.Data
 			{
 				if (this.search_id == null)
 				{
-					WhizzEdit.Data.INodeText node_name = this.bindingSource[i] as WhizzEdit.Data.INodeText;
-					if (node_name != null)
+					WhizzEdit.Data.INodeText node_text = this.bindingSource[i] as WhizzEdit.Data.INodeText;
+					if (node_text != null)
 					{
-						WhizzEdit.Data.Types.TextValue translate_text = node_name.Translate;
+						WhizzEdit.Data.Types.TextValue translate_text = node_text.Translate;
 						if (translate_text.Text != null)
 						{
 							// Text is split at NUL (mapped to U+E000 before splitting). When a
 							// second part exists, only that part is searched.
-							string[] t_parts = node_name.Translate.Text.Replace('\0', '\uE000').Split(new[] { '\uE000' });
+							string[] t_parts = node_text.Translate.Text.Replace('\0', '\uE000').Split(new[] { '\uE000' });
 							if (t_parts.Length > 1)
 							{
 								t_parts[0] = t_parts[1]; // parse comment
