@@ -77,7 +77,7 @@ namespace WhizzEdit.Components.Views
               new NodeFolder("Parties", new Node[] 
                 {
                   new NodeParty("PARTY_HERO", "Hero", (-1) ),
-                  new NodeParty("PARTY_ENEMY", "Enemies", 0x40 ),
+                  new NodeParty("PARTY_ENEMY", "Enemies", (int)WhizzEdit.Data.Enums.PartyFlags.IsMain ),
                 }),
               new NodeFolder("Guilds"),
               new NodeFolder("Lectors", new Node[]
