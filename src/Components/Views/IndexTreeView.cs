@@ -135,7 +135,7 @@ namespace WhizzEdit.Components.Views
       set
       {
         if( value != null )
-          this.tree.SelectedNode = value.AsTreeNode() as TreeNode;
+          this.tree.SelectedNode = value.AsTreeNode();
         else
           this.tree.SelectedNode = null;
       }
