@@ -372,7 +372,7 @@ namespace WhizzEdit.Components.Views
         TreeNodeEx sn = this.tree.SelectedNode as TreeNodeEx;
 
         int total_text_character_count = sn.TotalCharacterCount;
-        int total_text_alumnic_count = sn.TotalAlphaNumCount;
+        int total_text_alpha_num_count = sn.TotalAlphaNumCount;
 
         sn.SyncName();
       }
