@@ -47,14 +47,12 @@ namespace WhizzEdit
 			int font_size_index = Array.IndexOf(args, "--font-size");
 			if (font_size_index != -1 && args.Length > font_size_index + 1)
 			{
-				string _font_size = args[font_size_index + 1];
-
-				float font_size;
+				float parsed_font_size;
 				// Parsing uses en-US number rules, so "12.5" is read the same on every system
 				// locale. If parsing fails, FontSize keeps its previous value, which is NaN unless
 				// set elsewhere.
-				if (float.TryParse(_font_size, NumberStyles.Float, CultureInfo.GetCultureInfo("en-us").NumberFormat, out font_size))
-					FontSize = font_size;
+				if (float.TryParse(args[font_size_index + 1], NumberStyles.Float, CultureInfo.GetCultureInfo("en-us").NumberFormat, out parsed_font_size))
+					FontSize = parsed_font_size;
 			}
 
 			// Params for custom main panel
