@@ -73,8 +73,7 @@ namespace WhizzEdit.Components {
 		private void combo_SelectedIndexChanged(object sender, EventArgs e) {
 			// Index 0 is the index file and -1 is no selection; both give a null TextFileName.
 			if (combo.SelectedIndex > 0) {
-				string select = combo.SelectedItem as string;
-				TextFileName = Path.Combine(directory_name, select);
+				TextFileName = Path.Combine(directory_name, combo.SelectedItem as string);
 			} else {
 				TextFileName = null;
 			}

@@ -165,8 +165,7 @@ namespace WhizzEdit.Components.Views.Data
 		{
 			if (this.DataSource != null)
 			{
-				int pos = bindingSource.IndexOf(this.IndexTreeView.SelectedNode);
-				bindingSource.Position = pos;
+				bindingSource.Position = bindingSource.IndexOf(this.IndexTreeView.SelectedNode);
 			}
 		}
 
