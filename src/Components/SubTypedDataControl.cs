@@ -363,6 +363,8 @@ namespace WhizzEdit.Components
 
         private void UnbindControl(Control control)
         {
+            foreach (Binding binding in control.DataBindings)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             control.DataBindings.Clear();
         }
 

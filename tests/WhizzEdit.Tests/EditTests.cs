@@ -287,6 +287,42 @@ namespace WhizzEdit.Tests
 		}
 
 		/// <summary>
+		/// The views reuse their controls for each node: edits made after another quest or random
+		/// talk was shown land in the node shown, and none in the one before it.
+		/// </summary>
+		[Fact]
+		public void ViewsEditOnlyTheNodeShown()
+		{
+			using (MainForm form = App.Start(true, false))
+			{
+				form.Show();
+				IndexTreeView view = App.Find<IndexTreeView>(form);
+				INode ring = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest)) as INode;
+				INode wolf = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest)) as INode;
+				QuestView quest_view = App.Find<QuestView>(form);
+				Control giver = Get<Control>(quest_view, "controlQuestGiver");
+				view.SelectedNode = (ITreeNode)ring;
+				Type(quest_view, "textBoxQuestName", "Lost Ring");
+				Pick(giver, "Type", QuestGiverType.MARKER);
+				Leave(quest_view);
+				view.SelectedNode = (ITreeNode)wolf;
+				Type(quest_view, "textBoxQuestName", "Wolf Hunt");
+				Pick(giver, "Type", QuestGiverType.ACTIVE);
+				Assert.Equal("Lost Ring", ring.Name);
+				Assert.Equal(QuestGiverType.MARKER, ((ITreeNode)ring).TreeNodes.OfType<TreeNodeQuestGiver>().Single().Type);
+
+				ITreeNode first = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
+				ITreeNode second = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
+				RandomTalkView talk_view = App.Find<RandomTalkView>(form);
+				view.SelectedNode = first;
+				Type(talk_view, "textBoxStartEndLector", "Mara");
+				view.SelectedNode = second;
+				Type(talk_view, "textBoxStartEndLector", "Tom");
+				Assert.Equal("Mara", ((INodeRandomTalk)first).LectorStartEnd.ID);
+			}
+		}
+
+		/// <summary>
 		/// The image picker: button columns and rows by image index; an image with an empty key gets
 		/// none.
 		/// </summary>

@@ -149,6 +149,8 @@ namespace WhizzEdit.Components.Views.Data {
             UnbindControl(textBoxNotes);
         }
         private void UnbindControl(Control control) {
+            foreach (Binding binding in control.DataBindings)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             control.DataBindings.Clear();
         }
 

@@ -328,6 +328,8 @@ namespace WhizzEdit.Components.Views.Data
         }
         private void UnbindControl(Control control)
         {
+            foreach (Binding binding in control.DataBindings)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             control.DataBindings.Clear();
         }
 
