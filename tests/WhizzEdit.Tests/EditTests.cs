@@ -297,19 +297,19 @@ namespace WhizzEdit.Tests
 			{
 				form.Show();
 				IndexTreeView view = App.Find<IndexTreeView>(form);
-				INode ring = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest)) as INode;
-				INode wolf = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest)) as INode;
+				ITreeNode ring = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest));
+				ITreeNode wolf = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeQuest));
 				QuestView quest_view = App.Find<QuestView>(form);
 				Control giver = Get<Control>(quest_view, "controlQuestGiver");
-				view.SelectedNode = (ITreeNode)ring;
+				view.SelectedNode = ring;
 				Type(quest_view, "textBoxQuestName", "Lost Ring");
 				Pick(giver, "Type", QuestGiverType.MARKER);
 				Leave(quest_view);
-				view.SelectedNode = (ITreeNode)wolf;
+				view.SelectedNode = wolf;
 				Type(quest_view, "textBoxQuestName", "Wolf Hunt");
 				Pick(giver, "Type", QuestGiverType.ACTIVE);
-				Assert.Equal("Lost Ring", ring.Name);
-				Assert.Equal(QuestGiverType.MARKER, ((ITreeNode)ring).TreeNodes.OfType<TreeNodeQuestGiver>().Single().Type);
+				Assert.Equal("Lost Ring", (ring as INode).Name);
+				Assert.Equal(QuestGiverType.MARKER, ring.TreeNodes.OfType<TreeNodeQuestGiver>().Single().Type);
 
 				ITreeNode first = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
 				ITreeNode second = view.InsertNewNode(view.tree.TreeNodes[0], -1, typeof(NodeRandomTalk));
